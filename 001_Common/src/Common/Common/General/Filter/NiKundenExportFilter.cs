@@ -1,0 +1,19 @@
+namespace GalmeVio.Common.Filter
+{
+    public interface NiKundenExportFilter : GalmeVio.Filter.NiFilterItem
+    {
+
+        #region "Properties"
+        /// <summary>
+        /// liefert den Anzeigenamen für den Filter
+        /// </summary>
+        string Name { get; }
+
+        /// <summary>
+        /// zum automatisierten Abarbeiten von Vorgängen
+        /// </summary>
+        bool Automatisiert { get; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobalManager
+{
+    public interface IModulAbhaengigkeit
+    {
+        string Abhaengigkeit { get; }
+
+        string Wert { get; }
+    }
+}

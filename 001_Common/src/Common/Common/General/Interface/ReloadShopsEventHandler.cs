@@ -1,0 +1,4 @@
+namespace InterfaceManager
+{
+    public delegate bool ReloadShopsEventHandler();
+}

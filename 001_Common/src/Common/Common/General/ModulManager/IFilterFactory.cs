@@ -1,0 +1,7 @@
+namespace ModulManager
+{
+    public interface IFilterFactory
+    {
+        void ConnectToInterfaceFactory(IInterfaceFactory instance);
+    }
+}

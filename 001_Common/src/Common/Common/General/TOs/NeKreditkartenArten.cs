@@ -1,0 +1,7 @@
+namespace GalmeVio.Common.TOs
+{
+    public enum NeKreditkartenArten
+    {
+        AmericanExpress, Visa, MasterCard, DinersClub, Andere
+    }
+}

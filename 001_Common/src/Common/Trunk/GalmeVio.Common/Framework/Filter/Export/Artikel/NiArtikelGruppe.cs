@@ -1,0 +1,9 @@
+namespace GalmeVio.Framework.Filter.Export.Artikel
+{
+    public interface NiArtikelGruppe
+    {
+        string Beschreibung { get; set; }
+        string Bezeichnung { get; set; }
+        string Name { get; set; }
+    } 
+}

@@ -1,0 +1,9 @@
+namespace GalmeVio.Framework.Filter.Export.Bestellungen
+{
+    public interface NiZahlungsKondition
+    {
+        string Beschreibung { get; set; }
+        string Bezeichnung { get; set; }
+        string Name { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace GalmeVio.Framework.GUI.Steuerelemente
+{
+    public interface NiStatusleiste : NiSteuerelement
+    {
+        #region Properties
+        bool AutoHide { get; set; } 
+        #endregion
+
+        #region Methods
+        void AddItem(NiItemObject item);
+        void RemoveItem(NiItemObject item);
+        void RemoveItem(int index);
+        NiItemObject GetItem(int index);
+        NiItemObject GetItem(string name);
+        NiItemObject[] GetItems(); 
+        #endregion
+    }
+}

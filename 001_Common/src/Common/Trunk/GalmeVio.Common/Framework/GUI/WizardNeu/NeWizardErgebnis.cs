@@ -1,0 +1,8 @@
+namespace GalmeVio.Framework.GUI.WizardNeu
+{
+    public enum NeWizardErgebnis
+    {
+        Erfolgreich = 10,
+        Fehlgeschlagen = 20
+    }
+}

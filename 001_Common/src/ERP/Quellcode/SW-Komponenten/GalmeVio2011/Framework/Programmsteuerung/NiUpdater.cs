@@ -1,0 +1,7 @@
+namespace GalmeVio.Framework.Programmsteuerung
+{
+    public interface NiUpdater
+    {
+        void Update();
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown
+{
+    public interface NiSplashScreen
+    {
+        void Show();
+        void Close();
+    }
+}

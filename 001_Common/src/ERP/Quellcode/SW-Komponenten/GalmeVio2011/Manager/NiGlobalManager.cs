@@ -1,0 +1,11 @@
+namespace GalmeVio.Manager
+{
+    using GalmeVio.Framework.Programmsteuerung;
+
+    public interface NiGlobalManager
+    {
+        object Updater { get; }
+
+        void GlobalStartUp();
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalmeVio.Framework.GUI.TextKonfigurator
+{
+    public enum NeTextAttributTyp
+    {
+        Text = 0,
+        Variable = 1
+    }
+}

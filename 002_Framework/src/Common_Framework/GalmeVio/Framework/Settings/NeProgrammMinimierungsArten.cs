@@ -1,0 +1,12 @@
+using GalmeVio.Framework.General.Attribute;
+
+namespace GalmeVio.Framework.Einstellungen
+{
+    public enum NeProgrammMinimierungsArten
+    {
+        [NaFeldInformation("Taskleiste")]
+        Taskbar,
+        [NaFeldInformation("Traybar")]
+        Traybar
+    }
+}

@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Xml.XPath;
+using System.Threading;
+using PostSharp.Laos;
+
+namespace GalmeVio.Framework.Interface.PHPDataProvider
+{
+    public class NcPhpCommand : IDbCommand
+    {
+        NcPhpConnection _connection;
+        string _command;
+        int _timeout;
+        CommandType _commandType;
+        Thread _executionThread;
+        ThreadStart _executionThreadStart;
+        string _preparedResult;
+
+        #region Constructors
+
+        [ExceptionToMessageBoxAspect]
+        public NcPhpCommand()
+        {
+            _timeout = 100000;
+            _commandType = CommandType.Text;
+
+            _executionThreadStart = new ThreadStart(this.ExecuteCommand);
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public NcPhpCommand(NcPhpConnection connection)
+        {
+            _timeout = 100000;
+            _commandType = CommandType.Text;
+
+            _executionThreadStart = new ThreadStart(this.ExecuteCommand);
+
+            _connection = connection;
+        }
+
+        #endregion // Constructors
+
+        #region Public methods
+
+        [ExceptionToMessageBoxAspect]
+        public void Cancel()
+        {
+            if (_executionThread != null)
+                _executionThread.Abort();
+        }
+
+        #endregion // Public methods
+
+        #region Properties
+
+        [ExceptionToMessageBoxAspect]
+        public string CommandText
+        {
+            get { return _command; }
+            set { _command = value; }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public int CommandTimeout
+        {
+            get { return _timeout; }
+            set { _timeout = value; }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public CommandType CommandType
+        {
+            get { return _commandType; }
+            set { _commandType = value; }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDbConnection Connection
+        {
+            get { return _connection; }
+            set
+            {
+                if (value is NcPhpConnection)
+                    _connection = value as NcPhpConnection;
+            }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDbDataParameter CreateParameter()
+        {
+            return null;
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public int ExecuteNonQuery()
+        {
+            int result;
+            this.ExecuteCommand();
+            string resultHelper = _preparedResult.Clone() as string;
+            _preparedResult = null;
+            NcPhpConnection.ParseErrors(resultHelper, NcPhpConnection.InternalCommand.ExecuteCommand);
+            XPathDocument doc = new XPathDocument(new System.IO.StringReader(resultHelper));
+            XPathNavigator nav = doc.CreateNavigator();
+            result = nav.Select("/CommandResult/Reihe").Count;
+            return result;
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDataReader ExecuteReader(CommandBehavior behavior)
+        {
+            IDataReader result;
+            this.ExecuteCommand();
+            string resultHelper = _preparedResult.Clone() as string;
+            _preparedResult = null;
+            NcPhpConnection.ParseErrors(resultHelper, NcPhpConnection.InternalCommand.ExecuteCommand);
+            result = new NcPhpDataReader(resultHelper);
+            return result;
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDataReader ExecuteReader()
+        {
+            IDataReader result;
+            result = this.ExecuteReader(CommandBehavior.Default);
+            return result;
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public object ExecuteScalar()
+        {
+            object result;
+            if ((_executionThread != null) && (_executionThread.ThreadState == ThreadState.Running))
+                _executionThread.Join();
+
+            if (_preparedResult == null)
+            {
+                _executionThread = new Thread(_executionThreadStart);
+                _executionThread.Start();
+                _executionThread.Join(_timeout);
+            }
+
+            string resultHelper = _preparedResult.Clone() as string;
+            _preparedResult = null;
+            NcPhpConnection.ParseErrors(resultHelper, NcPhpConnection.InternalCommand.ExecuteCommand);
+
+            XPathDocument doc = new XPathDocument(new System.IO.StringReader(resultHelper));
+            XPathNavigator nav = doc.CreateNavigator();
+            XPathNodeIterator xni = nav.Select("/CommandResult/Reihe/Spalte");
+            xni.MoveNext();
+            result = xni.Current.Value;
+            return result;
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDataParameterCollection Parameters
+        {
+            get { return null; }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public void Prepare()
+        {
+            _executionThread = new Thread(_executionThreadStart);
+            _executionThread.Start();
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public IDbTransaction Transaction
+        {
+            get { return null; }
+            set { /* do nothing */ }
+        }
+
+        [ExceptionToMessageBoxAspect]
+        public UpdateRowSource UpdatedRowSource
+        {
+            get { return UpdateRowSource.None; }
+            set { /* do nothing */ }
+        }
+
+        #endregion // Properties
+
+        [ExceptionToMessageBoxAspect]
+        public void Dispose()
+        {
+            Cancel();
+        }
+        #region Internal methods
+
+        [ExceptionToMessageBoxAspect]
+        void ExecuteCommand()
+        {
+            Dictionary<string, string> dataOne = new Dictionary<string, string>();
+            Dictionary<string, string> dataTwo = null;
+
+            if (_connection.ÜbertragungsMethode == NcPhpConnection.DatenÜbertragungsMethode.GET)
+            {
+                dataOne.Add("submitMethod", "get");
+                dataOne.Add("command", "executeCommand");
+                dataOne.Add("database", _connection.Datenbank);
+                dataOne.Add("commandString", _command);
+            }
+            else if (_connection.ÜbertragungsMethode == NcPhpConnection.DatenÜbertragungsMethode.POST)
+            {
+                dataOne.Add("submitMethod", "post");
+                dataTwo = new Dictionary<string, string>();
+                dataTwo.Add("command", "executeCommand");
+                dataTwo.Add("database", _connection.Datenbank);
+                dataTwo.Add("commandString", _command);
+            }
+
+            string pageSource = "";
+            try
+            {
+                pageSource = NcHTTPTools.GetPage(_connection.Url, dataOne, dataTwo,
+                                                       _connection.Benutzername, _connection.Passwort);
+                pageSource = pageSource.Replace("\n", Environment.NewLine);
+            }
+            catch (System.Net.WebException webex)
+            {
+                throw new GalmeVio.Framework.General.Exceptions.NexException(webex.Message);
+            }
+            _preparedResult = pageSource;
+        }
+
+        #endregion // Internal methods
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Data.SqlClient;
+using MySql.Data.MySqlClient;
+using log4net;
+
+namespace GalmeVio.Framework.General.Exceptions
+
+{
+	public class NexWebException : NexException
+	{
+		#region Konstruktoren
+
+		public NexWebException(string pMessage, Exception pException)
+			: base(pMessage, pException) {}
+
+		public NexWebException(string pMessage)
+			: base(pMessage) {}
+
+		#endregion
+	}
+
+	public class NexUngueltigeWebZugangsdaten : NexWebException
+	{
+		#region Konstruktoren
+
+		public NexUngueltigeWebZugangsdaten(Exception pException)
+			: base("Ungültige Zugangsdaten!", pException) {}
+
+		public NexUngueltigeWebZugangsdaten()
+			: base("Ungültige Zugangsdaten!") {}
+
+		#endregion
+	}
+}

@@ -1,0 +1,125 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using GalmeVio.Framework.General;
+
+namespace GalmeVio.Framework.GUI.Steuerelemente{
+    public class NcPanel : Panel, GalmeVio.Common.Framework.NiRechteVerwaltedControl, NiToolTipControl, GalmeVio.Common.Framework.NiControl {
+        #region private Variablen
+
+        private enum NeRechteStatusEnum {
+            aktiv = 10,
+            inaktiv = 20,
+            disabled = 30
+        }
+
+        protected ToolTip mToolTip = new ToolTip();
+        private string mRechteVerwaltung = string.Empty;
+        private string mToolTipTitle = "";
+        private string mToolTipText = "";
+        private Boolean mRechteAktiviert;
+        #endregion
+
+        #region Eigenschaften
+
+        /// <summary>
+        /// Legt den Titel für den ToolTip fest
+        /// </summary>
+        [Category("GalmeVio"),
+        Browsable(true),
+        Description("Legt den Titel für den ToolTip fest."),
+        DefaultValue("")]
+        public string ToolTipTitle {
+            get {
+                return mToolTipTitle;
+            }
+            set {
+                mToolTipTitle = value;
+            }
+        }
+        /// <summary>
+        /// Legt den Text für den ToolTip fest
+        /// </summary>
+        [Category("GalmeVio"),
+        Browsable(true),
+        Description("Legt den Text für den ToolTip fest."),
+        DefaultValue("")]
+        public string ToolTipText {
+            get {
+                return mToolTipText;
+            }
+            set {
+                mToolTipText = value;
+            }
+        }
+
+        /// <summary>
+        /// Legt die Rechte für das Steuerelement fest
+        /// </summary>
+        [Category("GalmeVio"),
+        Browsable(true),
+        Description("Legt die Rechte für das Steuerelement fest."),
+        DefaultValue("")]
+        public string RechteVerwaltung {
+            get {
+                return mRechteVerwaltung;
+            }
+            set {
+                mRechteVerwaltung = value;
+            }
+        }
+
+        /// <summary>
+        /// Legt fest das die Rechte aktiviert sind
+        /// </summary>
+        [Category("GalmeVio"),
+        Browsable(true),
+        Description("Legt fest, ob die Rechte aktiviert sind."),
+        DefaultValue(false)]
+        public bool RechteAktiviert {
+            get {
+                return mRechteAktiviert;
+            }
+            set {
+                mRechteAktiviert = value;
+            }
+        }
+
+        #endregion
+
+        #region Konstruktoren
+        public NcPanel() {
+        }
+
+        public NcPanel(System.ComponentModel.IContainer container) : this() {
+            container.Add(this);
+        }
+        #endregion
+
+        #region Methoden
+        protected override void OnCreateControl() {
+            base.OnCreateControl();
+            if(DesignMode) {
+                return;
+            }
+            mToolTip.ToolTipTitle = mToolTipTitle;
+            mToolTip.SetToolTip(this, mToolTipText);
+            if(mRechteAktiviert) {
+                NeRechteStatusEnum vRechteEnum = new NeRechteStatusEnum();
+                string vControlId = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
+                vRechteEnum = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vControlId);
+                if(vRechteEnum == NeRechteStatusEnum.aktiv) {
+                    this.Visible = true;
+                }
+                if(vRechteEnum == NeRechteStatusEnum.disabled) {
+                    this.Enabled = false;
+                }
+                if(vRechteEnum == NeRechteStatusEnum.inaktiv) {
+                    this.Visible = false;
+                }
+            }
+        }
+
+        #endregion
+    }
+}

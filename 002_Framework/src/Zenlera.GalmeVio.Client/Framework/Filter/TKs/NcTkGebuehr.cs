@@ -1,0 +1,76 @@
+using GalmeVio.Common.Constants;
+using GalmeVio.Common.Enumerations;
+using GalmeVio.Common.TKs;
+using GalmeVio.Common.Utility;
+using PostSharp.Laos;
+
+
+namespace GalmeVio.Framework.Filter.TKs
+{
+    public class NcTkGebuehr : NcTk, NiTkGebuehr
+    {
+        #region Properties and Indexers
+
+        public NeToMemberStatus Name
+        {
+            get;
+
+            set;
+        }
+
+        public NeToMemberStatus Bezeichnung
+        {
+            get;
+
+            set;
+        }
+
+        public NeToMemberStatus Beschreibung
+        {
+            get;
+
+            set;
+        }
+
+        public NeToMemberStatus Steuersatz
+        {
+            get;
+
+            set;
+        }
+
+        public NeToMemberStatus GebuehrBrutto
+        {
+            get;
+
+            set;
+        }
+
+        public NeToMemberStatus GebuehrNetto
+        {
+            get;
+
+            set;
+        }
+
+        #endregion Properties and Indexers
+
+        #region constructors and destructors
+
+        public NcTkGebuehr ()
+            : base()
+        {
+        }
+
+        #endregion constructors and destructors
+
+        #region methods
+
+        public override NiTk New()
+        {
+            return new NcTkGebuehr();
+        }
+
+        #endregion methods      
+    }
+}

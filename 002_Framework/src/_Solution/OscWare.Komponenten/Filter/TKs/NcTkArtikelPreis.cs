@@ -1,0 +1,65 @@
+namespace GalmeVio.Framework.Filter.TKs {
+    using GalmeVio.Framework.Logger;
+
+
+    public class NcTkArtikelPreis : NcTk, GalmeVio.Common.TKs.NiTkArtikelPreis {
+        
+        #region Properties
+
+        [HandleErrorAttribute()]
+        public GalmeVio.Common.Enumerations.NeToMemberStatus PreisGruppe {
+            get {
+                return this.mPreisGruppe;
+            }
+            set {
+                this.mPreisGruppe = value;
+            }
+        }
+        
+        [HandleErrorAttribute()]
+        public GalmeVio.Common.Enumerations.NeToMemberStatus AbMenge {
+            get {
+                return this.mAbMenge;
+            }
+            set {
+                this.mAbMenge = value;
+            }
+        }
+        
+        [HandleErrorAttribute()]
+        public GalmeVio.Common.Enumerations.NeToMemberStatus Nettopreis {
+            get {
+                return this.mNettopreis;
+            }
+            set {
+                this.mNettopreis = value;
+            }
+        }
+        
+        [HandleErrorAttribute()]
+        public GalmeVio.Common.Enumerations.NeToMemberStatus Bruttopreis {
+            get {
+                return this.mBruttopreis;
+            }
+            set {
+                this.mBruttopreis = value;
+            }
+        }
+
+        #endregion Properties
+
+        [HandleErrorAttribute()]
+        public NcTkArtikelPreis() : 
+                base() {
+        }
+
+        [HandleErrorAttribute()]
+        public override GalmeVio.Common.TKs.NiTk New() {
+            return new NcTkArtikelPreis();
+        }
+        private GalmeVio.Common.Enumerations.NeToMemberStatus mPreisGruppe;
+        private GalmeVio.Common.Enumerations.NeToMemberStatus mAbMenge;
+        private GalmeVio.Common.Enumerations.NeToMemberStatus mNettopreis;
+        private GalmeVio.Common.Enumerations.NeToMemberStatus mBruttopreis;
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalmeVio.Filter.Artikel
+{
+    public enum NeArtikelStatus
+    {
+        aktiv = 10,
+        inaktiv = 20
+    }
+}
