@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalmeVio.Framework.Controller;
-using GalmeVio.DataSources;
 using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.GUI.Steuerelemente;
-using GalmeVio.Framework.Debugging;
-using GalmeVio.Framework.Model;
-using GalmeVio.Framework.Diagnose.Properties;
-using GalmeVio.Framework.Model.Configuration;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.Resources;
 
 namespace GalmeVio.Framework.Diagnose.Info

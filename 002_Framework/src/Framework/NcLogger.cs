@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.Gui;
 
 
 namespace GalmeVio.Framework.General
@@ -94,6 +93,16 @@ namespace GalmeVio.Framework.General
                 throw;
             }
 		}
+
+        /// <summary>
+        /// Schreibt eine Ausnahme mit der Stelle, an der sie aufgetreten ist.
+        /// </summary>
+        /// <param name="pStelle">Stelle (Klasse/Eigenschaft), an der die Ausnahme auftrat</param>
+        /// <param name="pException">Ausnahme</param>
+        public void WriteExceptionToLog(string pStelle, Exception pException)
+        {
+            AddMessage(string.Format("{0}: {1}", pStelle, pException), this);
+        }
 
 		public void ClearLogfile()
 		{

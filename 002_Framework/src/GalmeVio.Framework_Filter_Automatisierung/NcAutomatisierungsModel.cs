@@ -1,5 +1,6 @@
 using Framework.General;
 using GalmeVio.Framework.General;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.Automatisierung
 {
@@ -10,33 +11,33 @@ namespace GalmeVio.Framework.Filter.Automatisierung
         private NcEventDictionary<string, NcToAutomatisierterFilter> mAutomatisierteFilter;
         internal NcEventDictionary<string, NcToAutomatisierterFilter> AutomatisierteFilter
         {
-            [Debug.ExceptionFilter]
+            [NcErrorTrace]
             get { return mAutomatisierteFilter; }
         }
 
         private NdAutomatisierteFilterGeandert mAutomatisierteFilterGeandert;
         internal event NdAutomatisierteFilterGeandert AutomatisierteFilterGeandertEvent
         {
-            [Debug.ExceptionFilter]
+            [NcErrorTrace]
             add { mAutomatisierteFilterGeandert += value; }
-            [Debug.ExceptionFilter]
+            [NcErrorTrace]
             remove { mAutomatisierteFilterGeandert -= value; }
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         private void AutomatisierteFilterItemAddedEventHandler(string pKey, NcToAutomatisierterFilter pValue)
         {
             EinstellungenLaden(ref pValue);
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         private void AutomatisierteFilterItemRemovedEventHandler(string pKey, NcToAutomatisierterFilter pValue)
         {
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         internal NcAutomatisierungsModel(ref NcEventDictionary<string, NcToAutomatisierterFilter> pAutomatisierteFilter)
         {
             mAutomatisierteFilter = pAutomatisierteFilter;
@@ -44,7 +45,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             mAutomatisierteFilter.ItemRemovedEvent += AutomatisierteFilterItemRemovedEventHandler;
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         internal void EinstellungenSpeichern(NcToAutomatisierterFilter pTo)
         {
             NcEnvironment.AppSettings.SpeichereIntEinstellung(this, pTo.Name, pTo.Abrufintervall);
@@ -52,7 +53,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         private void EinstellungenLaden(ref NcToAutomatisierterFilter pTo)
         {
             try
@@ -63,7 +64,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             catch (General.Exceptions.NexAppSettingNichtGefunden) { }
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         internal void ModulStarten(NcToAutomatisierterFilter pTo)
         {
             pTo.StartTimer.Interval = pTo.Abrufintervall * 60 * 1000;
@@ -72,7 +73,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         internal void ModulBeenden(NcToAutomatisierterFilter pTo)
         {
             pTo.StartTimer.Stop();
@@ -80,7 +81,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 
-        [Debug.ExceptionFilter]
+        [NcErrorTrace]
         internal void AutomatisierteFilterStarten()
         {
             foreach (NcToAutomatisierterFilter x in AutomatisierteFilter.Values)

@@ -8,8 +8,6 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 
-using GalmeVio.Framework.Exceptions;
-using GalmeVio.Framework.Logging;
 
 #endregion
 

@@ -1,7 +1,4 @@
 using Framework.General;
-using Framework.General.ExceptionHandling;
-using Framework.General.Misc;
-using GalmeVio.Common.Interfaces;
 
 namespace GalmeVio.Manager
 {

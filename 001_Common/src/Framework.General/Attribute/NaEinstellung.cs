@@ -28,7 +28,20 @@ namespace GalmeVio.Framework.General.Attribute
             /// abhängig von Ziel und Quelle im GIFO anzeigen
             /// => Beziehung, Quelle=Shop + Ziel=Versandart => Versandart-Einstellung
             /// </summary>
-            QuellUndZielAbhaengig = 40
+            QuellUndZielAbhaengig = 40,
+            /// <summary>
+            /// Namen, unter denen die Einstellungsklassen die Typen führen
+            /// (NcEinstellungen unterscheidet Int, Quell, Ziel und QuellZiel)
+            /// </summary>
+            Int = Allgemein,
+            einstellung = Allgemein,
+            Quell = QuellAbhaengig,
+            Default = QuellAbhaengig,
+            Foto = QuellAbhaengig,
+            Ziel = ZielAbhaengig,
+            QuellZiel = QuellUndZielAbhaengig,
+            CheckBox = QuellUndZielAbhaengig,
+            AlleTIs = QuellUndZielAbhaengig
         }
         /// <summary>
         /// Einstellungstyp

@@ -5,6 +5,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
     using GalmeVio.Common.Enumerations;
     using GalmeVio.Common.TKs;
     using GalmeVio.Framework.Filter.TKs;
+    using GalmeVio.Framework.Diagnose.Attribute;
 
     /// @class NcTkAutomatisierterFilter 
     /// @brief Filter für Automatisierung
@@ -25,99 +26,99 @@ namespace GalmeVio.Framework.Filter.Automatisierung
 
         public NeToMemberStatus Name
         {
-            [M]
+            [NcErrorTrace]
             get { return this.name; }
-            [M]
+            [NcErrorTrace]
             set { this.name = value; }
         }
 
         public NeToMemberStatus ExportFilterController
         {
-            [M]
+            [NcErrorTrace]
             get { return this.exportFilterController; }
 
-            [M]
+            [NcErrorTrace]
             set { this.exportFilterController = value; }
         }
 
         public NeToMemberStatus ExportInterfaceItemName
         {
-            [M]
+            [NcErrorTrace]
             get { return this.exportInterfaceItemName; }
 
-            [M]
+            [NcErrorTrace]
             set { this.exportInterfaceItemName = value; }
         }
 
         public NeToMemberStatus ImportInterfaceItemName
         {
-            [M]
+            [NcErrorTrace]
             get { return this.importInterfaceItemName; }
 
-            [M]
+            [NcErrorTrace]
             set { this.importInterfaceItemName = value; }
         }
 
         public NeToMemberStatus FilterKategorie
         {
-            [M]
+            [NcErrorTrace]
             get { return this.filterKategorie; }
-            [M]
+            [NcErrorTrace]
             set { this.filterKategorie = value; }
         }
 
         public NeToMemberStatus TrennPfeil
         {
-            [M]
+            [NcErrorTrace]
             get { return this.trennPfeil; }
-            [M]
+            [NcErrorTrace]
             set { this.trennPfeil = value; }
         }
 
         public NeToMemberStatus Abrufintervall
         {
-            [M]
+            [NcErrorTrace]
             get { return this.abrufintervall; }
-            [M]
+            [NcErrorTrace]
             set { this.abrufintervall = value; }
         }
 
         public NeToMemberStatus AutomatischStarten
         {
-            [M]
+            [NcErrorTrace]
             get { return this.automatischStarten; }
-            [M]
+            [NcErrorTrace]
             set { this.automatischStarten = value; }
         }
 
         public NeToMemberStatus Status
         {
-            [M]
+            [NcErrorTrace]
             get { return this.status; }
-            [M]
+            [NcErrorTrace]
             set { this.status = value; }
         }
 
         public NeToMemberStatus StartTimer
         {
-            [M]
+            [NcErrorTrace]
             get { return this.startTimer; }
-            [M]
+            [NcErrorTrace]
             set { this.startTimer = value; }
         }
 
         public NeToMemberStatus BeendenTimer
         {
-            [M]
+            [NcErrorTrace]
             get { return this.beendenTimer; }
-            [M]
+            [NcErrorTrace]
             set { this.beendenTimer = value; }
         }
 
         //// @fn NcTkAutomatisierterFilter()
         //// @brief Konstruktor für Automatisierten Filter  
         //// @param Keine  
-        [M]
+        [NcErrorTrace]
         public NcTkAutomatisierterFilter()
         {
                 foreach (var property1 in this.GetType().GetProperties())
@@ -132,7 +133,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
         //// \fn New()
         //// \brief Erstellt einen neuen Automatisierten Filter
         //// \param Keine
-        [M]
+        [NcErrorTrace]
         public override NiTk New()
         {
                 return new NcTkAutomatisierterFilter();

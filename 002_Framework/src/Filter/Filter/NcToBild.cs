@@ -1,36 +1,34 @@
 using System.Drawing;
-using GalmeVio.Common.Objekte;
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Exceptions;
-using GalmeVio.OrientierungNeu;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Filter {
     public class NcToBild : NcTo, NiToBild {
 
         #region Members
 
-        [Property()]
+        [NcErrorTrace]
         public string Name { get; set; }
 
-        [Property()]
+        [NcErrorTrace]
         public virtual Image Bild { 
             get {
                 throw new NexException("Das Property um das Bild zu laden wurde nicht implementiert!");
             }
         }
 
-        [Property()]
+        [NcErrorTrace]
         public NiTkBild Tk { get; set; }
 
         #endregion
 
         #region Construction
 
-        [Entry()]
+        [NcErrorTrace]
         public NcToBild() {
             Tk = new NcTkBild();
         }
@@ -38,7 +36,7 @@ namespace GalmeVio.Filter {
 
         #region BildKopieren
         
-        [Entry()]
+        [NcErrorTrace]
         public virtual string BildKopieren(string pZielVerzeichnis) {
             throw new NexException("Die Methode um Bilder zu kopieren wurde nicht implementiert!");
         }

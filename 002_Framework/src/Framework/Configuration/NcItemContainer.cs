@@ -1,10 +1,10 @@
 using GalmeVio.Interface;
 using GalmeVio.Filter;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Konfiguration
 {
-    [ExceptionLogAspect]
+    [NcErrorTrace]
     internal class NcItemContainer
     {
         private object item;

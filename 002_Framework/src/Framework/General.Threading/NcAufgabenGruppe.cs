@@ -5,7 +5,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Amib.Threading;
-using GalmeVio.Framework.General.Aspects;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 #endregion
 
@@ -36,7 +36,7 @@ namespace GalmeVio.Framework.General.Threading
 		public bool AlleThreadsAbgearbeitet
 			// Threading - OK
 		{
-			[NcAspectTry]
+			[NcErrorTrace]
 			get
 			{
 				return mWorkItemGruppe.IsIdle;
@@ -50,7 +50,7 @@ namespace GalmeVio.Framework.General.Threading
 		public string Name
 			// Threading - OK
 		{
-			[NcAspectTry]
+			[NcErrorTrace]
 			get
 			{
 				return mName;
@@ -61,7 +61,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <summary>
 		/// Event, das durch diese AufgabenGruppe ausgeloest wird, wenn alle Aufgaben abgearbeitet wurden
 		/// </summary>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public event NdAufgabenGruppeAbgearbeitet AufgabenGruppeAbgearbeitetEvent
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
@@ -78,7 +78,7 @@ namespace GalmeVio.Framework.General.Threading
 		}
 
 
-		[NcAspectTry]
+		[NcErrorTrace]
 		internal NcAufgabenGruppe(String pName, IWorkItemsGroup pWorkItemGruppe)
 		{
 			mName = pName;
@@ -87,7 +87,7 @@ namespace GalmeVio.Framework.General.Threading
 		}
 
 
-		[NcAspectTry]
+		[NcErrorTrace]
 		private void WorkItemsOnIdleEventHandler(IWorkItemsGroup workItemsGroup)
 		{
 			// Informiert die registrierten Module, dass alle Aufgabenteile
@@ -100,7 +100,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <summary>
 		/// Haelt alle Aufgaben an, die noch nicht gestartet wurden.
 		/// </summary>
-		[NcAspectTry(ETyp.EXCEPTION, typeof(IWorkItemsGroupCancelledException))]
+		[NcErrorTrace]
 		public void Abbrechen()
 		{
 			mWorkItemGruppe.Cancel();
@@ -110,7 +110,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <summary>
 		/// Startet die Bearbeitung der AufgabenGruppe
 		/// </summary>
-		[NcAspectTry(ETyp.EXCEPTION, typeof(InvalidOperationException))]
+		[NcErrorTrace]
 		public void Start()
 		{
 			mWorkItemGruppe.Start();
@@ -120,7 +120,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <summary>
 		/// Wartet bis alle Aufgaben abgearbeitet wurden
 		/// </summary>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public void WartenBisAlleAufgabenAbgearbeitetSind()
 		{
 			mWorkItemGruppe.WaitForIdle();
@@ -133,7 +133,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <param name="pAufgabe">Zeiger auf die Aufgabe</param>
 		/// <param name="pArg">Anzuhaengendes Argument fuer den Aufruf</param>
 		/// <returns>Zeiger auf die Aufgabe oder Liste von Aufgaben, die gestartet wurden</returns>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public NcAufgabe AufgabeHinzufuegen<P>(NdAufgabeP<P> pAufgabe, P pArg)
 			// Threading - OK
 		{
@@ -146,7 +146,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// </summary>
 		/// <param name="pAufgabe">Zeiger auf die Aufgabe</param>
 		/// <returns>Zeiger auf die Aufgabe oder Liste von Aufgaben, die gestartet wurden</returns>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public NcAufgabe<R> AufgabeHinzufuegen<R>(NdAufgabeR<R> pAufgabe)
 			// Threading - OK
 		{
@@ -161,7 +161,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <param name="pArg">Anzuhaengendes Argument fuer den Aufruf</param>
 		/// <param name="pPrioritaet">Prioritaet, mit der die Aufgabe ausgefuehrt wird</param>
 		/// <returns>Zeiger auf die Aufgabe oder Liste von Aufgaben, die gestartet wurden</returns>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public NcAufgabe<R> AufgabeHinzufuegen<P, R>(NdAufgabePR<P, R> pAufgabe, P pArg, ThreadPriority pPrioritaet)
 			// Threading - OK
 		{
@@ -175,7 +175,7 @@ namespace GalmeVio.Framework.General.Threading
 		/// <param name="pAufgabe">Zeiger auf die Aufgabe</param>
 		/// <param name="pArg">Anzuhaengendes Argument fuer den Aufruf</param>
 		/// <returns>Zeiger auf die Aufgabe oder Liste von Aufgaben, die gestartet wurden</returns>
-		[NcAspectTry]
+		[NcErrorTrace]
 		public NcAufgabe<R> AufgabeHinzufuegen<P, R>(NdAufgabePR<P, R> pAufgabe, P pArg)
 			// Threading - OK
 		{

@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using Microsoft.Win32;
 using GalmeVio.Common.Interface;
-using GalmeVio.Framework.Diverses;
 using GalmeVio.Framework.General.Exceptions;
 using System.Net;
 using System.Net.Mail;

@@ -16,7 +16,6 @@ namespace GalmeVio.Framework.General
     using GalmeVio.Framework.General.Threading;
     using GalmeVio.Framework.GUI.Design;
     using GalmeVio.Framework.GUI.Steuerelemente;
-    using GalmeVio.Framework.GUI.Vorlagen.InterfaceItem;
     using GalmeVio.Framework.Konfiguratoren.EmailKonfigurator;
     using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
     using GalmeVio.Framework.Programmsteuerung.StartupShutdown;
@@ -48,7 +47,7 @@ namespace GalmeVio.Framework.General
         /// <summary>
         /// Log Schnittstelle
         /// </summary>
-        private static NiLogger mLog;
+        private static Diagnose.Logging.NiLogger mLog;
 
         /// <summary>
         /// Fehler-Trace-Log 
@@ -394,7 +393,7 @@ namespace GalmeVio.Framework.General
         /// 
         /// Gibt den Log zurück
         /// </summary>
-        public static NiLogger Log
+        public static Diagnose.Logging.NiLogger Log
         {
             get
             {
@@ -402,7 +401,7 @@ namespace GalmeVio.Framework.General
                 {
                     if (mLog == null)
                     {
-                        mLog = new NcLogger();
+                        mLog = new Diagnose.Logging.NcLogger();
                     }
 
                     return mLog;

@@ -2,13 +2,8 @@ using System;
 using System.Net;
 
 using GalmeVio.Common.Enumerations;
-using ExceptionHandler = GalmeVio.Common.GUIManager.NcExceptionHandler;
-using log4net;
-using log4net.Config;
-using log4net.Core;
-using log4net.Appender;
 
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 
 
@@ -18,7 +13,7 @@ namespace GalmeVio.Framework.General
     /// <summary>
     /// Mit dieser Klasse lassen sich die Verbindungsdaten für den eigentlichen GalmeVio-Datenaustausch einstellen
     /// </summary>
-    [NcClassID(Enumerations.NcClassIIDs.NcHttp)]
+    [NcErrorTrace]
     class NcHttp
     {
         private string mFtpServerIP = "";

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using PostSharp;
 
 namespace GalmeVio.Framework.General
 {

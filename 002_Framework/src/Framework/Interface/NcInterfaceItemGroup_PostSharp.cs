@@ -6,7 +6,6 @@ using GalmeVio.Framework.General;
 using GalmeVio.Common.Interface;
 using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Framework.Interface.Wizard;
-using PostSharp.Laos;
 
 
 namespace GalmeVio.Framework.Interface

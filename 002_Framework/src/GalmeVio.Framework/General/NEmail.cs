@@ -5,9 +5,7 @@ using System.IO;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using PostSharp.Laos;
 
-using log4net;
 
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;

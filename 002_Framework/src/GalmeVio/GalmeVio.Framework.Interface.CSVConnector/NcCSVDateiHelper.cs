@@ -1,11 +1,9 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data;
 using System.IO;
 using GalmeVio.Framework.Interface;
-using PostSharp.Laos;
 
 
 namespace GalmeVio.Framework.Interface.CSVConnector

@@ -1,4 +1,3 @@
-using GalmeVio.Framework.Interface.ConnectorTemplates;
 using GalmeVio.Framework.Interface.DateiConnector;
 
 namespace GalmeVio.Framework.Interface.CSVConnector

@@ -3,10 +3,8 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
   using System.Collections.Generic;
   using System.Windows.Forms;
 
-  using PostSharp.Laos;
+  using GalmeVio.Framework.Diagnose.Attribute;
 
-  using GalmeVio.Framework.Exceptions;
-  using GalmeVio.Framework.Logging;
 
   public class NcDateiConnectorController {
     private NcDateiConnectorView mView;
@@ -16,7 +14,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
     private NcDateiConnectorKonfiguration mDateiControllerKonfiguration;
 
     protected NcDateiConnectorView View {
-      [LogException]
+      [NcErrorTrace]
       get { 
         if (mView == null)
         { 
@@ -24,14 +22,14 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
         }
         return mView;
       }
-      [LogException]
+      [NcErrorTrace]
       set { 
         ViewInitialisieren(value);
       }
     }
 
     protected NcDateiConnectorModel Model {
-      [LogException]
+      [NcErrorTrace]
       get { 
         if (mModel == null)
         { 
@@ -40,27 +38,27 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
         }
         return mModel;
       }
-      [LogException]
+      [NcErrorTrace]
       private set { 
         mModel = value; 
         ViewInitialisieren(View); 
       }
     }
 
-    [LogException]
+    [NcErrorTrace]
     public UserControl KonfigurationsView {
       get { return View; }
     }
 
     protected NcDateiConnectorKonfiguration DateiControllerKonfiguration {
-      [LogException]
+      [NcErrorTrace]
       get { 
         return mDateiControllerKonfiguration; 
       }
     }
 
     protected Object QuellItem {
-      [LogException]
+      [NcErrorTrace]
       get { 
         return mQuellItem; 
       }
@@ -68,21 +66,21 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
 
     public event EventHandler TextChanged;
 
-    [LogException]
+    [NcErrorTrace]
     public NcDateiConnectorController(Object pQuellItem, NcDateiConnectorKonfiguration pKonfiguration)
     {
       mQuellItem = pQuellItem;
       mDateiControllerKonfiguration = pKonfiguration;
     }
 
-    [LogException]
+    [NcErrorTrace]
     private void ViewTextChangedEventHandler(object sender, EventArgs e) {
       if (TextChanged != null) {
         TextChanged(sender, e);
       }
     }
 
-    [LogException]
+    [NcErrorTrace]
     protected void ViewInitialisieren(NcDateiConnectorView pView) {
       if (mView != null) {
         mView.EinstellungenSpeichernEvent -= new NcDateiConnectorView.NdEinstellungenSpeichern(mModel.EinstellungenSpeichern);
@@ -93,43 +91,43 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
       mView.TextChangedEvent += new System.EventHandler(ViewTextChangedEventHandler);
     }
 
-    [LogException]
+    [NcErrorTrace]
     public DialogResult ShowDialog()
     {
       return View.ShowDialog();
     }
 
-    [LogException]
+    [NcErrorTrace]
     public void EinstellungenSpeichern()
     {
       View.EinstellungenSpeichern();
     }
 
-    [LogException]
+    [NcErrorTrace]
     public void EinstellungenLaden()
     {
       Model.EinstellungenLaden();
     }
 
-    [LogException]
+    [NcErrorTrace]
     public List<NiDokument> DokumenteEinlesen()
     {
       return Model.DokumenteEinlesen();
     }
 
-    [LogException]
+    [NcErrorTrace]
     public void XMLDokumenteSchreiben(String pDokument)
     {
       Model.DokumenteSchreiben(pDokument);
     }
 
-    [LogException]
+    [NcErrorTrace]
     public void XMLDateiQuittieren(NiDokument pDokument)
     {
       Model.DokumentQuittieren(pDokument);
     }
 
-    [LogException]
+    [NcErrorTrace]
     public void FehlerhafteXMLDateiBehandeln(NiDokument pDokument, string pFehlerMeldung) {
       Model.FehlerhaftesDokumentBehandeln(pDokument, pFehlerMeldung);
     }

@@ -5,16 +5,10 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Common.Exceptions;
-using GalmeVio.Common.Logging;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.Aspects.Threading;
 using GalmeVio.Framework.General.Exceptions;
-using GalmeVio.Framework.General.Extentions;
-using GalmeVio.Framework.General.Logging;
-using GalmeVio.Framework.Interface.General;
 using GalmeVio.Framework.GUI.Steuerelemente;
-using GalmeVio.Framework.Interface.Dataconnector.Setup;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.DateiConnector
 {
@@ -367,7 +361,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         #endregion
         #region Konstruktoren
 
-        [Trace]
+        [NcErrorTrace]
         public NcDateiConnectorView(NcDateiConnectorModel pModel)
         {
             mModel = pModel;
@@ -381,7 +375,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
 
         #region cbxVerbindungsart_SelectedIndexChanged
 
-        [Trace]
+        [NcErrorTrace]
         private void cbxVerbindungsart_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cbxVerbindungsart.SelectedIndex >= 0)
@@ -412,7 +406,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         #endregion
 
         #region ModelVerbindungsdatenGeandertEventHandler
-        [Trace]
+        [NcErrorTrace]
         private void ModelVerbindungsdatenGeandertEventHandler()
         {
             cbxVerbindungsart.SetSelectedEnumEintrag(mModel.DateiControllerKonfiguration.DateiVerbindungsArt);
@@ -427,7 +421,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         #endregion
 
         #region TextChangedEventHandler
-        [Trace]
+        [NcErrorTrace]
         private void TextChangedEventHandler(Object pSender, EventArgs pEa)
         {
             if (mTextChanged != null)
@@ -438,7 +432,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         #endregion
 
         #region btnLokalesVerzeichnisAuswahl_Click
-        [Trace]
+        [NcErrorTrace]
         private void btnLokalesVerzeichnisAuswahl_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog ordnerDialog = new FolderBrowserDialog();
@@ -454,14 +448,14 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         #endregion
 
         #region ShowDialog
-        [Trace]
+        [NcErrorTrace]
         public new DialogResult ShowDialog()
         {
             return ViewContainer.ShowDialog();
         }
         #endregion
         #region EinstellungenSpeichern
-        [Trace]
+        [NcErrorTrace]
         internal void EinstellungenSpeichern()
         {
             if (mEinstellungenSpeichern != null)

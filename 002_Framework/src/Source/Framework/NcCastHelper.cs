@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using Framework.General;
-using GalmeVio.Framework.General.Attributes;
-using GalmeVio.Framework.General.Const;
-using GalmeVio.Framework.General.Enums;
 using GalmeVio.Framework.General.Exceptions;
 
 namespace GalmeVio.Framework.General.Helper

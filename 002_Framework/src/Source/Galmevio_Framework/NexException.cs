@@ -1,7 +1,5 @@
 using System;
-using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
-using log4net;
 
 namespace GalmeVio.Framework.General.Exceptions
 

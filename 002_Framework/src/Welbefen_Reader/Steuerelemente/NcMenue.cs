@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.GUI;
-using Common;
-using Common.GUI.Steuerelemente;
-using Common.GUI.Attribute;
 using System.Windows.Forms;
 
 namespace GalmeVio.Framework.GUI.Steuerelemente

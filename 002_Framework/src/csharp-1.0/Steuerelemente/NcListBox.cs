@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data.SqlTypes;
-using System.Data.SqlClient;
 
 using GalmeVio.Common.Framework;
 using GalmeVio.Framework.General;

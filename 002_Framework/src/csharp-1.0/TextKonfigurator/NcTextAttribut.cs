@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 using GalmeVio;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.Datenbank;
 
 
 namespace GalmeVio.Framework.GUI.TextKonfigurator

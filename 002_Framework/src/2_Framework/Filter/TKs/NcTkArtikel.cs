@@ -1,4 +1,3 @@
-using PostSharp.Laos;
 
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.Enumerations;

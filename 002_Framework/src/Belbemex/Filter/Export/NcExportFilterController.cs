@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using GalmeVio.Interface;
-using GalmeVio.Common.Ausnahmen;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.Filter.Export.Wizard;
@@ -12,6 +11,7 @@ using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.Ressourcen;
 using GalmeVio.Common.Filter;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Filter.Export
 {
@@ -221,7 +221,7 @@ namespace GalmeVio.Filter.Export
       NiDesignBereich tMitte = NcEnvironment.Design.Mitte;
       tMitte.ClearAllControls();
     }
-    [NmAopExceptionMessageAspect("Filtermenu-Einträge konnten nicht registriert werden!")]
+    [NcErrorTrace]
     private void RegistriereFilterMenueEintraege()
     {
       // Filtermenü
@@ -315,7 +315,7 @@ namespace GalmeVio.Filter.Export
         throw;
       }
     }
-    [NmAopExceptionMessageAspect("Vorgang konnte nicht abgebrochen werden!")]
+    [NcErrorTrace]
     private void VorgangAbbrechen()
     {
       if (mVorgang != null && mVorgang.ThreadState == ThreadState.Running)
@@ -330,13 +330,13 @@ namespace GalmeVio.Filter.Export
     /// Die Methode wird unmittelbar vor dem Kopieren durch den Benutzer 
     /// bzw. durch den Anwender-Filter in Kraft gesetztem Dll-Import aufgerufen.
     /// </summary>
-    [NmAopExceptionMessageAspect("Import-Filter konnte nicht zugeordnet werden!")]
+    [NcErrorTrace]
     internal void ImportFilterSetzen(NiImportFilterItem pImportFilter)
     {
       mImportFilterItem = pImportFilter;
       Initialisierung();
     }
-    [NmAopExceptionMessageAspect("Status konnte nicht geändert werden!")]
+    [NcErrorTrace]
     public void StatusGeaendert(string pStatusText)
     {
       if (View != null)
@@ -344,7 +344,7 @@ namespace GalmeVio.Filter.Export
         View.StatusTextAnzeigen(pStatusText);
       }
     }
-    [NmAopExceptionMessageAspect("Status konnte nicht geändert werden!")]
+    [NcErrorTrace]
     public void StatusGeaendert(string pStatusText, string pStatusTitel)
     {
       if (View != null)
@@ -355,7 +355,7 @@ namespace GalmeVio.Filter.Export
     /// <summary>
     /// Die Methode kann aus jedem Thread aufgerufen werden. Sie dient zur Abfrage eines Wertes auf dem Anwenderdesktop.
     /// </summary>  
-    [NmAopExceptionMessageAspect("Benutzerabfrage konnten nicht angezeigt werden!")]
+    [NcErrorTrace]
     public DialogResult AbfrageAusfuehren(string pText, string pTitel, MessageBoxButtons pButtons,
       MessageBoxIcon pIcon, MessageBoxDefaultButton pStandardButton)
     {

@@ -4,8 +4,6 @@ using GalmeVio.Common.TKs;
 using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;
-using PostSharp.Laos;
-using log4net;
 
 namespace GalmeVio.Filter.Bestellungen
 {

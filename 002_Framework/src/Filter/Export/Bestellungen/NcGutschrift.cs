@@ -1,4 +1,3 @@
-using GalmeVio.Framework.APackage;
 using System;
 
 namespace GalmeVio.Framework.Filter.Export.Bestellungen

@@ -3,13 +3,14 @@ using System.Windows.Forms;
 
 using GalmeVio.Common.Filter;
 using GalmeVio.Framework.GUI.Wizard;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.Export.Wizard
 {
-	[global::ExceptionHandlerAspect]
+	[NcErrorTrace]
 	internal partial class NcWizardDataViewEinleitung : UserControl, NiWizardDataView
 	{
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public NcWizardDataViewEinleitung()
 		{
 			InitializeComponent();
@@ -17,18 +18,18 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
 		#region Implementierung der Schnittstelle: NiWizardDataView
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public object GetDaten()
 		{
 			return null;
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public void SetDaten(object pDaten)
 		{
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public string WizardZustandName
 		{
 			get
@@ -37,7 +38,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 			}
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public string Beschreibung
 		{
 			get
@@ -46,7 +47,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 			}
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public string Bezeichnung
 		{
 			get
@@ -55,7 +56,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 			}
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public NeEinstellungenStatus? Status
 		{
 			get
@@ -64,7 +65,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 			}
 		}
 
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		public void StatusErmitteln()
 		{
 		}

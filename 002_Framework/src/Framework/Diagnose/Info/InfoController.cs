@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using GalmeVio.Common.Framework;
 using System.Windows.Forms;
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Diagnose.Info
 {

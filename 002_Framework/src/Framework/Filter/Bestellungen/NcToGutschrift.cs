@@ -1,14 +1,5 @@
-using GalmeVio.Framework.DataBase;
 using GalmeVio.Common.TOs;
 using GalmeVio.Common.TKs;
-using GalmeVio.Common.threads;
-using GalmeVio.Framework.Filter.Filiale;
-using GalmeVio.Common.Filter.Filiale.Documents;
-using GalmeVio.Framework.Filter.Dokumente;
-using GalmeVio.Common.Filter.Dokumente.Constants;
-using GalmeVio.Common.Filter.Artikel.Constants;
-using GalmeVio.Framework.Filter.Steuer;
-using GalmeVio.Framework.Filter.Artikel;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.Filter.TKs;
 

@@ -1,13 +1,11 @@
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common;
-using GalmeVio.Common.KK;
-using GalmeVio.Common.PK;
-using GalmeVio.Common.TK;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.TKs
 {
-    [ExceptionLogAspect]
+    [NcErrorTrace]
     public class NcTkBankverbindung : NcTk, NiTkBankverbindung
     {
         /// Instanzen aller Properties ToMemberStatus

@@ -1,7 +1,7 @@
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.General;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 
 
@@ -10,7 +10,7 @@ namespace GalmeVio.Framework.Filter.TKs
     /// <summary>
     /// Diese Klasse stellt die CmdKundenGruppe-Bezeichner dar
     /// </summary>
-    [NcClassID(Enumerations.NcClassIIDs.NcTkKundenGruppe)]
+    [NcErrorTrace]
     public class NcTkKundenGruppe : NcTk, NiTkKundenGruppe
     {
 

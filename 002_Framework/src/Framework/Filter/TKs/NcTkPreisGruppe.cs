@@ -4,8 +4,6 @@ using GalmeVio.Common;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.Datenbank;
-using GalmeVio.Framework.Filter.OilFilter;
 
 namespace GalmeVio.Framework.Filter.TKs
 {

@@ -3,7 +3,6 @@ using GalmeVio.Common.Enumerations;
 
 
 
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Filter.TKs
 {

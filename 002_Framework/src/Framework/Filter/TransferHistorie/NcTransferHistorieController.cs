@@ -5,7 +5,6 @@ using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Interface;
 using GalmeVio.Filter;
-using GalmeVio.Framework.GUI.Dialoge.Transfer_Historie;
 
 namespace GalmeVio.Framework.Filter.TransferHistorie
 {

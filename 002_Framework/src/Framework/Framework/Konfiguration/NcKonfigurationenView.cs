@@ -8,7 +8,6 @@ using System.Drawing;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Steuerelemente.IconListe;
 using GalmeVio.Interface;
-using PostSharp.Laos;
 using GalmeVio.Framework.Ressourcen;
 using GalmeVio.Filter;
 using GalmeVio.Framework.Filter.Vorgaenge.Wizard;
@@ -16,7 +15,6 @@ using GalmeVio.Common.Framework.GUI;
 using Framework.General;
 using GalmeVio.Framework.GUI;
 using GalmeVio.Common.Filter;
-using Framework.Interfaces;
 
 
 namespace GalmeVio.Framework.Konfiguration

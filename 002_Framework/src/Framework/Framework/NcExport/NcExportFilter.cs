@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GalmeVio.Common.GUI;
-using GalmeVio.GUIRessources;
-using GalmeVio.GUIRessources.Zuweisung;
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Filter.Export
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Framework.Steuerelemente;
 using System.Windows.Forms;
 using Framework.General;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using GalmeVio.Common.Framework;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;

@@ -1,18 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using lib.DatenTypen;
-using lib.Nebenlaeufigkeit;
-using GalmeVio.Framework.DatenTypen;
-using GalmeVio.Framework.GUI.Dialogs;
-using GalmeVio.Framework.GUI.FormBasis;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.GUI.TextKonfigurator;
-using GalmeVio.Framework.Nebenlaeufigkeit;
-using GalmeVio.Framework.Zugriff.NcLog2;
-using GalmeVio.Framework.Zugriff.NcObjekte;
-using GalmeVio.Framework.Zugriff.NcRepository;
-using GalmeVio.Konfiguration.Datasets;
-using lib.Log;
 
 namespace GalmeVio.Framework.GUI.Textkonfigurator2
 {

@@ -5,15 +5,12 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using GalmeVio.Framework.Diagnose;
 using GalmeVio.Framework.GUI.TextKonfigurator;
-using GalmeVio.Framework.Nebenlaeufigkeit;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using System.Drawing;
 using System.Linq;
-using lib.Log;
 
 namespace GalmeVio.Framework.GUI.Textkonfigurator2
 {
-    public delegate void ErstelleTextKette(NcTextKette pErstelleTkEvent);
     public class NcTextKonfiguratorView : UserControl
     {
         #region Private

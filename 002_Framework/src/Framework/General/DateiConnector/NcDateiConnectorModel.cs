@@ -748,7 +748,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
 
     #region Methoden
 
-    internal void EinstellungenSpeichern(NeDateiVerbindungsArten pDateiVerbindungsart, string pDateiNamenMuster, string pLokalesVerzeichnis, string pFTPServer, string pFTPVerzeichnis, string pFTPBenuter, string pFTPPasswort, NeDateiEncodings pDateiEncoding)
+    internal virtual void EinstellungenSpeichern(NeDateiVerbindungsArten pDateiVerbindungsart, string pDateiNamenMuster, string pLokalesVerzeichnis, string pFTPServer, string pFTPVerzeichnis, string pFTPBenuter, string pFTPPasswort, NeDateiEncodings pDateiEncoding)
     {
         NcPropDateiConnector propDateiConnector = new NcPropDateiConnector(_QuellItem, "");
 
@@ -781,7 +781,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         }
     }
 
-    internal void EinstellungenLaden()
+    internal virtual void EinstellungenLaden()
     {
         NcPropDateiConnector propDateiController = new NcPropDateiConnector(_QuellItem, "");
 

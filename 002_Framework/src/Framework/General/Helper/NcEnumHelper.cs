@@ -1,5 +1,4 @@
 using System;
-using PostSharp.Laos;
 using GalmeVio.Framework.General.Exceptions;
 
 namespace GalmeVio.Framework.General.Helper

@@ -2,6 +2,7 @@ namespace GalmeVio.Framework.General.Threading {
   using System;
   using GalmeVio.Framework.General;
   using Amib.Threading;
+  using GalmeVio.Framework.Diagnose.Attribute;
 
   /// <summary>
   /// Aufgabe
@@ -12,7 +13,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// Abbrechen
     /// </summary>
     /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    [NcCatch()]
+    [NcErrorTrace]
     public static void Abbrechen(IWorkItemsGroup pAufgabenGruppe) {
       pAufgabenGruppe.Cancel();
     }
@@ -21,7 +22,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// WartenBisAlleAufgabenAbgearbeitetSind
     /// </summary>
     /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    [NcCatch()]
+    [NcErrorTrace]
     public static void WartenBisAlleAufgabenAbgearbeitetSind(IWorkItemsGroup pAufgabenGruppe) {
       pAufgabenGruppe.WaitForIdle();
     }
@@ -32,7 +33,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
     /// <param name="pAufgabe">Aufgabe</param>
     /// <returns>NcAufgabe</returns>
-    [NcCatch()]
+    [NcErrorTrace]
     public static NcAufgabe AufgabeHinzufuegen(IWorkItemsGroup pAufgabenGruppe, NdAufgabe pAufgabe) {
       Amib.Threading.Action vAction = new Amib.Threading.Action(pAufgabe.Invoke);
       IWorkItemResult vWorkResult = pAufgabenGruppe.QueueWorkItem(vAction);
@@ -47,7 +48,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// <param name="pAufgabe">Aufgabe</param>
     /// <param name="pArg">Argument</param>
     /// <returns>NcAufgabe</returns>
-    [NcCatch()]
+    [NcErrorTrace]
     public static NcAufgabe AufgabeHinzufuegen<P>(
       IWorkItemsGroup pAufgabenGruppe,
       NdAufgabeP<P> pAufgabe,
@@ -65,7 +66,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
     /// <param name="pAufgabe">Aufgabe</param>
     /// <returns>NcAufgabe</returns>
-    [NcCatch()]
+    [NcErrorTrace]
     public static NcAufgabe<R> AufgabeHinzufuegen<R>(IWorkItemsGroup pAufgabenGruppe, NdAufgabeR<R> pAufgabe) {
       Amib.Threading.Func<R> vAction = new Amib.Threading.Func<R>(pAufgabe.Invoke);
       IWorkItemResult<R> vWorkResult = pAufgabenGruppe.QueueWorkItem<R>(vAction);
@@ -81,7 +82,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// <param name="pArg">Argument</param>
     /// <param name="pPrioritaet">Prioritaet</param>
     /// <returns>NcAufgabe</returns>
-    [NcCatch()]
+    [NcErrorTrace]
     public static NcAufgabe<R> AufgabeHinzufuegen<P, R>(
       IWorkItemsGroup pAufgabenGruppe,
       NdAufgabePR<P, R> pAufgabe,
@@ -102,7 +103,7 @@ namespace GalmeVio.Framework.General.Threading {
     /// <param name="pAufgabe">Aufgabe</param>
     /// <param name="pArg">Argument</param>
     /// <returns>NcAufgabe</returns>
-    [NcCatch()]
+    [NcErrorTrace]
     public static NcAufgabe<R> AufgabeHinzufuegen<P, R>(
       IWorkItemsGroup pAufgabenGruppe,
       NdAufgabePR<P, R> pAufgabe,

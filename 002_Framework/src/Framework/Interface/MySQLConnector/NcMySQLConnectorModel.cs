@@ -1,11 +1,8 @@
-using BytesRoad.Net.Ftp;
 
-using log4net;
 
 using MySql.Data.MySqlClient;
 
 using GalmeVio.Framework.General.Exceptions;
-using GalmeVio.Framework.GUI.Dialogs;
 using GalmeVio.Framework.Interface.PHPDataProvider;
 
 using System;

@@ -1,8 +1,4 @@
-using GalmeVio.Framework.Entities;
-using GalmeVio.Common.Utils;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.Exception;
-using GalmeVio.Framework.General.Info;
 using GalmeVio.Framework.General.Attribute;
 using GalmeVio.Framework.Interface;
 using GalmeVio.Common.Enumerations;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml.XPath;
 using System.Threading;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.PHPDataProvider
 {
@@ -19,7 +19,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 
         #region Constructors
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public NcPhpCommand()
         {
             _timeout = 100000;
@@ -28,7 +28,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             _executionThreadStart = new ThreadStart(this.ExecuteCommand);
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public NcPhpCommand(NcPhpConnection connection)
         {
             _timeout = 100000;
@@ -43,7 +43,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 
         #region Public methods
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public void Cancel()
         {
             if (_executionThread != null)
@@ -54,28 +54,28 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 
         #region Properties
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public string CommandText
         {
             get { return _command; }
             set { _command = value; }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public int CommandTimeout
         {
             get { return _timeout; }
             set { _timeout = value; }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public CommandType CommandType
         {
             get { return _commandType; }
             set { _commandType = value; }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDbConnection Connection
         {
             get { return _connection; }
@@ -86,13 +86,13 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDbDataParameter CreateParameter()
         {
             return null;
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public int ExecuteNonQuery()
         {
             int result;
@@ -106,7 +106,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return result;
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDataReader ExecuteReader(CommandBehavior behavior)
         {
             IDataReader result;
@@ -118,7 +118,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return result;
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDataReader ExecuteReader()
         {
             IDataReader result;
@@ -126,7 +126,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return result;
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public object ExecuteScalar()
         {
             object result;
@@ -152,27 +152,27 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return result;
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDataParameterCollection Parameters
         {
             get { return null; }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public void Prepare()
         {
             _executionThread = new Thread(_executionThreadStart);
             _executionThread.Start();
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public IDbTransaction Transaction
         {
             get { return null; }
             set { /* do nothing */ }
         }
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public UpdateRowSource UpdatedRowSource
         {
             get { return UpdateRowSource.None; }
@@ -181,14 +181,14 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 
         #endregion // Properties
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         public void Dispose()
         {
             Cancel();
         }
         #region Internal methods
 
-        [ExceptionToMessageBoxAspect]
+        [NcErrorTrace]
         void ExecuteCommand()
         {
             Dictionary<string, string> dataOne = new Dictionary<string, string>();

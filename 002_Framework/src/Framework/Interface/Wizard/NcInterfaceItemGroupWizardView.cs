@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using GalmeVio.Framework.Interface.PHPDataProvider;
 using GalmeVio.Framework.GUI.Wizard;
-using GalmeVio.Framework.GUI.Controls.Forms;
 using GalmeVio.Framework.Diagnose.Attribute;
 
 using GalmeVio.Framework;

@@ -3,10 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using GalmeVio.Common.Framework.GUI;
-using PostSharp.Laos;
-using GalmeVio.Common.EMLog;
 using GalmeVio.Common.Filter;
 using GalmeVio.Framework.GUI.Wizard;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.Wizard
 {
@@ -15,7 +14,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 		private IContainer components = null;
 		private UserControl mUserControl;
 		private string mWizardZustandName = string.Empty;
-		[AttLogging]
+		[NcErrorTrace]
 		public NcWizardDataViewItemEinstellungen(UserControl pUCEinstelung, string pWizardZustandName)
 		{
 			InitializeComponent();
@@ -23,13 +22,13 @@ namespace GalmeVio.Framework.Interface.Wizard
 			this.mUserControl = pUCEinstelung;
 		}
 			
-		[AttLogging]
+		[NcErrorTrace]
 		public string WizardZustandName
 		{
 			get { return this.mWizardZustandName; }
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))
@@ -39,7 +38,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 			base.Dispose(disposing);
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
@@ -50,18 +49,18 @@ namespace GalmeVio.Framework.Interface.Wizard
 			this.ResumeLayout(false);
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public object GetDaten()
 		{
 			return null;
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public void SetDaten(object pDaten)
 		{
 			
 		}
-		[AttLogging]
+		[NcErrorTrace]
 		public string Beschreibung
 		{
 			get
@@ -78,7 +77,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 			}
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public string Bezeichnung
 		{
 			get
@@ -95,7 +94,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 			}
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public NeEinstellungenStatus? Status
 		{
 			get
@@ -111,7 +110,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 			}
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public void OnControlAngezeigt()
 		{
 			if (this.InvokeRequired)
@@ -121,7 +120,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 				this.Initialisieren();
 			}
 		}
-		[AttLogging]
+		[NcErrorTrace]
 		private void Initialisieren()
 		{
 			this.mUserControl.Dock = DockStyle.Fill;
@@ -136,13 +135,13 @@ namespace GalmeVio.Framework.Interface.Wizard
 				(this.Controls[0] as NiFilterItemEinstellung).OnControlAngezeigt();
 			}
 		}
-		[AttLogging]
+		[NcErrorTrace]
 		public bool BeforeControlVerlassen(bool pSpeichernAbfragen)
 		{
 			return this.BeforeControlVerlassen();
 		}
 
-		[AttLogging]
+		[NcErrorTrace]
 		public bool BeforeControlVerlassen()
 		{
 			if (this.Controls.Count > 0 && this.Controls[0] is NiFilterItemEinstellung)
@@ -150,7 +149,7 @@ namespace GalmeVio.Framework.Interface.Wizard
 
 			return true;
 		}
-		[AttLogging]
+		[NcErrorTrace]
 		public void StatusErmitteln()
 		{
 			if (this.mUserControl is NiFilterItemEinstellung)

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Text;
 
 using GalmeVio.Framework.Interface.PHPDataProvider;
-using GalmeVio.Framework.GUI.Controls.Forms;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.Diagnose.Attribute;
 

@@ -1,5 +1,4 @@
 using System;
-using GalmeVio.Framework.General.Language;
 
 namespace GalmeVio.Framework.General.Exceptions
 {

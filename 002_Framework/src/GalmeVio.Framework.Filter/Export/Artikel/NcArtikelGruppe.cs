@@ -1,5 +1,4 @@
 using GalmeVio.Common;
-using GalmeVio.Framework.Filter.Reports.Basis;
 using GalmeVio.Framework.General.Attribute;
 
 namespace GalmeVio.Framework.Filter.Export.Artikel

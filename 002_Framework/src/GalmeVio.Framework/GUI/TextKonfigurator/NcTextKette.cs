@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.IO;
-using GalmeVio.Hafen.Framework;
-using GalmeVio.Hafen.Aspects;
 using GalmeVio.Common.TOs;
 
 namespace GalmeVio.Framework.GUI.TextKonfigurator
@@ -149,7 +147,7 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
 										string newText = General.Helper.NcCastHelper.ConvertTo<string>(propInfo.GetValue(to, null), "");
 										if (General.Helper.NcCastHelper.CanConvertTo<double>(propInfo))
 										{
-											if (attr.DezimalTrenner == eDezimalTrenner.Punkt)
+											if (attr.DezimalTrenner == NeDezimalTrenner.Punkt)
 											{
 												double temp = Convert.ToDouble(newText, System.Globalization.CultureInfo.GetCultureInfo("en-GB").NumberFormat);
 												newText = temp.ToString();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.TOs;
-using GalmeVio.Filter.Adressen;
 using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;

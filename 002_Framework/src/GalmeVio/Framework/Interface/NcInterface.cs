@@ -1,6 +1,4 @@
 using GalmeVio.Interface;
-using GalmeVio.Framework.Datenbank;
-using Framework.Sicherheit;
 using GalmeVio.Framework.General;
 using Framework.General;
 

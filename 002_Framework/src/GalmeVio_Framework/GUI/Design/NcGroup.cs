@@ -166,11 +166,4 @@ namespace GalmeVio.Framework.GUI.Design
       #endregion
       #endregion
    }
-
-   public interface NiDesignControl
-   {
-      void OnControlAngezeigt();
-      Boolean BeforeControlVerlassen();
-      void ClearAllControls();
-   }
 }

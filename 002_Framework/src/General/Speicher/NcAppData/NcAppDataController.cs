@@ -1,7 +1,6 @@
 using System;
 
 using GalmeVio.Framework;
-using GalmeVio.Framework.Variablen;
 using GalmeVio.Framework.Programmsteuerung.StartupShutdown;
 using GalmeVio.Interface;
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GalmeVio.Common.TKs;
-using GalmeVio.Framework.GUI.Zugriff;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Framework.GUI.TextKonfigurator;
-using GalmeVio.Framework.Globals;
 
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -14,9 +12,6 @@ using GalmeVio.Common.Framework;
 
 namespace GalmeVio.Framework.GUI.Textkonfigurator2
 {
-    public delegate void EinstellungenLaden(string pRtfText, List<NiTk> pTkListe, int pTextBegrenzung);
-    public delegate void LadeVariablen(List<string> pVariablenListe);
-    public delegate void LadeTextKette(NcTextKette pTextKette);
 
     public class NcTextKonfiguratorModel
     {

@@ -7,7 +7,7 @@ using GalmeVio.Common.Enumerations;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.GUI.Steuerelemente;
-using GalmeVio.Framework.Klassen.AOP_Aspekte;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 #endregion
 
@@ -16,7 +16,7 @@ namespace GalmeVio.Framework.Interface.MySQLConnector
     /// <summary>
     ///     MySQL-Connector Assistent
     /// </summary>
-    [ExceptionHandling]
+    [NcErrorTrace]
     internal partial class NcMySQLConnectorView : NcUserControl
     {
         #region private

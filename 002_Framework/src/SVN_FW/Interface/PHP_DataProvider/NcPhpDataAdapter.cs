@@ -1,11 +1,10 @@
 using System;
 using System.Data;
-using Common;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.PHPDataProvider
 {
-    [LogAspect]
+    [NcErrorTrace]
     public class NcPhpDataAdapter : IDataAdapter
     {
         private NcPhpCommand _selectCommand;

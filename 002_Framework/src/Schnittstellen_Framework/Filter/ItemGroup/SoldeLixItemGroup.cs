@@ -3,9 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
-using GalmeVio.General;
 using GalmeVio.Framework.General;
-using GalmeVio.Filter.General;
 using GalmeVio.Filter.Export;
 using GalmeVio.Interface;
 using GalmeVio.Filter;
@@ -14,14 +12,14 @@ using GalmeVio.Framework.Filter.ItemGroup.Wizard;
 using Framework.General;
 using GalmeVio.Common.Filter;
 using GalmeVio.Framework.GUI.WizardNeu;
-using log4net;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Helper;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.ItemGroup
 {
-	[NcLogAspect(GruppenNamen = NcLogGruppen.Startup, MitParamLogging = false)]
+	[NcErrorTrace]
 	public abstract class SoldeLixItemGroup : NiFilterItemGroup
 	{
 		private NiInterfaceItem mExportInterfaceItem = null;

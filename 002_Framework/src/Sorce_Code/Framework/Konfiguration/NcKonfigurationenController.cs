@@ -1,7 +1,6 @@
 namespace GalmeVio.Framework.Konfiguration
 {
     using System;
-    using PostSharp.Laos;
     using General;
     using GUI.Steuerelemente;
     using Ressourcen;

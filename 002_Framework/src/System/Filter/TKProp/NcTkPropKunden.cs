@@ -1,3 +1,4 @@
+using GalmeVio.Framework.Diagnose.Attribute;
 namespace GalmeVio.Framework.Filter.TKProp
 {
     /// <summary>
@@ -97,7 +98,7 @@ namespace GalmeVio.Framework.Filter.TKProp
             mFaxAnzeigen = true;
         }
         
-        [GalmeVio.Framework.General.Attribute.NcAdvice]
+        [NcErrorTrace]
         public override void TOsKonfigurieren(object pTOs)
         {
             if (pTOs == null)

@@ -1,12 +1,7 @@
 using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Common.TKs;
-using Common.TOs;
-using Common;
-using Common.Applications;
-using GalmeVio.Framework.Filter.Kompetenzen;
 using GalmeVio.Framework.General.Attribute;
-using PostSharp.Laos;
 using GalmeVio.Common.TOs;
 
 namespace GalmeVio.Filter.Kunden

@@ -5,8 +5,6 @@ using GalmeVio.Interface;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.General.Helper;
-using GalmeVio.Interface.PropertySource;
-using GalmeVio.DataAccessLayer;
 
 namespace GalmeVio.Framework.Filter.TKProp
 {

@@ -1,6 +1,4 @@
-using GalmeVio.Common.Constants;
 using GalmeVio.Common.TKs;
-using GalmeVio.DataAccessLayer.Classes;
 using GalmeVio.Framework.General;
 
 namespace GalmeVio.Framework.Filter.TKs

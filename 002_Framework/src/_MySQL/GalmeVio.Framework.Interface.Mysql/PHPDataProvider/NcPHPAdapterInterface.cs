@@ -1,7 +1,6 @@
-using GalmeVio.Common.Logging;
-using PostSharp.Laos;
 using System;
 using System.Data;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.PHPDataProvider
 {
@@ -12,7 +11,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         private NcPhpCommand mPhpCommand;
         private NcPhpDataAdapter mPhpDataAdapter;
 
-        [ONetLogs]
+        [NcErrorTrace]
         public NcPHPAdapterInterface()
         {
             mPhpConnection = new NcPhpConnection(string.Empty);
@@ -22,7 +21,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             this.VerbindungsdatenSetzen("");
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public DataTable SQLAbfrageAusfuehren()
         {
             DataTable dtErgebnis = new DataTable();
@@ -36,7 +35,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return dtErgebnis;
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public bool SQLBefehlAusfuehren()
         {
             mPhpCommand = mPhpConnection.CreateCommand() as NcPhpCommand;
@@ -46,7 +45,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return true;
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public bool SQLBefehlAusfuehren(string pSQLStatement)
         {
             mPhpCommand = mPhpConnection.CreateCommand() as NcPhpCommand;
@@ -56,41 +55,41 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             return true;
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void TransaktionStarten()
         {
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void TransaktionBestaetigen()
         {
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void TransaktionAbbrechen()
         {
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void VerbindungOeffnen()
         {
             mPhpConnection.Open();
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void VerbindungBeenden()
         {
             if (mPhpConnection.State != ConnectionState.Closed)
                 mPhpConnection.Close();
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void VerbindungsdatenSetzen(string pVerbindungsString)
         {
             mPhpConnection.ConnectionString = pVerbindungsString;
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public string SQLAnweisung
         {
             get
@@ -103,7 +102,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             }
         }
 
-        [ONetLogs]
+        [NcErrorTrace]
         public void ParameterHinzufuegen(String pParameterName, Object pParameterWert)
         {
             throw new NotSupportedException();

@@ -2,8 +2,6 @@ using System;
 using GalmeVio.Framework.Programmsteuerung;
 using GalmeVio.Framework.Programmsteuerung.Update;
 using GalmeVio.Framework.General;
-using Common.Manager;
-using Framework.Util.Method;
 
 namespace GalmeVio.Manager
 {

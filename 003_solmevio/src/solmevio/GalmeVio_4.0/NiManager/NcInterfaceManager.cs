@@ -1,8 +1,6 @@
 using System;
 using GalmeVio.Framework.General;
 using GalmeVio.Interface;
-using Common.Manager;
-using Framework.Util.Method;
 
 namespace GalmeVio.Manager
 {

@@ -5,10 +5,7 @@ using System.IO;
 using System.Reflection;
 using GalmeVio.Framework.Programmsteuerung;
 using System.Resources;
-using GalmeVio.Framework.General.StartUpShutDown;
 using GalmeVio.Framework.General;
-using Common.Manager;
-using Framework.Util.Method;
 
 namespace GalmeVio.Manager
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using GalmeVio.Framework.General;
 using GalmeVio.Filter;
-using Common.Manager;
-using Framework.Util.Method;
 
 namespace GalmeVio.Manager
 {

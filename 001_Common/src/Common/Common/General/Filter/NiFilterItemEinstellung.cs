@@ -10,6 +10,21 @@ namespace GalmeVio.Common.Filter
         TeilweiseVollstaendig,
         Vollstaendig,
 
+        // Namen der Wizardseiten, des Wizards (GesamtStatusErmitteln) und der Konfiguration:
+        // Kreuz, Ausrufezeichen und Haken
+        NichtKonfiguriert = Unvollstaendig,
+        Fehler = Unvollstaendig,
+        Unbekannt = Unvollstaendig,
+        Inaktiv = Unvollstaendig,
+        Nicht_Vorhanden = Unvollstaendig,
+        TeilweiseKonfiguriert = TeilweiseVollstaendig,
+        Defekt = TeilweiseVollstaendig,
+        Warnung = TeilweiseVollstaendig,
+        Konfiguriert = Vollstaendig,
+        Ok = Vollstaendig,
+        OK = Vollstaendig,
+        Abgeschlossen = Vollstaendig,
+        keineAenderungen = Vollstaendig,
     }
 
     public interface NiFilterItemEinstellung : NiBenachrichtigungsControl

@@ -1,14 +1,5 @@
 using System.Windows.Forms;
-using GalmeVio.Common.Framework.General;
-using GalmeVio.Common.Framework.Laender;
-using GalmeVio.Framework.Database.Datawork;
-using GalmeVio.Framework.Export;
-using GalmeVio.Framework.GUI.Controls.AzObjektSuchen;
-using GalmeVio.Framework.GUI.Controls.HirchicalList;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.NcEnvironment.Design;
-using GalmeVio.Framework.Global;
-using PostSharp.Laos;
 
 namespace GalmeVio.Filter.Export
   {

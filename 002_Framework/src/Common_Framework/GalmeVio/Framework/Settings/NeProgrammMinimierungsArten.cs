@@ -7,6 +7,7 @@ namespace GalmeVio.Framework.Einstellungen
         [NaFeldInformation("Taskleiste")]
         Taskbar,
         [NaFeldInformation("Traybar")]
-        Traybar
+        Traybar,
+        TrayIconMode = Traybar
     }
 }

@@ -3,22 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GalmeVio.Common.Interface;
-using GalmeVio.Client.Service;
-using GalmeVio.Common.General.Fehler;
 using GalmeVio.Framework.GUI.Wizard;
 using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Interface;
 using GalmeVio.Framework.General.Exceptions;
-using PostSharp.Extensibility;
-using PostSharp.Laos;
-using GalmeVio.Common.General.Logging;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.Wizard
 {
     internal class NcInterfaceItemGroupWizardModel
         : NcWizardModel
     {
-        [NeLog]
+        [NcErrorTrace]
         internal NcInterfaceItemGroupWizardModel(NiInterfaceItemGroup pInterfaceItemGroup)
             : base(pInterfaceItemGroup)
         {
@@ -34,7 +30,7 @@ namespace GalmeVio.Framework.Interface.Wizard
             }
         }
 
-        [NeLog]
+        [NcErrorTrace]
         public override void WizardZustaendeUndViewsErstellen()
         {
             WizardZustaende = new List<string>();
@@ -52,7 +48,7 @@ namespace GalmeVio.Framework.Interface.Wizard
             }
         }
 
-        [NeLog]
+        [NcErrorTrace]
         public override void ZuNaechstemWizardZustandWechseln(object pDaten)
         {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();
@@ -94,7 +90,7 @@ namespace GalmeVio.Framework.Interface.Wizard
             }
         }
 
-        [NeLog]
+        [NcErrorTrace]
         public override void ZuLetztemWizardZustandWechseln(object pDaten)
         {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();
@@ -111,7 +107,7 @@ namespace GalmeVio.Framework.Interface.Wizard
             base.ZuLetztemWizardZustandWechseln(pDaten);
         }
 
-        [NeLog]
+        [NcErrorTrace]
         public override void WizardZustandWechseln(string pWizardZustand)
         {
             EinstellungenStatusErmitteln(mWizardZustaendeMitViews[AktuellerWizardZustand.ToString()]);
@@ -120,7 +116,7 @@ namespace GalmeVio.Framework.Interface.Wizard
             base.WizardZustandWechseln(pWizardZustand);
         }
 
-        [NeLog]
+        [NcErrorTrace]
         private string NaechstenWizardZustandBestimmen()
         {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GalmeVio.Common.Filter;
-using GalmeVio.Framework.Filter.General.Exceptions;
 using GalmeVio.Framework.GUI.Wizard;
 using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Filter.Export;
-using GalmeVio.Framework.Filter.DataSet;
-using GalmeVio.OrientierungNeu;
 using GalmeVio.Framework.General.Exceptions;
 using System.Windows.Forms;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.Export.Wizard {
     internal class NcExportFilterWizardModel : NcWizardModel {
@@ -26,7 +23,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
 
         #region Konstruktor/Dekonstruktor
 
-        [Entry()]
+        [NcErrorTrace]
         internal NcExportFilterWizardModel(NcExportFilterModel pExportFilterModle): base(pExportFilterModle) {
             mExportFilterModel = pExportFilterModle;
             mExportFilterAllgemeineItemEinstellungen = pExportFilterModle.ExportFilter.AllgemeineItemBezogeneEinstellungen;
@@ -48,7 +45,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
 
         #region Methoden
 
-        [Entry()]
+        [NcErrorTrace]
         public override void WizardZustaendeUndViewsErstellen() {
             WizardZustaende = new List<string>();
             mWizardZustaendeMitViews.Clear();
@@ -98,7 +95,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
             }
         }
 
-        [Entry()]
+        [NcErrorTrace]
         public override void ZuNaechstemWizardZustandWechseln(object pDaten) {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();
 
@@ -130,7 +127,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
             }
         }
 
-        [Entry()]
+        [NcErrorTrace]
         public override void ZuLetztemWizardZustandWechseln(object pDaten) {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();
             string wizardZustand = AktuellerWizardZustand.ToString();
@@ -146,7 +143,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
             base.ZuLetztemWizardZustandWechseln(pDaten);
         }
 
-        [Entry()]
+        [NcErrorTrace]
         public override void WizardZustandWechseln(string pWizardZustand) {
             EinstellungenStatusErmitteln(mWizardZustaendeMitViews[AktuellerWizardZustand.ToString()]);
             AktuellerWizardZustand = pWizardZustand;
@@ -156,8 +153,8 @@ namespace GalmeVio.Framework.Filter.Export.Wizard {
 
         #region Hilfsmethoden
 
-        [Entry()]
-        [XmlBeschreibung("Anhand des aktuellen Wizard Zustandes wird mittels dieser Methode der nächste Zustand bestimmt.")]
+        [NcErrorTrace]
+        [NcErrorTrace]
         private string NaechstenWizardZustandBestimmen() {
             string aktuellerWizardZustand = AktuellerWizardZustand.ToString();
             string wizardZustand = AktuellerWizardZustand.ToString();

@@ -1,8 +1,5 @@
-using GalmeVio.Framework.Collections;
-using GalmeVio.Framework.Data.Grouping.Internals;
 using GalmeVio.Framework.Filter;
 using GalmeVio.Framework.Filter.Export;
-using GalmeVio.Framework.Filter.Export.Inhalte;
 
 namespace GalmeVio.Framework.Filter.Export.Bestellungen
 {

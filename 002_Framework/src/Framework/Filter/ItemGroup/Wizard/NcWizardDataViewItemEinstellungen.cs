@@ -1,19 +1,19 @@
 using GalmeVio.Common.Filter;
 using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Framework.GUI.Wizard;
-using PostSharp.Laos;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.ItemGroup.Wizard
 {
 	[Serializable]
-	[ExceptionHandler]
-	[ExceptionHandler.EcWriteLog]
-	[ExceptionHandler.EcShowInMessageBox]
-	[ExceptionHandler.EcThrow]
+	[NcErrorTrace]
+	[NcErrorTrace]
+	[NcErrorTrace]
+	[NcErrorTrace]
 	internal class NcWizardDataViewItemEinstellungen : UserControl, NiWizardDataView, NiBenachrichtigungsControl
 	{
 		private IContainer components;

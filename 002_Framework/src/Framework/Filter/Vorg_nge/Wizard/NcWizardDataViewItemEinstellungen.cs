@@ -4,16 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalmeVio.Common.Filter;
 using GalmeVio.Common.Framework.GUI;
-using GalmeVio.Common.Log;
-using GalmeVio.Common.Logik;
-using GalmeVio.Common.Persistenz;
-using GalmeVio.Common.SmartHelper;
 using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.GUI.Wizard;
-using GalmeVio.Framework.Helpers;
-using GalmeVio.Framework.Log;
-using GalmeVio.Framework.Logik;
-using GalmeVio.Framework.Persistenz;
 
 
 namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard {

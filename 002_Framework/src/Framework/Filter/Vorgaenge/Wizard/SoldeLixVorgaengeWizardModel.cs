@@ -3,21 +3,14 @@
 using System;
 using System.Collections.Generic;
 
-using PostSharp.Laos;
 
-using Common.Log;
 
-using GalmeVio.Common.Anwendung;
 using GalmeVio.Common.Filter;
-using GalmeVio.Common.Projekte;
-using GalmeVio.Common.Wizard;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.GUI;
-using GalmeVio.Framework.GUI.Controls;
-using GalmeVio.Framework.GUI.Dialoge;
 using GalmeVio.Framework.GUI.Wizard;
 using GalmeVio.Framework.GUI.WizardNeu;
-using GalmeVio.Framework.IOC.Wizard;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 #endregion
 
@@ -37,7 +30,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
 
         #region Constructors
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         internal SoldeLixVorgaengeWizardModel()
             : base(null)
         {
@@ -58,7 +51,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
 
         #region Public
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         public override void WizardZustaendeUndViewsErstellen()
         {
             this.WizardZustaende = new List<string>();
@@ -69,7 +62,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
             this.mWizardZustaendeMitViews.Add("VorgangKonfigurator", new NcWizardDataViewItemEinstellungen(new NcVorgangKonfigurationEinstellung(), "VorgangKonfigurator"));
         }
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         public override void ZuNaechstemWizardZustandWechseln(object pDaten)
         {
             String AktuellerWizardZustand = this.AktuellerWizardZustand.ToString();
@@ -115,7 +108,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
             }
         }
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         public override void ZuLetztemWizardZustandWechseln(object pDaten)
         {
             String AktuellerWizardZustand = this.AktuellerWizardZustand.ToString();
@@ -137,7 +130,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
             base.ZuLetztemWizardZustandWechseln(pDaten);
         }
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         public override void WizardZustandWechseln(String pWizardZustand)
         {
             // Einstellungen des aktuellen Wizard merken.
@@ -151,7 +144,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge.Wizard
 
         #region Private
 
-        [ExceptionBehavior]
+        [NcErrorTrace]
         private String NaechstenWizardZustandBestimmen()
         {
             #region Rückgabedatentyp

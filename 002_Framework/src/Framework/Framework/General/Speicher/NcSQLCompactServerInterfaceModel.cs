@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Runtime.CompilerServices;
 using GalmeVio.Framework.General.Exceptions;
-using GalmeVio.Framework.General.Logging;
-using GalmeVio.Framework.General.Logging.Aenderungshistorie.Aenderung;
 
 namespace GalmeVio.Framework.General.Speicher
 {

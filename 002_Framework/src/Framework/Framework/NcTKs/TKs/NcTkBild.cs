@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using GalmeVio.Common.GUI;
-using GalmeVio.GUIRessources;
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Filter.TKs
 {

@@ -6,7 +6,6 @@ namespace GalmeVio.Framework.Interface.DateiConnector
 
     using GalmeVio.Framework.General.Attribute;
 
-    using PostSharp.Laos;
 
     /// <summary>
     /// Einstellungen für einen Datei-Connector.

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using log4net;
 using System.ComponentModel;
 using System.Reflection;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using log4net;
 using System.ComponentModel;
 
 using GalmeVio.Framework.General;

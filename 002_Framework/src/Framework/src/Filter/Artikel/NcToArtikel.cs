@@ -1,5 +1,3 @@
-using PostSharp;
-using PostSharp.Laos;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Attribute;

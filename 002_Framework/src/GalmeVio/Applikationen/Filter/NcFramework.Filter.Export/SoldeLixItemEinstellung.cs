@@ -6,7 +6,6 @@ using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.Filter;
 using GalmeVio.Framework;
-using log4net;
 using GalmeVio.Interface;
 using GalmeVio.Filter;
 using GalmeVio.Framework.General.Exceptions;

@@ -1,4 +1,3 @@
-using log4net;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 

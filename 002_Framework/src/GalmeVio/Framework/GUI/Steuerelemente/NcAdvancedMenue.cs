@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 using System.Collections.Generic;
 
-using GalmeVio.Framework.General.UI;
 
-using GalmeVio.Framework.GUI.Formulare;
 
 using GalmeVio.Framework.General;
 

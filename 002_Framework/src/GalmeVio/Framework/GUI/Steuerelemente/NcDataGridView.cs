@@ -12,6 +12,7 @@ using GalmeVio.Common.Enumerations;
 using System.Reflection;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.General.Exceptions;
+using GalmeVio.Common.Framework;
 
 namespace GalmeVio.Framework.GUI.Steuerelemente
 {

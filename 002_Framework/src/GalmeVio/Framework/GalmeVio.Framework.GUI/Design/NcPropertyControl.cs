@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GalmeVio.Common.Framework.GUI.Design;
-using PostSharp.Laos;
 using System.Collections.Generic;
 using GalmeVio.Common.Framework.GUI;
 

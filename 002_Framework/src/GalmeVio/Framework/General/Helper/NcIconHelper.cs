@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using GalmeVio.Framework.General.Attribute;
-using GalmeVio.Framework.Logik;
 using GalmeVio.Framework.Ressourcen;
-using GalmeVio.Framework.Task;
 
 namespace GalmeVio.Framework.General.Helper
 {

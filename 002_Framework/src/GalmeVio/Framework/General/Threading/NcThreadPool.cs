@@ -1,11 +1,11 @@
 namespace GalmeVio.Framework.General.Threading
 {
   using Common;
-  using Common.Aspects;
   using System;
   using System.Collections.Generic;
   using System.Linq;                     
   using System.Threading;
+  using GalmeVio.Framework.Diagnose.Attribute;
 
   public class NcThreadPool : NiAufgabenGruppe
   {
@@ -21,7 +21,7 @@ namespace GalmeVio.Framework.General.Threading
     // Singleton
     public static NcThreadPool Handle
     {
-      [Laos] get
+      [NcErrorTrace] get
       {
         NcThreadPool lRetVar = default(NcThreadPool);
 
@@ -40,7 +40,7 @@ namespace GalmeVio.Framework.General.Threading
 
     public NcAufgabenGruppe[] AufgabenGruppen
     {
-      [Laos] get
+      [NcErrorTrace] get
       {
         NcAufgabenGruppe[] lRetVar = default(NcAufgabenGruppe[]);
 
@@ -52,7 +52,7 @@ namespace GalmeVio.Framework.General.Threading
 
     public bool AlleAufgabenAbgearbeitet
     {
-      [Laos] get
+      [NcErrorTrace] get
       {
         bool lRetVar = default(Boolean);
 
@@ -64,7 +64,7 @@ namespace GalmeVio.Framework.General.Threading
      #endregion     
 
 
-    [Laos]
+    [NcErrorTrace]
     private NcThreadPool()
     {
       Amib.Threading.STPStartInfo lStartInfo = new Amib.Threading.STPStartInfo();
@@ -84,7 +84,7 @@ namespace GalmeVio.Framework.General.Threading
     /// </summary>
     /// <param name="pName">Name der Aufgabengruppe</param>
     /// <returns>Zurückgelierte Aufgabengruppen</returns>
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabenGruppe ErzeugeAufgabenGruppe(String pName)
     {
       NcAufgabenGruppe lRetVar = default(NcAufgabenGruppe);
@@ -101,7 +101,7 @@ namespace GalmeVio.Framework.General.Threading
     /// Löscht die angegebene Aufgabengruppe.
     /// </summary> 
     /// <param name="pAufgabenGruppe">Aufgabengruppe, die gelöscht weden soll</param>  
-    [Laos]
+    [NcErrorTrace]
     public void LoescheAufgabenGruppe(NcAufgabenGruppe pAufgabenGruppe)
     {
       if (mAufgabenGruppen.Contains(pAufgabenGruppe) == true)
@@ -113,13 +113,13 @@ namespace GalmeVio.Framework.General.Threading
     /// <summary>
     /// Bricht alle Aufgaben des Threadpools ab.
     /// </summary>
-    [Laos]
+    [NcErrorTrace]
     public void Abbrechen()
     {
       NcAufgabenHelper.Abbrechen(mThreadPool);
     } // Abbrechen
 
-    [Laos]
+    [NcErrorTrace]
     public void WartenBisAlleAufgabenAbgearbeitetSind()
     {
       NcAufgabenHelper.WartenBisAlleAufgabenAbgearbeitetSind(mThreadPool);
@@ -130,7 +130,7 @@ namespace GalmeVio.Framework.General.Threading
     /// </summary>
     /// <param name="pAufgabe">Aufgabe ohne Rücksende- und Parameterübergabe.</param>
     /// <returns>Aufgabe ohne Rücksende- und Parameterübergabe.</returns>
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabe AufgabeHinzufuegen(NdAufgabe pAufgabe)
     {
       NcAufgabe lRetVar = default(NcAufgabe);
@@ -140,7 +140,7 @@ namespace GalmeVio.Framework.General.Threading
       return lRetVar;
     } // AufgabeHinzufuegen
 
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabe AufgabeHinzufuegen<P>(NdAufgabeP<P> pAufgabe, P pArg)
     {
       NcAufgabe lRetVar = default(NcAufgabe);
@@ -150,7 +150,7 @@ namespace GalmeVio.Framework.General.Threading
       return lRetVar;
     } // AufgabeHinzufuegen
 
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabe<R> AufgabeHinzufuegen<R>(NdAufgabeR<R> pAufgabe)
     {
       NcAufgabe<R> lRetVar = default(NcAufgabe<R>);
@@ -160,7 +160,7 @@ namespace GalmeVio.Framework.General.Threading
       return lRetVar;
     } // AufgabeHinzufuegen
 
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabe<R> AufgabeHinzufuegen<P, R>(NdAufgabePR<P, R> pAufgabe, P pArg, ThreadPriority pPrioritaet)
     {
       NcAufgabe<R> lRetVar = default(NcAufgabe<R>);
@@ -170,7 +170,7 @@ namespace GalmeVio.Framework.General.Threading
       return lRetVar;
     } // AufgabeHinzufuegen
  
-    [Laos]
+    [NcErrorTrace]
     public NcAufgabe<R> AufgabeHinzufuegen<P, R>(NdAufgabePR<P, R> pAufgabe, P pArg)
     {
       NcAufgabe<R> lRetVar = default(NcAufgabe<R>);

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using log4net;
-using GalmeVio.Common.Attribute;
-using GalmeVio.Common.General;
 using GalmeVio.Framework.General.Attribute;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Interface;
 using GalmeVio.Common.TOs;
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Filter.TKProp
 {

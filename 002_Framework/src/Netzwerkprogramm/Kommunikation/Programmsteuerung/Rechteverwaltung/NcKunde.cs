@@ -1,7 +1,5 @@
 #region Using-Direktiven
-using System.Data.SqlClient;
 using GalmeVio.Common;
-using GalmeVio.Framework.Datenhaltung;
 #endregion
 
 namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung

@@ -1,15 +1,10 @@
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using GalmeVio.Interfaces;
 using GalmeVio.Common.TKs;
-using GalmeVio.Common.Model;
 using GalmeVio.Common;
-using GalmeVio.Core;
-using GalmeVio.Common.XML;
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Common.Diag;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.TKs
 {
@@ -27,13 +22,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		#region Properties
 		public NeToMemberStatus Name
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.name;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -42,13 +37,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		} // Name
 		public NeToMemberStatus Bezeichnung
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.bezeichnung;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -57,13 +52,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		} // Bezeichnung
 		public NeToMemberStatus Beschreibung
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.beschreibung;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -72,13 +67,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		} // Beschreibung
 		public NeToMemberStatus VersandgebuehrenBrutto
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.versandgebuehrenBrutto;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -87,13 +82,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		} // VersandgebuehrenBrutto
 		public NeToMemberStatus VersandgebuehrenNetto
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.versandgebuehrenNetto;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -102,13 +97,13 @@ namespace GalmeVio.Framework.Filter.TKs
 		} // VersandgebuehrenNetto
 		public NeToMemberStatus Steuersatz
 		{
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			get
 			{
 				return this.steuersatz;
 			}
-			[MethodExceptionInterceptionAspect]
+			[NcErrorTrace]
 			[DebuggerStepThrough]
 			set
 			{
@@ -118,11 +113,11 @@ namespace GalmeVio.Framework.Filter.TKs
 		#endregion Properties
 
 		#region Methods
-		[MethodExceptionInterceptionAspect]
+		[NcErrorTrace]
 		public NcTkVersandInformation()
 		{
 		}
-		[MethodExceptionInterceptionAspect]
+		[NcErrorTrace]
 		public override NiTk New()
 		{
 			return new NcTkVersandInformation();

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using GalmeVio.Common;
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Logging;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 
 namespace GalmeVio.Framework.Interface.XMLConnector
@@ -11,7 +11,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     //*******************************************************************************************
     public class NcXMLConnectorKonfiguration
     {
-        [MethodAspect]
+        [NcErrorTrace]
         public NcXMLConnectorKonfiguration()
         {
             this.mDateiVerbindungsArt = NeDateiVerbindungsArten.ohne_Verbindungsart;
@@ -23,168 +23,168 @@ namespace GalmeVio.Framework.Interface.XMLConnector
         //======================================================
         public string DateiNamenMuster
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mDateiNamenMuster; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mDateiNamenMuster = value; }
         }
 
         //======================================================
         public NeDateiVerbindungsArten DateiVerbindungsArt
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mDateiVerbindungsArt; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mDateiVerbindungsArt = value; }
         }
 
         //======================================================
         public string LokalesVerzeichnis
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mLokalesVerzeichnis; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mLokalesVerzeichnis = value; }
         }
 
         //======================================================
         public string FTPServer
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFTPServer; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFTPServer = value; }
         }
 
         //======================================================
         public string FTPVerzeichnis
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFTPVerzeichnis; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFTPVerzeichnis = value; }
         }
 
         //======================================================
         public string FTPBenutzer {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFTPBenutzer; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFTPBenutzer = value; }
         }
 
         //======================================================
         public string FTPPasswort {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFTPPasswort; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFTPPasswort = value; }
         }
 
         //======================================================
         public NeDateiVerbindungsArten SicherungsVerzeichnisVerbindungsArt
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mSicherungsVerzeichnisVerbindungsArt; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mSicherungsVerzeichnisVerbindungsArt = value; }
         }
 
         //======================================================
         public string SicherungsVerzeichnis
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mSicherungsVerzeichnis; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mSicherungsVerzeichnis = value; }
         }
         
         //======================================================
         public NeDateiVerbindungsArten FehlerVerzeichnisVerbindungsArt
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFehlerVerzeichnisVerbindungsArt; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFehlerVerzeichnisVerbindungsArt = value; }
         }
 
         //======================================================
         public string FehlerVerzeichnis
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mFehlerVerzeichnis; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mFehlerVerzeichnis = value; }
         }
 
         //======================================================
         public double XMLSchnittstellenVersion
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mXMLSchnittstellenVersion; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mXMLSchnittstellenVersion = value; }
         }
 
         //======================================================
         public string XMLSchnittstellenTyp
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mXMLSchnittstellenTyp; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mXMLSchnittstellenTyp = value; }
         }
 
         //======================================================
         public bool TriggerDateienVerwenden
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mTriggerDateienVerwenden; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mTriggerDateienVerwenden = value; }
         }
 
         //======================================================
         public string TriggerDateiNamenEndung
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mTriggerDateiNamenEndung; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mTriggerDateiNamenEndung = value; }
         }
 
         //======================================================
         public bool TriggerDateienSichern {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mTriggerDateienSichern; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mTriggerDateienSichern = value; }
         }
 
         //======================================================
         public bool XSLTVerwenden
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mXSLTVerwenden; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mXSLTVerwenden = value; }
         }
 
         //======================================================
         public string XSLTVerzeichnis
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mXSLTVerzeichnis; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mXSLTVerzeichnis = value; }
         }
 
         //======================================================
         public string XSLTDateiName
         {
-            [MethodAspect]
+            [NcErrorTrace]
             get { return this.mXSLTDateiName; }
-            [MethodAspect]
+            [NcErrorTrace]
             set { this.mXSLTDateiName = value; }
         }
 

@@ -1,9 +1,5 @@
 using System;
-using GalmeVio.Filter.Interfaces;
 using System.Timers;
-using GalmeVio.Filter.ZusatzObjekte;
-using GalmeVio.Exceptions;
-using GalmeVio.Framework.NcSqlDataBank;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;
 

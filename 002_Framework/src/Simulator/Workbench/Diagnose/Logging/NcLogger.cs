@@ -440,5 +440,15 @@ namespace GalmeVio.Framework.Diagnose.Logging
 				this.mLoggerAutomatisiert.Fatal(string.Format(pMessage, pArgs), pException);
 			}
 		}
+	
+		// <summary>
+		// Schreibt eine Ausnahme mit der Stelle, an der sie aufgetreten ist.
+		// </summary>
+		// <param name="pStelle">Stelle (Klasse/Eigenschaft), an der die Ausnahme auftrat.</param>
+		// <param name="pException">Ausnahme.</param>
+		public void WriteExceptionToLog(string pStelle, global::System.Exception pException)
+		{
+			this.Error(pException, false, pStelle);
+		}
 	}
 }

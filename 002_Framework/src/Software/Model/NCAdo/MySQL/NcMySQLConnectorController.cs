@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using GalmeVio.Framework.Interface.ODBC;
 
 namespace GalmeVio.Framework.Interface.MySQLConnector
 {

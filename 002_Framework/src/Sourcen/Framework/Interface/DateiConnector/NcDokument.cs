@@ -1,6 +1,5 @@
 using System.IO;
 
-using GalmeVio.Interface.DateiConnector;
 
 namespace GalmeVio.Framework.Interface.DateiConnector {
     public class NcDokument : NiDokument {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using GalmeVio.Framework.GUI.Wizard;
-using GalmeVio.Common.Debugging;
 using GalmeVio.Common;
 using GalmeVio.Interface;
 using GalmeVio.Framework;

@@ -1,8 +1,5 @@
-using GalmeVio.Common.Constants;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
-using GalmeVio.Common.Utility;
-using PostSharp.Laos;
 
 
 namespace GalmeVio.Framework.Filter.TKs

@@ -1,12 +1,12 @@
+using GalmeVio.Framework.Diagnose.Attribute;
 namespace GalmeVio.Framework.Filter.TKs {
-    using GalmeVio.Framework.Logger;
 
 
     public class NcTkArtikelPreis : NcTk, GalmeVio.Common.TKs.NiTkArtikelPreis {
         
         #region Properties
 
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public GalmeVio.Common.Enumerations.NeToMemberStatus PreisGruppe {
             get {
                 return this.mPreisGruppe;
@@ -16,7 +16,7 @@ namespace GalmeVio.Framework.Filter.TKs {
             }
         }
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public GalmeVio.Common.Enumerations.NeToMemberStatus AbMenge {
             get {
                 return this.mAbMenge;
@@ -26,7 +26,7 @@ namespace GalmeVio.Framework.Filter.TKs {
             }
         }
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public GalmeVio.Common.Enumerations.NeToMemberStatus Nettopreis {
             get {
                 return this.mNettopreis;
@@ -36,7 +36,7 @@ namespace GalmeVio.Framework.Filter.TKs {
             }
         }
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public GalmeVio.Common.Enumerations.NeToMemberStatus Bruttopreis {
             get {
                 return this.mBruttopreis;
@@ -48,12 +48,12 @@ namespace GalmeVio.Framework.Filter.TKs {
 
         #endregion Properties
 
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public NcTkArtikelPreis() : 
                 base() {
         }
 
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public override GalmeVio.Common.TKs.NiTk New() {
             return new NcTkArtikelPreis();
         }

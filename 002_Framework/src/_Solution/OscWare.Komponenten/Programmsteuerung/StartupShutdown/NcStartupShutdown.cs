@@ -1,10 +1,10 @@
 namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
-    using GalmeVio.Framework.Logger;
 
     using System;
     using System.Windows.Forms;
 
     using GalmeVio.Framework.General;
+    using GalmeVio.Framework.Diagnose.Attribute;
 
     public class NcStartupShutdown {
         
@@ -22,7 +22,7 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
 
         #region Properties
 
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public NiLogger StartupLog {
             get {
                 if (mStartupLog == null) {
@@ -37,18 +37,18 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
 
         #region Events
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public event StartupEventHandler StartupEvent;
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public event StartupFinishedEventHandler StartupFinishedEvent;
         
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public event ShutdownEventHandler ShutdownEvent;
         
         #endregion Events
 
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public NcStartupShutdown() {
             mSplashScreen = new NcSplashScreen(StartupLog);
             mSplashScreen.Show();
@@ -57,7 +57,7 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
         /// <summary>
         /// Wird aufgerufen, danach ist die Anwendung voll funktionsfähig.
         /// </summary>
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public void Startup() {
             if (StartupEvent != null) {
                 StartupEvent();
@@ -73,7 +73,7 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
         /// <summary>
         /// Beendet Wpro.
         /// </summary>
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public void Shutdown(string pGrundDesBeendens) {
             MessageBox.Show(pGrundDesBeendens, "OscWare wird beendet", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Shutdown();
@@ -82,7 +82,7 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
         /// <summary>
         /// Beendet Wpro.
         /// </summary>
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public void Shutdown() {
             if (ShutdownEvent != null) {
                 ShutdownEvent();
@@ -98,7 +98,7 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown {
         /// <summary>
         /// Startet Wpro neu.
         /// </summary>
-        [HandleErrorAttribute()]
+        [NcErrorTrace]
         public void Restart() {
             if (ShutdownEvent != null) {
                 ShutdownEvent();

@@ -1,8 +1,6 @@
 using GalmeVio.Common.TKs;
-using GalmeVio.Common.SQL;
 using GalmeVio.Common.Enumerations;
 using System.Windows.Forms;
-using PostSharp.Laos;
 
 
 namespace GalmeVio.Framework.Filter.TKs

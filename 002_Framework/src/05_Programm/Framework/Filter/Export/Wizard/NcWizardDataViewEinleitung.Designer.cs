@@ -1,3 +1,4 @@
+using GalmeVio.Framework.Diagnose.Attribute;
 namespace GalmeVio.Framework.Filter.Export.Wizard
 {
 	/// <summary>
@@ -14,7 +15,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 		/// Verwendete Ressourcen bereinigen.
 		/// </summary>
 		/// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null )
@@ -29,7 +30,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 		/// Erforderliche Methode für die Designerunterstützung. 
 		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
 		/// </summary>
-		[global::ExceptionHandlerAspect]
+		[NcErrorTrace]
 		private void InitializeComponent()
 		{
 			this.txtVorgangsbeschreibung = new System.Windows.Forms.TextBox();

@@ -6,9 +6,8 @@ using GalmeVio.Filter;
 using GalmeVio.Filter.Export;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Design;
-using GalmeVio.Framework.GUI.Dialoge;
 using GalmeVio.Framework.GUI.Steuerelemente;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.Automatisierung
 {
@@ -188,7 +187,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
         }
 
-        [Automatisierung()]
+        [NcErrorTrace]
         private void RegistriereAutomatisierungMenueEintrag()
         {
             try

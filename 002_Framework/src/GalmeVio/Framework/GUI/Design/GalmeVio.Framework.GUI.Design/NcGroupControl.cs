@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using GalmeVio.Common.Framework.GUI;
-using GalmeVio.Framework.GUI.Aspects;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.GUI.Design
 {
@@ -40,8 +40,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Entfernt die Referenzen zu den Event-Handlern.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -58,8 +58,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Kümmert sich darum, die Event-Handler zu entfernen.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         private void EventsDeregistrieren()
         {
             cbxGroups.SelectedIndexChanged -= cbxGroupsSelectedIndexChangedEventHandler;
@@ -83,8 +83,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// </summary>
         public ComboBox cbxGroups;
 
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         private void InitializeComponent()
         {
             this.pnlControl = new System.Windows.Forms.Panel();
@@ -137,8 +137,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Initialisiert eine neue Instanz von NcGroupControl.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public NcGroupControl()
         {
             InitializeComponent();
@@ -149,8 +149,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Verwaltet das Umschalten der Gruppen per ComboBox.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         private void cbxGroupsSelectedIndexChangedEventHandler(object sender, EventArgs e)
         {
             if (cbxGroups.SelectedItem == null)
@@ -175,8 +175,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Verwaltet Veränderungen im Control.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         private void GroupControlsGeandertEventHandler()
         {
             pnlControl.Controls.Clear();
@@ -196,8 +196,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <param name="pName">Der Name der Gruppe.</param>
         /// <param name="pText">Der Text der Gruppe.</param>
         /// <returns>Die Hinzugefügte Gruppe, null, wenn der Name schon existiert.</returns>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public NiGroup AddGroup(string pName, string pText)
         {
             // Wenn der Gruppenname bereits enthalten ist, brechen wir ab.
@@ -228,8 +228,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// Wird die aktuell selektierte Gruppe entfernt wird die Standardgruppe (erste) selektiert.
         /// </summary>
         /// <param name="pName">Der Name der zu entfernenden Gruppe.</param>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public void RemoveGroup(string pName)
         {
             // Wenn die Gruppe nicht enthalten ist, sind wir fertig.
@@ -261,8 +261,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// </summary>
         /// <param name="pName">Der Name, für den zu prüfen ist, ob eine entsprechende Gruppe vorhanden ist.</param>
         /// <returns>True, wenn der angegebene Name vorhanden ist.</returns>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public bool ContainsGroup(string pName)
         {
             return mGroups.ContainsKey(pName);
@@ -271,8 +271,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Informiert, wenn die Gruppe ausgewählt wird.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public void OnControlAngezeigt()
         {
             if (pnlControl.Controls.Count <= 0)
@@ -291,8 +291,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// Informiert, ob das Control tatsächlich verlassen werden darf.
         /// Die Entscheidung trifft das aktuell angezeigte Control; ist keines vorhanden, ist der Wechsel erlaubt.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public bool BeforeControlVerlassen()
         {
             if (pnlControl.Controls.Count <= 0)
@@ -316,8 +316,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Entfernt alle Gruppen samt ihrer Controls.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public void ClearAllControls()
         {
             foreach (NiGroup group in mGroups.Values)
@@ -334,8 +334,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// </summary>
         public Control VisibleControl
         {
-            [Diagnostics(true)]
-            [LogException]
+            [NcErrorTrace]
+            [NcErrorTrace]
             get { return this; }
         }
 
@@ -346,8 +346,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <param name="pName">Name der abzufragenden Group.</param>
         public NiGroup this[string pName]
         {
-            [Diagnostics(true)]
-            [LogException]
+            [NcErrorTrace]
+            [NcErrorTrace]
             get
             {
                 if (!mGroups.ContainsKey(pName))
@@ -360,8 +360,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Ermittelt die Anzahl der enthaltenen Gruppen.
         /// </summary>
-        [Diagnostics(true)]
-        [LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public int Count
         {
             get { return mGroups.Count; }
@@ -370,8 +370,8 @@ namespace GalmeVio.Framework.GUI.Design
         /// <summary>
         /// Wird ausgelöst, wenn sich die enthaltenen Controls geändert haben.
         /// </summary>
-        [method: Diagnostics(true)]
-        [method: LogException]
+        [NcErrorTrace]
+        [NcErrorTrace]
         public event NdControlsGeandert ControlsGeandertEvent;
     }
 }

@@ -3,10 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 // Erzeugung der Aspect Klassen im AssemblyInfo
 // von Aspects/AspectInclude.cs einbinden
-using GalmeVio.Framework.Interface.XMLConnector.Aspects;
 
 #endregion
 
@@ -36,7 +36,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// </summary>
     private NcXMLConnectorView View
     {
-      [LaosExceptionWrapper]
+      [NcErrorTrace]
       get
       {
         if (mView == null)
@@ -52,7 +52,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// </summary>
     private NcXMLConnectorModel Model
     {
-      [LaosExceptionWrapper]
+      [NcErrorTrace]
       get
       {
         if (mModel == null)
@@ -68,7 +68,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// </summary>
     public System.Windows.Forms.UserControl KonfigurationsView
     {
-      [LaosExceptionWrapper]
+      [NcErrorTrace]
       get
       {
         return this.View;
@@ -80,7 +80,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// </summary>
     public double XMLSchnittstellenVersion
     {
-      [LaosExceptionWrapper]
+      [NcErrorTrace]
       get
       {
         return this.mXMLControllerKonfiguration.XMLSchnittstellenVersion;
@@ -103,7 +103,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Standardkonstruktor
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public NcXMLConnectorController(Object pQuellItem, NcXMLConnectorKonfiguration pKonfiguration)
     {
       this.mQuellItem = pQuellItem;
@@ -119,7 +119,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Behandelt Eventaufrufe.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     private void ViewTextChangedEventHandler(Object sender, EventArgs e)
     {
       if (TextChanged != null)
@@ -133,7 +133,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Initialisiert die View.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     private void ViewInitialisieren()
     {
       this.mView = new NcXMLConnectorView(this.Model);
@@ -144,7 +144,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Öffnet die View.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public System.Windows.Forms.DialogResult ShowDialog()
     {
       System.Windows.Forms.DialogResult lResult = View.ShowDialog();
@@ -154,7 +154,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Lässt den Benutzer bestätigen die Einstellungen zu speichern.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public void EinstellungenSpeichern()
     {
       View.EinstellungenSpeichern();
@@ -169,7 +169,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Läd die Einstellungen aus der Konfigurationsdatei.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public void EinstellungenLaden()
     {
       this.Model.EinstellungenLaden();
@@ -180,7 +180,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Liest die noch nicht eingelesenen XML-Dokumente in das Quellsystem.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public List<NiXMLDatei> XMLDokumenteEinlesen()
     {
       return this.Model.XMLDokumenteEinlesen();
@@ -189,7 +189,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Schreibt die XML-Dokumente in die Ablageverzeichnisse.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public void XMLDokumenteSchreiben(String pXMLDokument)
     {
       this.Model.XMLDokumenteSchreiben(pXMLDokument);
@@ -202,7 +202,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Quittiert die angegebene XML-Datei.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public void XMLDateiQuittieren(NiXMLDatei pXMLDatei)
     {
       this.Model.XMLDateiQuittieren(pXMLDatei);
@@ -215,7 +215,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
     /// <summary>
     /// Behandelt eine fehlerhafte Datei.
     /// </summary>
-    [LaosExceptionWrapper]
+    [NcErrorTrace]
     public void FehlerhafteXMLDateiBehandeln(NiXMLDatei pXMLDatei, String pFehlerMeldung)
     {
       this.Model.FehlerhafteXMLDateiBehandeln(pXMLDatei, pFehlerMeldung);

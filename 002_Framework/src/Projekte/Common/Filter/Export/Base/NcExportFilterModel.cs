@@ -1,5 +1,3 @@
-using GalmeVio.Arten;
-using GalmeVio.Datenbank;
 using GalmeVio.Framework.Filter.TKProp;
 using GalmeVio.Interface;
 

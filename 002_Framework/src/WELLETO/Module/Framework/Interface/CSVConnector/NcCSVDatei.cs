@@ -1,6 +1,6 @@
 using System.Data;
-using GalmeVio.General.Trace.Framework.Attribute;
 using GalmeVio.Framework.General;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.CSVConnector
 {
@@ -14,22 +14,12 @@ namespace GalmeVio.Framework.Interface.CSVConnector
         #region Eigenschaften des Dokuments
         public DataSet CSVDokument
         {
-            [NcMethodInfo(
-                Category = NeTracingCategoryEnum.Method,
-                Duration = NeTracingDurationEnum.None,
-                Importance = NeTracingImportanceEnum.High,
-                Visibility = NeTracingVisibilityEnum.Logfile
-            )]
+            [NcErrorTrace]
             get
             {
                 return mCSVDokument;
             }
-            [NcMethodInfo(
-                Category = NeTracingCategoryEnum.Method,
-                Duration = NeTracingDurationEnum.None,
-                Importance = NeTracingImportanceEnum.High,
-                Visibility = NeTracingVisibilityEnum.Logfile
-            )]
+            [NcErrorTrace]
             private set
             {
                 mCSVDokument = value;
@@ -39,12 +29,7 @@ namespace GalmeVio.Framework.Interface.CSVConnector
         #endregion
 
         #region Konstruktoren
-        [NcMethodInfo(
-                Category = NeTracingCategoryEnum.Method,
-                Duration = NeTracingDurationEnum.None,
-                Importance = NeTracingImportanceEnum.High,
-                Visibility = NeTracingVisibilityEnum.Logfile
-            )]
+        [NcErrorTrace]
         internal NcCSVDatei(NcCSVConnectorModel pCSVConnectorModel, string pDateiName, string pVerzeichnis)
             : base(pCSVConnectorModel, pDateiName, pVerzeichnis)
         {
@@ -54,12 +39,7 @@ namespace GalmeVio.Framework.Interface.CSVConnector
         #region Methoden des Dokuments
 
 
-        [NcMethodInfo(
-                Category = NeTracingCategoryEnum.Method,
-                Duration = NeTracingDurationEnum.None,
-                Importance = NeTracingImportanceEnum.High,
-                Visibility = NeTracingVisibilityEnum.Logfile
-            )]
+        [NcErrorTrace]
         public void XMLDokumentEinlesen()
         {
             DokumentEinlesen();

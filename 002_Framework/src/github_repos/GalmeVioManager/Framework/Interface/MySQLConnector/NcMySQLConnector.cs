@@ -2,9 +2,9 @@ using System;
 using MySql.Data.MySqlClient;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.Interface.PHPDataProvider;
-using PostSharp.Laos;
 using System.Data;
 using System.Data.Common;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.MySQLConnector
 {
@@ -12,7 +12,7 @@ namespace GalmeVio.Framework.Interface.MySQLConnector
     /// Basisklasse des GalmeVio- MySQL- Anbieters.
     /// Kapselt die MySQL- Datenbank- Funktionalität der GalmeVio.
     /// </summary>
-    [NcLLogAspect]
+    [NcErrorTrace]
 	internal class NcMySQLConnector : NiSQLAnbieter
     {
         #region Felder

@@ -29,6 +29,11 @@ namespace GalmeVio.Framework.Diagnose.Logging
         void Warn(Exception pException, bool pAutomatisiert, string pMessage, params object[] pArgs);
         void Warn(bool pAutomatisiert, object pMessage);
         void Warn(Exception pException, bool pAutomatisiert, object pMessage); 
+
+        /// <summary>
+        /// Schreibt eine Ausnahme mit der Stelle, an der sie aufgetreten ist.
+        /// </summary>
+        void WriteExceptionToLog(string pStelle, Exception pException);
         #endregion
     }
 }

@@ -1,14 +1,14 @@
 using GalmeVio.Common;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
-using PostSharp.Laos;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Filter.TKs
 {
     /// <summary>
     /// Stellt ein Tupel der Tabelle 'Bestellung' dar.
     /// </summary>
-    [NcLogAspect]
+    [NcErrorTrace]
     public class NcTkBestellung : NcTk, NiTkBestellung
     {
         #region Datenbankspalten

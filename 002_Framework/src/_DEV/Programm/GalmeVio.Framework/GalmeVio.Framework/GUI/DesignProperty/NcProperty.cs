@@ -4,12 +4,13 @@ using System.Windows.Forms;
 using GalmeVio.Common.Framework;
 using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Framework.General.Exceptions;
+using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.GUI.Design
 {
     public class NcProperty : NiProperty, NiDesignControl, IDisposable
     {
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public Control Control
         {
             get { return mControl; }
@@ -21,31 +22,31 @@ namespace GalmeVio.Framework.GUI.Design
         }
         private Control mControl;
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public Control VisibleControl
         {
             get { return mVisibleControl; }
         }
         private Control mVisibleControl;
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public string Text
         {
             get { return mText; }
         }
         private string mText = string.Empty;
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public string Name
         {
             get { return mName; }
         }
         private string mName = string.Empty;
         
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public event NdControlsGeandert ControlsGeandertEvent;
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         private void ControlsGeandertEventHandler()
         {
             mVisibleControl = null;
@@ -67,7 +68,7 @@ namespace GalmeVio.Framework.GUI.Design
 
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public NcProperty(string pName, string pText)
         {
             mName = pName;
@@ -75,13 +76,13 @@ namespace GalmeVio.Framework.GUI.Design
             Control = mVisibleControl;
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public override string ToString()
         {
             return this.Text;
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public void OnControlAngezeigt()
         {
             if (mVisibleControl != null)
@@ -99,7 +100,7 @@ namespace GalmeVio.Framework.GUI.Design
             }
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public bool BeforeControlVerlassen()
         {
             bool result = true;
@@ -124,26 +125,26 @@ namespace GalmeVio.Framework.GUI.Design
             return (result);
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public void ClearAllControls()
         {
             this.mControl = null;
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         ~NcProperty()
         {
             Dispose(false);
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         public void Dispose()
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
 
-        [NeExceptionHandler]
+        [NcErrorTrace]
         protected virtual void Dispose(bool pDisposing)
         {
             if (pDisposing)

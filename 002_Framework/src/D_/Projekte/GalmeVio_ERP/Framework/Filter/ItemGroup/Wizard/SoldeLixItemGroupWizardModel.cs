@@ -7,10 +7,8 @@ using GalmeVio.Common.Filter;
 using GalmeVio.Interface;
 using GalmeVio.Filter;
 using GalmeVio.Framework.GUI.Wizard;
-using GalmeVio.Framework.GUI.Wizard.ExternalCode;
 using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Framework.General.Exceptions;
-using PostSharp.Laos;
 
 namespace GalmeVio.Framework.Filter.ItemGroup.Wizard
 {
