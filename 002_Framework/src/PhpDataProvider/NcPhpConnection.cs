@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
+using GalmeVio.Framework.General;
 
 
 #endregion
@@ -46,7 +47,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception, url, datenbank);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -66,7 +67,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception, url, datenbank, übertragungsMethode);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -82,7 +83,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -102,7 +103,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 			return null;
 		}
@@ -117,7 +118,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception, il);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 			return null;
 		}
@@ -130,7 +131,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception, databaseName);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -142,7 +143,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -158,7 +159,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 			return null;
 		}
@@ -174,7 +175,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -187,7 +188,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			{}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -202,7 +203,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 		}
 
@@ -255,7 +256,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				return (bool) Main.LogException(MethodBase.GetCurrentMethod(), this, exception, result);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 			return false;
 		}
@@ -273,7 +274,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (ConnectionState) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return ConnectionState.Closed;
 			}
@@ -330,7 +331,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 			}
 			catch (Exception exception)
 			{
-				return (bool) Main.LogException(MethodBase.GetCurrentMethod(), null, exception, result, command);
+				NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 			}
 			return false;
 		}
@@ -350,7 +351,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -362,7 +363,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception, value);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -380,7 +381,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -392,7 +393,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception, value);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -410,7 +411,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -422,7 +423,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception, value);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -440,7 +441,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -452,7 +453,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -470,7 +471,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (DatenÜbertragungsMethode) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return DatenÜbertragungsMethode.GET;
 			}
@@ -482,7 +483,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception, value);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -500,7 +501,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -556,7 +557,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 			}
 		}
@@ -574,7 +575,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (string) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return null;
 			}
@@ -593,7 +594,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 				}
 				catch (Exception exception)
 				{
-					return (int) Main.LogException(MethodBase.GetCurrentMethod(), this, exception);
+					NcEnvironment.Log.Error(exception, false, "{0}: {1}", MethodBase.GetCurrentMethod().Name, exception.Message); throw;
 				}
 				return 0;
 			}

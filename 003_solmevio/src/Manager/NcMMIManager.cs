@@ -9,6 +9,7 @@ using GalmeVio.Framework.GUI.Steuerelemente;
 
 
 using GalmeVio.Framework.General;
+using GalmeVio.Framework.Filter;
 
 using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.Programmsteuerung.StartupShutdown;

@@ -164,7 +164,7 @@ namespace GalmeVio.Framework.General
                 try
                 {
                     var progPfad = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
-                    ret = String.Format("{0}\\", progPfad);
+                    ret = String.Format("{0}{1}", progPfad, Path.DirectorySeparatorChar);
                 }
                 catch (Exception exp)
                 {
@@ -212,7 +212,7 @@ namespace GalmeVio.Framework.General
 
                 try
                 {
-                    ret = "https://www.primary-server.example/rechteverwaltung.php";
+                    ret = System.Configuration.ConfigurationManager.AppSettings["RechteServerPfad"] ?? "https://www.primary-server.example/rechteverwaltung.php";
                 }
                 catch (Exception exp)
                 {
@@ -754,6 +754,11 @@ namespace GalmeVio.Framework.General
             {
                 try
                 {
+                    if (mInterfaceItems == null)
+                    {
+                        mInterfaceItems = new NcEventList<NiInterfaceItem>();
+                    }
+
                     return mInterfaceItems;
                 }
                 catch (Exception ex)

@@ -134,7 +134,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente{
             if(mRechteAktiviert) {
                 NeRechteStatusEnum vRechteEnum = new NeRechteStatusEnum();
                 string vControlId = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
-                vRechteEnum = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vControlId);
+                vRechteEnum = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vControlId);
                 if(vRechteEnum == NeRechteStatusEnum.aktiv) {
                     this.Visible = true;
                 }

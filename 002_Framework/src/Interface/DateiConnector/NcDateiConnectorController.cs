@@ -39,7 +39,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
         return mModel;
       }
       [NcErrorTrace]
-      private set { 
+      set { 
         mModel = value; 
         ViewInitialisieren(View); 
       }

@@ -130,7 +130,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     this.FindForm().GetType().FullName.ToString(), 
                     this.Name.ToString());
 
-                lRechteStatusId = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lRechteObjektName);
+                lRechteStatusId = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lRechteObjektName);
 
                 // Setzt die nötigen Eigenschaften für das Steuerelement (Rechte) - Anfang
                 if (lRechteStatusId == NeRechteStatusEnum.aktiv)

@@ -31,7 +31,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -55,7 +55,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -68,7 +68,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -81,7 +81,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -94,7 +94,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -107,7 +107,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -120,7 +120,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -133,7 +133,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -149,7 +149,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -161,7 +161,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -173,7 +173,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -187,7 +187,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -225,7 +225,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -276,7 +276,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -293,7 +293,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -344,7 +344,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -388,7 +388,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -429,7 +429,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -505,7 +505,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -526,7 +526,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }
@@ -897,7 +897,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       }
       catch (Exception ex)
       {
-        NcGeneralException.Publish(ex);
+        NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
         throw;
       }
     }

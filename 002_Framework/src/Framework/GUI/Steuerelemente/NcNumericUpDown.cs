@@ -98,7 +98,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			if(mRechteAktiviert) {
 				NeRechteStatusEnum RechteStatus = NeRechteStatusEnum.aktiv;
 				string callingMethod = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
-				RechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, callingMethod);
+				RechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, callingMethod);
 				if (RechteStatus == NeRechteStatusEnum.aktiv) {
 					this.Visible = true;
 				}

@@ -133,7 +133,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				string lUserControllID;
 				lUserControllID = string.Format("{0}->{1}",this.FindForm().GetType().FullName.ToString(),this.Name.ToString());
 
-				lRechteStatus = GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung,lUserControllID);
+				lRechteStatus = (NeRechteStatusEnum)GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung,lUserControllID);
 
 				if (lRechteStatus == NeRechteStatusEnum.aktiv)
 				{

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using GalmeVio.Framework.Diagnose;
+using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.TextKonfigurator;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using System.Drawing;
@@ -88,8 +89,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -275,8 +275,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -296,8 +295,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -460,8 +458,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
 
@@ -476,8 +473,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -538,8 +534,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 return 0;
             }
         }
@@ -607,8 +602,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 return false;
             }
         }
@@ -712,8 +706,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
 
@@ -733,8 +726,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 return 0;
             }
         }
@@ -873,8 +865,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -888,8 +879,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -906,8 +896,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
 
@@ -943,8 +932,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
             }
         }
@@ -969,8 +957,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
 
         }
@@ -992,8 +979,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -1011,8 +997,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
 
         }
@@ -1036,8 +1021,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 return 0;
             }
         }
@@ -1056,8 +1040,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
 
         }
@@ -1074,8 +1057,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
 
         }
@@ -1103,8 +1085,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             }
             catch (Exception ex)
             {
-                NcLogging lLogError = new NcLogging();
-                lLogError.LogError(System.Reflection.MethodInfo.GetCurrentMethod().Name, TraceEventType.Error, ex);
+                NcEnvironment.Log.Error(ex, false, System.Reflection.MethodInfo.GetCurrentMethod().Name);
             }
         }
         #endregion

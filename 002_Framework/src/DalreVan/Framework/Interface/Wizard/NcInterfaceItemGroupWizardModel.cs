@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 
 using GalmeVio.Common.Interface;
 using GalmeVio.Framework.GUI.Wizard;
@@ -42,7 +43,7 @@ namespace GalmeVio.Framework.Interface.Wizard
                 if (!WizardZustaende.Contains(wizardZustand) && !mWizardZustaendeMitViews.ContainsKey(wizardZustand))
                 {
                     WizardZustaende.Add(wizardZustand);
-                    mWizardZustaendeMitViews.Add(wizardZustand, new NcWizardDataViewItemEinstellungen(einstellungView.Value(einstellungView.Key, mInterfaceItemGroup), wizardZustand));
+                    mWizardZustaendeMitViews.Add(wizardZustand, new NcWizardDataViewItemEinstellungen((UserControl)einstellungView.Value(einstellungView.Key, mInterfaceItemGroup), wizardZustand));
                     EinstellungenStatusErmitteln(mWizardZustaendeMitViews[wizardZustand]);
                 }
             }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using GalmeVio.Common.Framework;
 using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Common.Filter;
+using GalmeVio.Framework.General;
 
 namespace GalmeVio.Framework.Filter.Export.Wizard
 {
@@ -50,7 +51,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 
@@ -78,7 +79,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
                 catch (Exception ex)
                 {
-                    NcFehlerLogger.Log(ex);
+                    NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
                 }
                 return result;
             }
@@ -108,7 +109,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
                 catch (Exception ex)
                 {
-                    NcFehlerLogger.Log(ex);
+                    NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
                 }
                 return result;
 
@@ -139,7 +140,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
                 catch (Exception ex)
                 {
-                    NcFehlerLogger.Log(ex);
+                    NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
                 }
                 return result;
 
@@ -158,7 +159,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
                 throw;
             }
         }
@@ -173,7 +174,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 
@@ -194,7 +195,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 
@@ -210,7 +211,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
             return result;
         }
@@ -232,7 +233,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
             return result;
         }
@@ -253,7 +254,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 

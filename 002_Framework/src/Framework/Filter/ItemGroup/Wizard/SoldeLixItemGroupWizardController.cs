@@ -5,6 +5,7 @@ using GalmeVio.Common.Framework;
 using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Common.Filter;
 
+using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Wizard;
 
 namespace GalmeVio.Framework.Filter.ItemGroup.Wizard
@@ -37,7 +38,7 @@ namespace GalmeVio.Framework.Filter.ItemGroup.Wizard
             }
             catch (Exception ex)
             {
-                NcFehlerLogger.Log(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 

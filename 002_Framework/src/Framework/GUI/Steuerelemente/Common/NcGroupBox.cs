@@ -128,7 +128,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             {
                 NeRechteStatusEnum vRechteStatus = 0;
                 string vFeld = string.Format("{0}->{1}", FindForm().GetType().FullName.ToString(), Name.ToString());
-                vRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vFeld);
+                vRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vFeld);
                 if (vRechteStatus == NeRechteStatusEnum.aktiv)
                 {
                     Visible = true;

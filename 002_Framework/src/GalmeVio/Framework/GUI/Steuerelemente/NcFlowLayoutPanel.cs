@@ -113,7 +113,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				string lSender = string.Format("{0}->{1}",
 					 this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
-				lRechtStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(this.mRechteVerwaltung, lSender);
+				lRechtStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(this.mRechteVerwaltung, lSender);
 
 				if (lRechtStatus == NeRechteStatusEnum.aktiv)
 					this.Visible = true;

@@ -139,7 +139,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     );
 
                 /// Rechte auf das Steuerelement prüfen...
-                lcRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, recht);
+                lcRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, recht);
 
                 if (lcRechteStatus == NeRechteStatusEnum.aktiv)
                 {

@@ -10,6 +10,14 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
   /// </summary>
   public class NcLabel : System.Windows.Forms.Label, NiRechteVerwaltedControl, NiToolTipControl, NiControl {
 
+    private enum NeRechteStatusEnum {
+      aktiv = 10,
+
+      inaktiv = 20,
+
+      disabled = 30,
+    }
+
     #region Properties
 
     /// <summary>
@@ -119,7 +127,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
         string vResource = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
         // Rechte holen
-        vRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vResource);
+        vRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vResource);
 
         // Aktiv?
         if (vRechteStatus==NeRechteStatusEnum.aktiv) {

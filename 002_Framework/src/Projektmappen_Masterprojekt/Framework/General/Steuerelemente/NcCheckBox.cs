@@ -13,6 +13,14 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
   /// </summary>
   public class NcCheckBox : System.Windows.Forms.CheckBox, NiRechteVerwaltedControl, NiToolTipControl, NiSelbsthaltendControl, NiControl {
 
+    private enum NeRechteStatusEnum {
+      aktiv = 10,
+
+      inaktiv = 20,
+
+      disabled = 30,
+    }
+
     #region Properties
 
     /// <summary>
@@ -132,7 +140,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
         
 
         // Rechte holen
-        vRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vResource);
+        vRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, vResource);
 
         // Aktiv?
         if (vRechteStatus==NeRechteStatusEnum.aktiv) {

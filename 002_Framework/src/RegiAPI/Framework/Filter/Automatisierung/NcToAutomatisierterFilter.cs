@@ -1,6 +1,7 @@
 using System;
 using System.Timers;
 using GalmeVio.Framework.Filter.TOs;
+using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Attribute;
 
 namespace GalmeVio.Framework.Filter.Automatisierung
@@ -184,7 +185,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception ex)
             {
-                GalmeVio.Framework.NcErrorLog.Log.LogErrors(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
 
@@ -200,7 +201,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception ex)
             {
-                GalmeVio.Framework.NcErrorLog.Log.LogErrors(ex);
+                NcEnvironment.ErrorLog.AddMessage(ex.Message, this); NcEnvironment.Log.Error(ex, false, ex.Message);
             }
         }
         #endregion

@@ -9,7 +9,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
 {
     public class NcHTTPTools
     {
-        private static int mVerbindungsTimeOut;
+        private static int mVerbindungsTimeOut = -1;
 
         public static string GetPage(string url, Dictionary<string, string> getParameters, Dictionary<string, string> postParameters, string username, string password)
         {

@@ -31,7 +31,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -44,7 +44,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
         #endregion
@@ -58,7 +58,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -70,7 +70,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -82,7 +82,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
         #endregion
@@ -102,7 +102,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
         #endregion
@@ -119,7 +119,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -133,7 +133,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -168,7 +168,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -183,7 +183,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
 
@@ -223,7 +223,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             }
             catch (Exception lException)
             {
-                NcAusnahmeBehandlung.Control(lException);
+                NcEnvironment.ErrorLog.AddMessage(lException.Message, this); NcEnvironment.Log.Error(lException, false, lException.Message);
             }
         }
         #endregion

@@ -196,7 +196,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 NeRechteStatusEnum lRechteStatus = NeRechteStatusEnum.aktiv;
 
                 string lErweiterteVariable = string.Format("{0}->{1}", FindForm().GetType().FullName.ToString(), this.Name.ToString());
-                lRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(RechteVerwaltung, lErweiterteVariable);
+                lRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(RechteVerwaltung, lErweiterteVariable);
 
                 if (lRechteStatus == NeRechteStatusEnum.aktiv)
                 {

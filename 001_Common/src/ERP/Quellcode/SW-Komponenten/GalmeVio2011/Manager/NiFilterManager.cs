@@ -1,0 +1,9 @@
+namespace GalmeVio.Manager
+{
+    /// <summary>
+    /// Manager der Filter (lädt die filter.*.dll)
+    /// </summary>
+    public interface NiFilterManager
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalmeVio.Manager
+{
+    /// <summary>
+    /// Manager der Schnittstellen (lädt die interface.*.dll)
+    /// </summary>
+    public interface NiInterfaceManager
+    {
+    }
+}
