@@ -1,0 +1,164 @@
+// Stand-in für das PHP-Skript des Datenproviders auf dem Server eines Shops (dataprovider.php)
+// und für den Lizenzserver (rechteverwaltung.php), die keine Registry anbietet.
+// Ein HTTP-Server auf 127.0.0.1, der das Protokoll von NcHTTPTools/NcPhpCommand spricht:
+// POST an die URL mit ?submitMethod=post, Rumpf command=executeCommand&database=<db>&commandString=<SQL>
+// (Werte nicht URL-kodiert: alles nach dem ersten "commandString=" ist das SQL), GET mit denselben
+// Werten im Query-String. Die Antwort ist <CommandResult> mit <Headers><ColHeader>, einer <Reihe> aus
+// <Spalte> je Zeile, Fehler in <Errors><ExecuteError>. Das SQL läuft wirklich auf MariaDB (MySql.Data).
+// Mit --lizenzserver lehnt er immer ab: jede Abfrage bekommt ein leeres Ergebnis, kein Schlüssel wird gefunden.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Xml;
+using MySql.Data.MySqlClient;
+
+namespace PhpDataProvider
+{
+    /// <summary>
+    /// Aufruf: PhpDataProvider.exe --port 8090 [--pfad /dataprovider.php] [--lizenzserver]
+    ///   [--mysql "Server=127.0.0.1;Uid=root;Pwd="] [--datenbank shop] [--benutzer u --passwort p]
+    /// </summary>
+    public static class NcPhpDataProviderServer
+    {
+        private static Dictionary<string, string> mOptionen = new Dictionary<string, string>();
+
+        public static void Main(string[] pArgs)
+        {
+            for (int i = 0; i + 1 < pArgs.Length; i++)
+            {
+                if (pArgs[i].StartsWith("--")) mOptionen[pArgs[i].Substring(2)] = pArgs[i + 1].StartsWith("--") ? "" : pArgs[++i];
+            }
+            if (Array.IndexOf(pArgs, "--lizenzserver") >= 0) mOptionen["lizenzserver"] = "";
+            string lPort = Option("port", "8090");
+
+            HttpListener lListener = new HttpListener();
+            lListener.Prefixes.Add("http://127.0.0.1:" + lPort + "/");
+            lListener.Start();
+            Console.WriteLine("PhpDataProvider hört auf http://127.0.0.1:{0}{1}", lPort, Option("pfad", "/"));
+            while (true)
+            {
+                HttpListenerContext lKontext = lListener.GetContext();
+                try
+                {
+                    Beantworten(lKontext);
+                }
+                catch (Exception lEx)
+                {
+                    Console.Error.WriteLine(lEx);
+                }
+                finally
+                {
+                    lKontext.Response.Close();
+                }
+            }
+        }
+
+        private static string Option(string pName, string pStandard)
+        {
+            string lWert;
+            return mOptionen.TryGetValue(pName, out lWert) ? lWert : pStandard;
+        }
+
+        private static void Beantworten(HttpListenerContext pKontext)
+        {
+            string lPfad = Option("pfad", "");
+            if (lPfad != "" && pKontext.Request.Url.AbsolutePath != lPfad)
+            {
+                pKontext.Response.StatusCode = 404;
+                return;
+            }
+            if (!Angemeldet(pKontext.Request))
+            {
+                pKontext.Response.StatusCode = 401;
+                pKontext.Response.AddHeader("WWW-Authenticate", "Basic realm=\"dataprovider\"");
+                return;
+            }
+
+            string lAnfrage;
+            if (pKontext.Request.HttpMethod == "POST")
+            {
+                using (StreamReader lLeser = new StreamReader(pKontext.Request.InputStream, Encoding.Default))
+                {
+                    lAnfrage = lLeser.ReadToEnd();
+                }
+            }
+            else
+            {
+                lAnfrage = Uri.UnescapeDataString(pKontext.Request.Url.Query.TrimStart('?'));
+            }
+
+            int lSqlStart = lAnfrage.IndexOf("commandString=");
+            string lSql = lSqlStart < 0 ? "" : lAnfrage.Substring(lSqlStart + "commandString=".Length);
+            string lDatenbank = Wert(lSqlStart < 0 ? lAnfrage : lAnfrage.Substring(0, lSqlStart), "database");
+            if (string.IsNullOrEmpty(lDatenbank)) lDatenbank = Option("datenbank", "");
+
+            byte[] lAntwort = Encoding.Default.GetBytes(mOptionen.ContainsKey("lizenzserver") ? "<CommandResult></CommandResult>" : Ausfuehren(lDatenbank, lSql));
+            pKontext.Response.ContentType = "text/xml";
+            pKontext.Response.OutputStream.Write(lAntwort, 0, lAntwort.Length);
+        }
+
+        /// <summary>Basic-Anmeldung, wenn Benutzer und Passwort gesetzt sind.</summary>
+        private static bool Angemeldet(HttpListenerRequest pAnfrage)
+        {
+            if (!mOptionen.ContainsKey("benutzer")) return true;
+            string lKopf = pAnfrage.Headers["Authorization"];
+            if (lKopf == null || !lKopf.StartsWith("Basic ")) return false;
+            string lErwartet = Option("benutzer", "") + ":" + Option("passwort", "");
+            return Encoding.UTF8.GetString(Convert.FromBase64String(lKopf.Substring(6))) == lErwartet;
+        }
+
+        private static string Wert(string pTeil, string pName)
+        {
+            foreach (string lPaar in pTeil.Split('&'))
+            {
+                if (lPaar.StartsWith(pName + "=")) return lPaar.Substring(pName.Length + 1);
+            }
+            return "";
+        }
+
+        /// <summary>Führt das SQL auf MariaDB aus und baut die XML-Antwort.</summary>
+        private static string Ausfuehren(string pDatenbank, string pSql)
+        {
+            StringBuilder lXml = new StringBuilder();
+            using (XmlWriter lSchreiber = XmlWriter.Create(lXml, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                lSchreiber.WriteStartElement("CommandResult");
+                try
+                {
+                    MySqlConnectionStringBuilder lVerbindung = new MySqlConnectionStringBuilder(Option("mysql", "Server=127.0.0.1;Uid=root;Pwd="));
+                    if (pDatenbank != "") lVerbindung.Database = pDatenbank;
+                    using (MySqlConnection lConnection = new MySqlConnection(lVerbindung.ConnectionString))
+                    using (MySqlCommand lCommand = new MySqlCommand(pSql, lConnection))
+                    {
+                        lConnection.Open();
+                        using (MySqlDataReader lReader = lCommand.ExecuteReader())
+                        {
+                            if (lReader.FieldCount > 0)
+                            {
+                                lSchreiber.WriteStartElement("Headers");
+                                for (int i = 0; i < lReader.FieldCount; i++) lSchreiber.WriteElementString("ColHeader", lReader.GetName(i));
+                                lSchreiber.WriteEndElement();
+                            }
+                            while (lReader.Read())
+                            {
+                                lSchreiber.WriteStartElement("Reihe");
+                                for (int i = 0; i < lReader.FieldCount; i++) lSchreiber.WriteElementString("Spalte", Convert.ToString(lReader.GetValue(i)));
+                                lSchreiber.WriteEndElement();
+                            }
+                        }
+                    }
+                }
+                catch (MySqlException lEx)
+                {
+                    lSchreiber.WriteStartElement("Errors");
+                    lSchreiber.WriteElementString("ExecuteError", lEx.Message);
+                    lSchreiber.WriteEndElement();
+                }
+                lSchreiber.WriteEndElement();
+            }
+            return lXml.ToString();
+        }
+    }
+}
