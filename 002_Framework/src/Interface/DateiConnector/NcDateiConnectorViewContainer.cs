@@ -10,14 +10,15 @@ using GalmeVio.Framework.GUI.Steuerelemente;
 namespace GalmeVio.Framework.Interface.DateiConnector
 {
     /// <summary>
-    ///     Dialog, der die <see cref="NcDateiConnectorView"/> mit OK und Abbrechen anzeigt.
-    ///     OK speichert die Einstellungen über die View.
+    ///     Dialog, der die <see cref="NcDateiConnectorView"/> (und die Views der anderen Konnektoren)
+    ///     mit OK und Abbrechen anzeigt. OK speichert die Einstellungen über die View.
     /// </summary>
     internal class NcDateiConnectorViewContainer : Form
     {
         #region Klassenvariablen
 
-        private readonly NcDateiConnectorView mView;
+        private readonly UserControl mView;
+        private readonly Action mEinstellungenSpeichern;
         private FlowLayoutPanel pnlButtons;
         private NcButton btnAbbrechen;
         private NcButton btnOK;
@@ -31,9 +32,20 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         /// </summary>
         /// <param name="pView">Die View mit den Verbindungsdaten.</param>
         internal NcDateiConnectorViewContainer(NcDateiConnectorView pView)
+            : this(pView, pView.EinstellungenSpeichern, "Datei-Verbindung")
+        {
+        }
+
+        /// <summary>
+        ///     Erstellt den Dialog für eine View, die über pEinstellungenSpeichern speichert.
+        /// </summary>
+        protected NcDateiConnectorViewContainer(UserControl pView, Action pEinstellungenSpeichern, string pTitel)
         {
             mView = pView;
+            mEinstellungenSpeichern = pEinstellungenSpeichern;
             InitializeComponent();
+            Name = GetType().Name;
+            Text = pTitel;
         }
 
         #endregion
@@ -48,7 +60,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
         {
             try
             {
-                mView.EinstellungenSpeichern();
+                mEinstellungenSpeichern();
                 DialogResult = DialogResult.OK;
             }
             catch (Exception lEx)
@@ -111,10 +123,8 @@ namespace GalmeVio.Framework.Interface.DateiConnector
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "NcDateiConnectorViewContainer";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Datei-Verbindung";
             pnlButtons.ResumeLayout(false);
             ResumeLayout(false);
         }
