@@ -76,13 +76,23 @@ namespace GalmeVio.Framework.Interface.CSVConnector
 
     #endregion
 
+    /// <summary>
+    /// die CSV-Dateien über den Datei-Connector einlesen und jede in eine Tabelle zerlegen
+    /// </summary>
     public List<NiCSVDatei> CSVDokumenteEinlesen()
     {
       try
       {
-        
-          return null;
-        
+        List<NiCSVDatei> lCSVDateien = new List<NiCSVDatei>();
+
+        foreach (NcDokument lDokument in DokumenteEinlesen())
+        {
+          NcCSVDatei lCSVDatei = new NcCSVDatei(this, lDokument.DateiName, lDokument.Verzeichnis);
+          lCSVDatei.XMLDokumentEinlesen();
+          lCSVDateien.Add(lCSVDatei);
+        }
+
+        return lCSVDateien;
       }
       catch (Exception lException)
       {

@@ -215,6 +215,7 @@ namespace GalmeVio.Framework.Interface.CSVConnector
                 {
                     sbLine.AppendFormat("{0}{1}", Convert.ToString(dvData.Rows[i][k]), Delimiter);
                 }
+                sbLine.Length = sbLine.Length - 1;
                 sw.WriteLine(sbLine.ToString());
             }
 

@@ -394,6 +394,8 @@ namespace GalmeVio.Framework.Interface.DateiConnector
                         pnlLokalerPfad.Visible = true;
                         break;
                     }
+                    case NeDateiVerbindungsArten.kein:
+                        break;
                     default:
                     {
                         throw new NexException("Gewählte Verbindungsart nicht bekannt!");

@@ -103,6 +103,8 @@ namespace GalmeVio.Framework.Interface.XMLConnector
                     pnlLokalerPfad.Visible = false;
                     pnlFTP.Visible = true;
                     break;
+                case NeDateiVerbindungsArten.kein:
+                    break;
                 default:
                     throw new NexException("Gewählte Verbindungsart nicht bekannt!");
             }

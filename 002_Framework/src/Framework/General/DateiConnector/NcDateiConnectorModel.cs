@@ -148,7 +148,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
                         // wenn keine Trigger verwendet werden dann einfach alle Dokumente herunterladen
                         if (!this.DateiControllerKonfiguration.TriggerDateienVerwenden)
                         {
-                            listeDateinamen = ftp.DownloadDateien(this.DateiControllerKonfiguration.FTPVerzeichnis, this.DateiControllerKonfiguration.DateiNamenMuster, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis);
+                            listeDateinamen = ftp.DownloadDateien(this.DateiControllerKonfiguration.DateiNamenMuster, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis);
                         }
 
                         // andernfalls nur dessen vorhandene Triggerpartner
@@ -160,20 +160,20 @@ namespace GalmeVio.Framework.Interface.DateiConnector
 
                             foreach (string dateiname in triggerDateinamen)
                             {
-                                ftp.DownloadDateien(this.DateiControllerKonfiguration.FTPVerzeichnis, dateiname, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis);
+                                ftp.DownloadDateien(dateiname, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis);
 
                                 int ende = dateiname.LastIndexOf(this.DateiControllerKonfiguration.TriggerDateiNamenEndung);
 
                                 string trigger = dateiname.Substring(0, ende);
 
-                                listeDateinamen.AddRange(ftp.DownloadDateien(this.DateiControllerKonfiguration.FTPVerzeichnis, trigger, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis));
+                                listeDateinamen.AddRange(ftp.DownloadDateien(trigger, GalmeVio.Framework.General.NcEnvironment.TempVerzeichnis));
                             }
                         }
 
                         foreach (string dateiname in listeDateinamen)
                         {
                             string pfad = Path.Combine(NcEnvironment.TempVerzeichnis, dateiname);
-                            NcDokument dokument = new NcDokument(this, dateiname, NcEnvironment.TempVerzeichnis);
+                            NcDokument dokument = new NcDokument(this, Path.GetFileName(dateiname), NcEnvironment.TempVerzeichnis);
 
                             listeDokumente.Add(dokument);
                         }
@@ -472,6 +472,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
                 break;
 
             case NeDateiVerbindungsArten.FTP:
+                ftp.Verbinden(this.DateiControllerKonfiguration.FTPServer, this.DateiControllerKonfiguration.FTPBenutzer, this.DateiControllerKonfiguration.FTPPasswort);
                 DokumentAufFTPLoeschen(dokument.DateiName, dokument.DateiConnectorModel.DateiControllerKonfiguration.FTPVerzeichnis, triggerVerwenden, triggerNamensEndung, ftp);
                 break;
         }
@@ -569,6 +570,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector
             case NeDateiVerbindungsArten.FTP:
                 try
                 {
+                    ftp.Verbinden(this.DateiControllerKonfiguration.FTPServer, this.DateiControllerKonfiguration.FTPBenutzer, this.DateiControllerKonfiguration.FTPPasswort);
                     DokumentAufFTPLoeschen(pDokument.DateiName, dokument.DateiConnectorModel.DateiControllerKonfiguration.FTPVerzeichnis, triggerVerwenden, triggerNamensEndung, ftp);
                 }
                 finally

@@ -55,7 +55,7 @@ namespace GalmeVio.Framework.Interface.DateiConnector {
             string lDateiPfad;
 
             lDateiPfad = Path.Combine(Verzeichnis, DateiName);
-            Dokument = File.ReadAllText(lDateiPfad);
+            Dokument = File.ReadAllText(lDateiPfad, DateiConnectorModel.DateiControllerKonfiguration.GetEncoding());
         }
 
         #endregion

@@ -1067,7 +1067,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
 
                         try
                         {
-                            gFTP.DownloadDatei(XMLControllerKonfiguration.XSLTDateiName, gFTPDatei);
+                            gFTP.DownloadDatei(XMLControllerKonfiguration.XSLTDateiName, NcEnvironment.TempVerzeichnis);
 
                         }
                         catch (Exception e)
