@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Reflection;
+using System.Linq;
 
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Attribute;
@@ -274,7 +275,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         {
             Items.Clear();
             if (mEnumTyp == null) return;
-            Array enumWerte = Enum.GetValues(mEnumTyp);
+            Array enumWerte = Enum.GetValues(mEnumTyp).Cast<Enum>().Distinct().ToArray();
             if (enumWerte == null) return;
             for (int i = 0; i < enumWerte.Length; i++)
             {
