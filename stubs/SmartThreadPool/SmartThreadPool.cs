@@ -152,6 +152,8 @@ namespace Amib.Threading
             bool lIdle;
             lock (mSperre)
             {
+                // die verworfenen Aufgaben gelten als abgebrochen (IsCanceled, GetResult wartet nicht mehr)
+                foreach (KeyValuePair<System.Func<bool>, WorkItemPriority> lEintrag in mWarteschlange) ((IWorkItemResult)lEintrag.Key.Target).Cancel();
                 mWarteschlange.Clear();
                 lIdle = mLaufend == 0;
             }

@@ -163,7 +163,7 @@ namespace GalmeVio.Framework.General
                 switch (diese[0].EinstellungsTyp)
                 {
                     case NaEinstellung.NeEinstellungsTyp.Int:
-                        ObjektSpeichern(varName, null, einstellungsTyp, einstellung);
+                        ObjektSpeichern(varName, String.Empty, einstellungsTyp, einstellung);
                         break;
 
                     case NaEinstellung.NeEinstellungsTyp.Quell:
@@ -237,7 +237,7 @@ namespace GalmeVio.Framework.General
                     switch (diese[0].EinstellungsTyp)
                     {
                         case NaEinstellung.NeEinstellungsTyp.Int:
-                            einstellung = ObjektLaden(varName, null, propertyInfo.PropertyType);
+                            einstellung = ObjektLaden(varName, String.Empty, propertyInfo.PropertyType);
                             break;
 
                         case NaEinstellung.NeEinstellungsTyp.Quell:

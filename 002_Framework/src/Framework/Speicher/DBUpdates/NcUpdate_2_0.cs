@@ -13,7 +13,7 @@ namespace GalmeVio.Framework.General.Speicher.DBUpdates
     {
         #region Felder
 
-        private static string mVersion;
+        private static string mVersion = "2.0";
 
         #endregion
 

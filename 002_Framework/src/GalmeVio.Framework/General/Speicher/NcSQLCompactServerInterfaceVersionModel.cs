@@ -160,7 +160,7 @@ namespace GalmeVio.Framework.General.Speicher
 		/// </summary>
 		public void SichereDatenbank()
 		{
-			String lPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "temp\\");
+			String lPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "temp" + Path.DirectorySeparatorChar);
 			DirectoryInfo lDir = new DirectoryInfo(lPfad);
 			if (!lDir.Exists)
 			{
@@ -171,7 +171,7 @@ namespace GalmeVio.Framework.General.Speicher
 			String lNeuerDatenbankPfad = String.Empty;
 
 			lDatenbankPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "AppSettings.sdf");
-			lNeuerDatenbankPfad = String.Format("{0}{1}-{2}-{3}.sdf", lPfad, DateTime.Now.Date.ToString().Replace(":", "-").ToString(), DateTime.Now.TimeOfDay.ToString().Replace(":", "-").ToString(), mAktuelleDatenbankVersion);
+			lNeuerDatenbankPfad = String.Format("{0}{1}-{2}-{3}.sdf", lPfad, DateTime.Now.Date.ToString("dd.MM.yyyy HH-mm-ss").Replace(":", "-").ToString(), DateTime.Now.TimeOfDay.ToString().Replace(":", "-").ToString(), mAktuelleDatenbankVersion);
 			mAktuelleSicherungsDatei = lNeuerDatenbankPfad;
 
 			File.Copy(lDatenbankPfad, lNeuerDatenbankPfad);

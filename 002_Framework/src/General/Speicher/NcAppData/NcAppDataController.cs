@@ -42,6 +42,9 @@ namespace GalmeVio.Framework.General.Speicher
         {
             mThisLock = new object();
 
+            // Die lokale DB mit AppSettings und DatenbankInfo legt der NcSQLCompactServerInterfaceController an
+            NcSQLCompactServerInterfaceController.Instance.ToString();
+
             mModel        = new NcAppDataModel();
             mModelVersion = new NcAppDataVersionModel(mModel);
 

@@ -414,7 +414,7 @@ namespace GalmeVio.Framework.General.Speicher
 					{
 						return LadeEinstellung<T>(pModul, pVariablenName, pExportInterface, pExportInterfaceItemGroup, pExportInterfaceItem, pImportInterface, pImportInterfaceItemGroup, pImportInterfaceItem);
 					}
-					else if (typeof(T) == typeof(Enum))
+					else if (typeof(T) == typeof(Enum) || typeof(T).IsEnum)
 					{
 						return LadeEinstellung<T>(pModul, pVariablenName, pExportInterface, pExportInterfaceItemGroup, pExportInterfaceItem, pImportInterface, pImportInterfaceItemGroup, pImportInterfaceItem);
 					}
@@ -491,7 +491,7 @@ namespace GalmeVio.Framework.General.Speicher
                         dictWerte.Add(r["Schluessel"].ToString(), r["Wert"].ToString());
                     }
 
-                    return NcCastHelper.ConvertTo<T>(dictWerte, default(T));
+                    return (T)(object)dictWerte;
 				}
 				else
 				{
@@ -551,7 +551,7 @@ namespace GalmeVio.Framework.General.Speicher
                         listWerte.Add(row["Wert"].ToString());
                     }
 
-					return NcCastHelper.ConvertTo<T>(listWerte.ToArray(), default(T));
+					return (T)(object)listWerte.ToArray();
 				}
 				else
 				{

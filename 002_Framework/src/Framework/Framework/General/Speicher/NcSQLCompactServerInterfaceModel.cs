@@ -482,7 +482,7 @@ namespace GalmeVio.Framework.General.Speicher
                 string lName = string.Format("{0}.{1}", pModul.ToString(), pVariablenName);
                 string lLoeschSql = string.Empty;
 
-                lLoeschSql = "DELETE AppSettings WHERE Name = @Name";
+                lLoeschSql = "DELETE AppSettings WHERE Name = @Name AND Instanz = '' ";
 
                 mCmd.Parameters.AddWithValue("@Name", lName);
 

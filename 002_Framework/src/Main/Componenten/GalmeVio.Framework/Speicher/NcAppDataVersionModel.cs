@@ -69,7 +69,7 @@ namespace GalmeVio.Framework.General.Speicher
                 DT = mModel.SQLAbfrageAusfuehren("SELECT * FROM AppData");
                 if (DT == null)
                 {
-                    mModel.SQLBefehlAusfuehren("CREATE TABLE AppData (ID bigint IDENTITY(0,1),Modul nvarchar(2000),Variable nvarchar(1000),ExportInterface nvarchar(1000),ExportInterfaceItem nvarchar(1000),ImportInterface nvarchar(1000),ImportInterfaceItem nvarchar(1000),Schluessel nvarchar(1000),Wert ntext)");
+                    mModel.SQLBefehlAusfuehren("CREATE TABLE AppData (ID bigint IDENTITY(0,1),Modul nvarchar(2000),Variable nvarchar(1000),ExportInterface nvarchar(1000),ExportInterfaceItemGroup nvarchar(1000),ExportInterfaceItem nvarchar(1000),ImportInterface nvarchar(1000),ImportInterfaceItemGroup nvarchar(1000),ImportInterfaceItem nvarchar(1000),Schluessel nvarchar(1000),Wert ntext)");
                 }
             }
             catch(Exception ex)
@@ -232,7 +232,7 @@ namespace GalmeVio.Framework.General.Speicher
 		{
             try
             {
-                String BackupPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, @"temp\");
+                String BackupPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "temp" + Path.DirectorySeparatorChar);
 
                 DirectoryInfo DI = new DirectoryInfo(BackupPfad);
 
@@ -245,7 +245,7 @@ namespace GalmeVio.Framework.General.Speicher
                 String SicherungsPfad = String.Empty;
 
                 DateiPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "AppSettings.sdf");
-                SicherungsPfad = String.Format("{0}{1}-{2}-{3}.sdf", BackupPfad, DateTime.Now.Date.ToString().Replace(":", "-").ToString(), DateTime.Now.TimeOfDay.ToString().Replace(":", "-").ToString(), mAktuelleDatenbankVersion);
+                SicherungsPfad = String.Format("{0}{1}-{2}-{3}.sdf", BackupPfad, DateTime.Now.Date.ToString("dd.MM.yyyy HH-mm-ss").Replace(":", "-").ToString(), DateTime.Now.TimeOfDay.ToString().Replace(":", "-").ToString(), mAktuelleDatenbankVersion);
                 mAktuelleSicherungsDatei = SicherungsPfad;
                 File.Copy(DateiPfad, SicherungsPfad);
             }
