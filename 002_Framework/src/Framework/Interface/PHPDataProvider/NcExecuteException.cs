@@ -1,10 +1,11 @@
 using System;
+using GalmeVio.Framework.General.Exceptions;
 
 using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.PHPDataProvider
 {
-    public class NcExecuteException : Exception
+    public class NcExecuteException : NexException
     {
         [NcErrorTrace]
         public NcExecuteException(string description)

@@ -15,7 +15,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Update
     public class NcUpdater : NiUpdater
     {
         private const bool mDebug = false;
-        private const string mUpdateServer = "http://update.renvitia.de";
+        private static readonly string mUpdateServer = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] ?? "http://update.renvitia.de";
         private const string mUpdateOrdnerLokale = "update";
 
         #region Konstruktor

@@ -68,6 +68,8 @@ namespace GalmeVio.Framework.Interface.MySQLConnector
             cbxHTTPProtokoll.EnumTyp = typeof (NeHttpProtokolle);
             mModel.VerbindungsdatenGeandertEvent +=
                 new NcMySQLConnectorModel.NdVerbindungsdatenGeandert(ModelVerbindungsdatenGeandertEventHandler);
+            // das Model hat die Verbindungsdaten schon in seinem Konstruktor geladen und gemeldet
+            ModelVerbindungsdatenGeandertEventHandler();
         }
 
         private void cbxVerbindungsart_SelectedIndexChanged(object sender, EventArgs e)
