@@ -84,9 +84,9 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
                     lText = mText;
                 }
 
-                if ((lText != null) && (lText.Length > MaximaleAnzahlZeichen))
+                if ((lText != null) && (MaximaleAnzahlZeichen > 0) && (lText.Length > MaximaleAnzahlZeichen))
                 {
-                    lText.Substring(0, MaximaleAnzahlZeichen);
+                    lText = lText.Substring(0, MaximaleAnzahlZeichen);
                 }
 
                 if ((lText != null) && (ZeichenSchreibweise == NeTextAttributZeichenSchreibweise.Gross))

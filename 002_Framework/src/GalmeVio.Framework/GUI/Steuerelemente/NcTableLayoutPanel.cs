@@ -110,6 +110,10 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
 			mToolTip.ToolTipTitle = mToolTipTitle;
 			mToolTip.SetToolTip(this, mToolTipText);
+			if (!mRechteAktiviert)
+			{
+				return;
+			}
 			NeRechteStatusEnum mStatus = new NeRechteStatusEnum();
 			String mRecht = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 			mStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, mRecht);

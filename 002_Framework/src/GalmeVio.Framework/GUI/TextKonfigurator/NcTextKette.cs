@@ -145,17 +145,17 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
 										// Um die Übergabe komfortabler zu machen wird hier die Kultur des Systems genutzt
 										// Da hier die variablen Texte nicht neu übersetzt werden sollen.
 										string newText = General.Helper.NcCastHelper.ConvertTo<string>(propInfo.GetValue(to, null), "");
-										if (General.Helper.NcCastHelper.CanConvertTo<double>(propInfo))
+										if (!(propInfo.GetValue(to, null) is string) && General.Helper.NcCastHelper.CanConvertTo<double>(propInfo.GetValue(to, null)))
 										{
 											if (attr.DezimalTrenner == NeDezimalTrenner.Punkt)
 											{
-												double temp = Convert.ToDouble(newText, System.Globalization.CultureInfo.GetCultureInfo("en-GB").NumberFormat);
-												newText = temp.ToString();
+												double temp = Convert.ToDouble(newText);
+												newText = temp.ToString(System.Globalization.CultureInfo.GetCultureInfo("en-GB").NumberFormat);
 											}
 											else
 											{
-												double temp = Convert.ToDouble(newText, System.Globalization.CultureInfo.GetCultureInfo("de-DE").NumberFormat);
-												newText = temp.ToString();
+												double temp = Convert.ToDouble(newText);
+												newText = temp.ToString(System.Globalization.CultureInfo.GetCultureInfo("de-DE").NumberFormat);
 											}
 										}
 										if (attr.ZeichenSchreibweise == NeTextAttributZeichenSchreibweise.Gross)

@@ -542,7 +542,7 @@ namespace GalmeVio.Framework.GUI.Wizard
 			this.btnFertigstellen.TabIndex = 3;
 			this.btnFertigstellen.Text = "Fertigstellen";
 			this.btnFertigstellen.UseVisualStyleBackColor = true;
-			this.btnFertigstellen.MouseCaptureChanged += new System.EventHandler(this.btnFertigstellen_Click);
+			this.btnFertigstellen.Click += new System.EventHandler(this.btnFertigstellen_Click);
 			// 
 			// btnZurueck
 			// 
@@ -575,7 +575,7 @@ namespace GalmeVio.Framework.GUI.Wizard
 			this.btnWeiter.TabIndex = 1;
 			this.btnWeiter.Text = "Weiter >";
 			this.btnWeiter.UseVisualStyleBackColor = true;
-			this.btnWeiter.MouseCaptureChanged += new System.EventHandler(this.btnWeiter_Click);
+			this.btnWeiter.Click += new System.EventHandler(this.btnWeiter_Click);
 			// 
 			// scMenueEinstellungen
 			// 

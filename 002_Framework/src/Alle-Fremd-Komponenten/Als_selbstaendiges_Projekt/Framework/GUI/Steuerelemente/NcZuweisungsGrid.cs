@@ -143,7 +143,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
             if (SelectedCells.Count > 0)
             {
-                if (SelectedCells[0].ValueType == typeof(NcZuweisungsItem))
+                if (SelectedCells[0].Value is NcZuweisungsItem)
                 {
                     NcZuweisungsItem item = SelectedCells[0].Value as NcZuweisungsItem;
                     WertBearbeiten(item);
