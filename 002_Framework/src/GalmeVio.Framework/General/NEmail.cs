@@ -115,7 +115,7 @@ namespace GalmeVio.Framework.General
 			try
 			{
 				// Temp-Verzeichnis einlesen unter Benutzung NCEnvironment-Objekt
-				string tempPfad = string.Format("{0}\\Anhang.zip", NcEnvironment.TempVerzeichnis);
+				string tempPfad = Path.Combine(NcEnvironment.TempVerzeichnis, "Anhang.zip");
 
 				try
 				{
@@ -204,6 +204,7 @@ namespace GalmeVio.Framework.General
 						}
 						else
 						{
+							Directory.CreateDirectory(NcEnvironment.TempVerzeichnis);
 							FileStream fs = File.Create(tempPfad);
 							ZipOutputStream zo = new ZipOutputStream(fs);
 

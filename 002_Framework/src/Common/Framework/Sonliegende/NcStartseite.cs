@@ -181,7 +181,7 @@ namespace GalmeVio.Framework.GUI
             string zu = "feedback@mailhost.example";
             string passwort = "<SMTP_PASSWORD>";
             string user = "feedback@mailhost.example";
-            string smtp = "mailhost.example";
+            string smtp = System.Configuration.ConfigurationManager.AppSettings["FeedbackSmtpServer"] ?? "mailhost.example";
 
             // Konfigurator für SMTP Benutzerdaten und Server
             NiEmailKonto account = new NcEmailKonto();

@@ -284,7 +284,7 @@ namespace GalmeVio.Framework.Diagnose.Info
 			}
 			string StartEmail = "error@support.example";
 			string EndEmail = "error@support.example";
-			string SmtpServer = "support.example";
+			string SmtpServer = System.Configuration.ConfigurationManager.AppSettings["LogdatenSmtpServer"] ?? "support.example";
 			string Benutzer = "error@support.example";
 			string Passwort = "<SMTP_PASSWORD>";
 			NiEmailKonto Konto = new NcEmailKonto();
@@ -496,6 +496,7 @@ namespace GalmeVio.Framework.Diagnose.Info
 			mSystemNetFrameworkVersion = string.Empty;
 			RegistryKey rk = Registry.LocalMachine;
 			rk = rk.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP");
+			if (rk == null) return;
 			foreach (string skName in rk.GetSubKeyNames())
 			{
 				mSystemNetFrameworkVersion = string.Format("{0}, {1}", mSystemNetFrameworkVersion, skName);
