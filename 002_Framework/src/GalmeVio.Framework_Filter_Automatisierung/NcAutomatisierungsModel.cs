@@ -34,6 +34,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
         [NcErrorTrace]
         private void AutomatisierteFilterItemRemovedEventHandler(string pKey, NcToAutomatisierterFilter pValue)
         {
+            pValue.StartTimer.Stop();
             if (mAutomatisierteFilterGeandert != null) mAutomatisierteFilterGeandert();
         }
 

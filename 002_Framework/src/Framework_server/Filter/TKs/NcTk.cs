@@ -76,9 +76,9 @@ namespace GalmeVio.Framework.Filter.TKs
                         {
                             PropertyInfo piTk = to.GetType().GetProperty("Tk");
                             object tk = piTk.GetValue(to, null);
-                            PropertyInfo piValue = tk.GetType().GetProperty(pi.Name);
+                            PropertyInfo piValue = tk == null ? null : tk.GetType().GetProperty(pi.Name);
 
-                            if (((NeToMemberStatus)piValue.GetValue(tk, null)).IsSet(NeToMemberStatus.Draw))
+                            if (piValue != null && ((NeToMemberStatus)piValue.GetValue(tk, null)).IsSet(NeToMemberStatus.Draw))
                             {
                                 returnTk.GetType().GetProperty(pi.Name).SetValue(returnTk, NeToMemberStatus.Draw, null);
                                 break;

@@ -186,6 +186,9 @@ namespace GalmeVio.Filter.Bestellungen
         public NcToBestellung()
 		{
             Tk = new NcTkBestellung();
+            Positionen = new List<NiToArtikel>();
+            Gebuehren = new List<NiToGebuehr>();
+            Gutschriften = new List<NiToGutschrift>();
 		}
 
 

@@ -268,7 +268,7 @@ namespace GalmeVio.Framework.Filter.ItemGroup
 
 						lAutomatisierteController = (NcExportFilterController)lExportFilter.ExportFilterErstellenDelegate(mExportInterfaceItem, lExportFilter.VorgangsArt, lExportFilter.Filtername, lExportFilter.ZielFilterTyp, pImportInterfaceItem, true);
 
-						if (lController != null)
+						if (lAutomatisierteController != null)
 						{
 							if (!mAutomatisierteController.ContainsKey(pImportInterfaceItem))
 							{

@@ -314,7 +314,7 @@ namespace GalmeVio.Framework.Filter.TransferHistorie
                 String lQuellInstanz = this.cbxQuellInstanzen.SelectedItem.ToString();
                 if (!String.IsNullOrEmpty(lQuellInstanz) && (lQuellInstanz != "Alle"))
                 {
-                    lFilterwerte.Add("QuellInstanz", lQuellInstanz);
+                    lFilterwerte.Add("QuelleInstanz", lQuellInstanz);
                 }
             }
             catch { }
@@ -334,7 +334,7 @@ namespace GalmeVio.Framework.Filter.TransferHistorie
                 String lZielInstanz = this.cbxZielInstanzen.SelectedItem.ToString();
                 if (!string.IsNullOrEmpty(lZielInstanz) && (lZielInstanz != "Alle"))
                 {
-                    lFilterwerte.Add("Ziel", lZielInstanz);
+                    lFilterwerte.Add("ZielInstanz", lZielInstanz);
                 }
             }
             catch { }

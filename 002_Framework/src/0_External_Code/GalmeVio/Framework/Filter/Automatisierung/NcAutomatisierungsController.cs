@@ -202,7 +202,7 @@ namespace GalmeVio.Framework.Filter.Automatisierung
                 {
                     vpItem = vItem.New(vpOBjectName, vpOBjectName);
                     vpItem.Icon = Ressourcen.Bilder.Vorgang24x24;
-                    vItem.SubItems.Add(vpItem);
+                    vMenue.AddItem(vpItem);
                 }
                 NiItem vAppItem = vpItem.FindSubItemByName(vAppOBjectName) as NiItem;
                 if (vAppItem == null)
