@@ -205,7 +205,7 @@ namespace GalmeVio.Manager
             {
                 if (dllName.IndexOf("\\") == -1)
                 {
-                    dllName = ".\\lib\\" + dllName;
+                    dllName = Path.Combine(Path.Combine(NcEnvironment.ProgrammVerzeichnis, "lib"), dllName);
                 }
                 if (dllName.IndexOf(".dll") == -1)
                 {

@@ -24,6 +24,11 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown
         private System.Threading.Thread mSplashScreenThread;
 
         /// <summary>
+        /// Wird gesetzt, sobald die Splashscreen angezeigt wird und Logeinträge annehmen kann
+        /// </summary>
+        private System.Threading.ManualResetEvent mAngezeigt;
+
+        /// <summary>
         /// Registriert sich an den Events des Loggers.
         /// </summary>
         /// <param name="pLogger">Der Logger, dessen Einträge angezeigt werden</param>
@@ -63,10 +68,15 @@ namespace GalmeVio.Framework.Programmsteuerung.StartupShutdown
             }
 
             mSplashScreenUC = new NcUCSplashScreen();
+            mAngezeigt = new System.Threading.ManualResetEvent(false);
+            mSplashScreenUC.Shown += delegate { mAngezeigt.Set(); };
             mSplashScreenThread = new System.Threading.Thread(SplashScreenThread);
             mSplashScreenThread.IsBackground = true;
             mSplashScreenThread.SetApartmentState(System.Threading.ApartmentState.STA);
             mSplashScreenThread.Start();
+
+            // Erst weiter, wenn das Fenster steht: vorher gehen die Logeinträge des Starts verloren
+            mAngezeigt.WaitOne(10000);
         }
 
         /// <summary>
