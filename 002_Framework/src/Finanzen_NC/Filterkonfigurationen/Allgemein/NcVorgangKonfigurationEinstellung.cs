@@ -28,6 +28,13 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
         this.cbxQuellInterfaceItemGroups.SelectedIndexChanged += new EventHandler(cbxQuellInterfaceItemGroups_SelectedIndexChanged);
         this.cbxZielInterface.SelectedIndexChanged += new EventHandler(cbxZielInterface_SelectedIndexChanged);
         this.cbxZielInterfaceItemGroups.SelectedIndexChanged += new EventHandler(cbxZielInterfaceItemGroups_SelectedIndexChanged);
+        this.cbxVorgangsart.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxQuellInterface.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxQuellInterfaceItemGroups.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxQuellInterfaceItems.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxZielInterface.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxZielInterfaceItemGroups.SelectionChangeCommitted += this.TextChangedEventHandler;
+        this.cbxZielInterfaceItems.SelectionChangeCommitted += this.TextChangedEventHandler;
       }
       catch (Exception ex)
       {
@@ -183,7 +190,6 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       try
       {
         this.VorgangsArtenBestimmen();
-        this.ControlWurdeGeandert = true;
       }
       catch (Exception ex)
       {

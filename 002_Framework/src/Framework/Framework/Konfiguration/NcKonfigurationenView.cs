@@ -158,6 +158,10 @@ namespace GalmeVio.Framework.Konfiguration
 			{
 				node = trvInterfaceItemGroups.Nodes.Add(pItem.Interface.InterfaceBezeichnung, pItem.Interface.InterfaceBezeichnung, "Haken24x24", "Haken24x24");
 			}
+			else
+			{
+				node = trvInterfaceItemGroups.Nodes[pItem.Interface.InterfaceBezeichnung];
+			}
 		}
 		else
 		{
@@ -296,7 +300,7 @@ namespace GalmeVio.Framework.Konfiguration
 
 		foreach(var tmpNode in tmpNodes)
 		{
-			var tmpInterface = mModel.InterfaceItemGroups.Where(i => i.InterfaceItemGroupName == tmpNode.Name).FirstOrDefault();
+			var tmpInterface = mModel.InterfaceItemGroups.Where(i => i.InterfaceItemGroupBezeichnung == tmpNode.Name).FirstOrDefault();
 
 			if (tmpInterface != null)
 			{
