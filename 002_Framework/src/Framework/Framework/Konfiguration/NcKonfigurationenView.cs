@@ -205,7 +205,7 @@ namespace GalmeVio.Framework.Konfiguration
 				node = trvInterfaceItemGroups.Nodes[pItem.Interface.InterfaceBezeichnung];
 			}
 
-			if (node.Nodes.ContainsKey(pItem.InterfaceItemGroupBezeichnung))
+			if (node != null && node.Nodes.ContainsKey(pItem.InterfaceItemGroupBezeichnung))
 			{
 				node.Nodes.RemoveByKey(pItem.InterfaceItemGroupBezeichnung);
 			}
