@@ -48,7 +48,7 @@ namespace GalmeVio.Tests
     {
         #region Umgebung
 
-        private static readonly NcTestRechte mRechte = new NcTestRechte();
+        private static readonly NcTestRechteverwaltung mRechte = new NcTestRechteverwaltung();
         private static Form mHauptfenster;
         private static readonly BlockingCollection<Action> mUiAuftraege = new BlockingCollection<Action>();
         private static readonly Thread mUiThread = UiThreadStarten();
@@ -194,7 +194,7 @@ namespace GalmeVio.Tests
         {
             ImUiThread(() =>
             {
-                mRechte.mVerweigert.Add("RechtVerweigert");
+                mRechte.Rechte["RechtVerweigert"] = NeRechteStatus.VERWEIGERT;
                 NcTestGruppe lOhneRecht = new NcTestGruppe(new NcTestZiel("RechtQuelle"), "RechtVerweigert", true);
                 lOhneRecht.ExportFilterItemErstellen(NeuesZiel("RechtZiel"), NeVorgangsArten.Artikel);
 
@@ -629,20 +629,6 @@ namespace GalmeVio.Tests
         #endregion
 
         #region Testdoubles (Teile eines Plug-ins)
-
-        /// <summary>Rechteverwaltung der Tests: alles freigeschaltet außer den verweigerten Rechten; keine Lizenz.</summary>
-        private class NcTestRechte : NiRechteverwaltung
-        {
-            internal readonly HashSet<string> mVerweigert = new HashSet<string>();
-            public string Registrierungsschluessel { get { return string.Empty; } }
-            public int KundenID { get { return 0; } }
-            public NiKunde Kunde { get { return null; } }
-            public NeRechteStatus PruefeRecht(string pRechtePfad, string pNameSteuerelement) { return mVerweigert.Contains(pRechtePfad) ? NeRechteStatus.VERWEIGERT : NeRechteStatus.Freigeschaltet; }
-            public bool PruefeLizenzSchluessel() { return false; }
-            public List<string> GetRechte(string pSchluessel) { return new List<string>(); }
-            public bool PruefeTestlizenzVorhanden(string pLizenzschluessel) { return false; }
-            public bool PruefeTestlizenzGueltig(string pLizenzschluessel) { return false; }
-        }
 
         /// <summary>Quelle oder Ziel einer Schnittstelle (Datei mit eigener Gruppe und Schnittstelle).</summary>
         private class NcTestZiel : NiDatei, NiInterfaceItemGroup, NiInterface

@@ -925,45 +925,6 @@ namespace GalmeVio.Tests
             }
         }
 
-        /// <summary>
-        /// Rechteverwaltung der Tests: Rechte aus einer Tabelle; die Lizenz ist nie gültig
-        /// </summary>
-        private class NcTestRechteverwaltung : NiRechteverwaltung
-        {
-            public Dictionary<string, NeRechteStatus> Rechte { get; } = new Dictionary<string, NeRechteStatus>();
-            public List<string> Abfragen { get; } = new List<string>();
-
-            public string Registrierungsschluessel { get { return string.Empty; } }
-            public int KundenID { get { return 0; } }
-            public NiKunde Kunde { get { return null; } }
-
-            public NeRechteStatus PruefeRecht(string pRechtePfad, string pNameSteuerelement)
-            {
-                Abfragen.Add(pRechtePfad);
-                return Rechte[pRechtePfad];
-            }
-
-            public bool PruefeLizenzSchluessel()
-            {
-                return false;
-            }
-
-            public List<string> GetRechte(string pSchluessel)
-            {
-                return new List<string>();
-            }
-
-            public bool PruefeTestlizenzVorhanden(string pLizenzschluessel)
-            {
-                return false;
-            }
-
-            public bool PruefeTestlizenzGueltig(string pLizenzschluessel)
-            {
-                return false;
-            }
-        }
-
         #endregion
     }
 }

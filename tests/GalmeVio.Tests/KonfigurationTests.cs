@@ -79,7 +79,7 @@ namespace GalmeVio.Tests
                 Ui(() =>
                 {
                     typeof(NcEnvironment).GetField("mRechteverwaltung", BindingFlags.NonPublic | BindingFlags.Static)
-                        .SetValue(null, new NcTestRechteverwaltung());
+                        .SetValue(null, new NcTestRechteverwaltung { Standard = NeRechteStatus.VERWEIGERT, Rechte = { { "Beispiel->Artikelexport", NeRechteStatus.OK } } });
                     new NcMMIManager();
                     new NcInterfaceManager();
                     new SoldeLixManager();
@@ -466,26 +466,4 @@ namespace GalmeVio.Tests
         #endregion
     }
 
-    /// <summary>
-    /// Rechteverwaltung der Tests: antwortet OK nur für die Rechte, die die Vorgänge des Beispiels brauchen.
-    /// Einen Lizenzschlüssel prüft sie nicht (die Tests beginnen hinter der Lizenzprüfung).
-    /// </summary>
-    internal class NcTestRechteverwaltung : NiRechteverwaltung
-    {
-        private static readonly string[] mRechte = { "Beispiel->Artikelexport" };
-
-        public string Registrierungsschluessel { get { return string.Empty; } }
-        public int KundenID { get { return 0; } }
-        public NiKunde Kunde { get { return null; } }
-
-        public NeRechteStatus PruefeRecht(string pRechtePfad, string pNameSteuerelement)
-        {
-            return mRechte.Contains(pRechtePfad) ? NeRechteStatus.OK : NeRechteStatus.VERWEIGERT;
-        }
-
-        public bool PruefeLizenzSchluessel() { return false; }
-        public List<string> GetRechte(string pSchluessel) { return new List<string>(); }
-        public bool PruefeTestlizenzVorhanden(string pLizenzschluessel) { return false; }
-        public bool PruefeTestlizenzGueltig(string pLizenzschluessel) { return false; }
-    }
 }

@@ -282,23 +282,6 @@ namespace GalmeVio
 
         #region Hilfen
 
-        /// <summary>
-        /// Rechteverwaltung der Tests hinter der Lizenzprüfung: jedes Recht ist freigegeben, es gibt keinen Server;
-        /// eine Lizenz gibt sie nie (die Tests bauen die Manager erst nach der Prüfung auf)
-        /// </summary>
-        private class NcTestRechteverwaltung : NiRechteverwaltung
-        {
-            private NcKunde mKunde = new NcKunde();
-            public string Registrierungsschluessel { get { return string.Empty; } }
-            public int KundenID { get { return 0; } }
-            public NiKunde Kunde { get { return mKunde; } }
-            public NeRechteStatus PruefeRecht(string pRechtePfad, string pNameSteuerelement) { return NeRechteStatus.OK; }
-            public bool PruefeLizenzSchluessel() { return false; }
-            public List<string> GetRechte(string pSchluessel) { return new List<string>(); }
-            public bool PruefeTestlizenzVorhanden(string pLizenzschluessel) { return false; }
-            public bool PruefeTestlizenzGueltig(string pLizenzschluessel) { return false; }
-        }
-
         private static bool mGestartet;
 
         /// <summary>
