@@ -32,8 +32,7 @@ namespace GalmeVio.Manager
       {
          NcEventList<T> lListe = new NcEventList<T>();
 
-         string lProgrammVerzeichnis = (NcEnvironment.ProgrammVerzeichnis ?? string.Empty).TrimEnd('\\', '/');
-         string lLibVerzeichnis = Path.Combine(lProgrammVerzeichnis, "lib");
+         string lLibVerzeichnis = Path.Combine(NcEnvironment.ProgrammVerzeichnis, "lib");
          if (!Directory.Exists(lLibVerzeichnis))
          {
             return lListe;
