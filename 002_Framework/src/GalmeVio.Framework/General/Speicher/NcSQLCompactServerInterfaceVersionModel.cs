@@ -160,7 +160,7 @@ namespace GalmeVio.Framework.General.Speicher
 		/// </summary>
 		public void SichereDatenbank()
 		{
-			String lPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "temp" + Path.DirectorySeparatorChar);
+			String lPfad = NcEnvironment.TempVerzeichnis + Path.DirectorySeparatorChar;
 			DirectoryInfo lDir = new DirectoryInfo(lPfad);
 			if (!lDir.Exists)
 			{

@@ -232,7 +232,7 @@ namespace GalmeVio.Framework.General.Speicher
 		{
             try
             {
-                String BackupPfad = String.Format("{0}{1}", NcEnvironment.ProgrammVerzeichnis, "temp" + Path.DirectorySeparatorChar);
+                String BackupPfad = NcEnvironment.TempVerzeichnis + Path.DirectorySeparatorChar;
 
                 DirectoryInfo DI = new DirectoryInfo(BackupPfad);
 
