@@ -55,6 +55,14 @@ namespace GalmeVio.Beispiel.Filter
             View = new NcBeispielArtikelExportFilterView(Model);
         }
 
+        /// <summary>
+        /// Zeitgesteuerter Lauf der Automatisierung: derselbe Export wie der Knopf "Artikel exportieren".
+        /// </summary>
+        public override void AutomatisieungStarten()
+        {
+            ((NcBeispielArtikelExportFilterModel)Model).ArtikelExportieren();
+        }
+
         private NiFilterItemEinstellung EinstellungErzeugen(string pName, NiFilterItem pImportFilter, NiFilterItem pExportFilter, NiInterfaceItem pImportItem, NiInterfaceItem pExportItem)
         {
             return new NcBeispielEinstellung(pName, NcBeispielArtikelExportFilterModel.Instanz(pExportItem, pImportItem), "Preisaufschlag in Prozent");

@@ -155,7 +155,9 @@ namespace GalmeVio.Tests
             Assert.True(UpdateNachDemStart(), "Das Update nach dem Start kommt nicht zum Ende.");
             Assert.Equal("2.0", DatenbankVersion());
 
-            // zweiter Start auf der vorhandenen Datenbank, in einer Kultur mit "/" im Datum
+            // zweiter Start auf der vorhandenen Datenbank, wie nach einem Start, der vor dem Ende abbrach (Version 1.2,
+            // AppData schon angelegt), in einer Kultur mit "/" im Datum
+            NcSQLCompactServerInterfaceController.Instance.SQLBefehlAusfuehren("DELETE FROM DatenbankInfo WHERE DBVersion = '2.0'");
             CultureInfo lKultur = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             try

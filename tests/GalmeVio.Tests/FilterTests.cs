@@ -331,9 +331,11 @@ namespace GalmeVio.Tests
                 lHistorie.EintragSpeichern(new NcTestZiel("Shop-2"), new NcTestZiel("Datei-2"), lExport, lImport, "Artikel", "K2");
                 lHistorie.EintragSpeichern(new NcTestZiel("Shop-1"), new NcTestZiel("Datei-2"), lExport, lImport, "Artikel", "K3");
                 List<string> lNachQuellInstanz = null, lNachZielInstanz = null, lNachSchluessel = null, lNachLoeschen = null;
+                bool lHauptfensterFrei = false;
 
                 NcItem lEintrag = (NcItem)((NiItem)NcEnvironment.Menueleiste.GetItem("Extras")).FindSubItemByName("Transfer Historie...");
-                DialogFuehren<Form>(() => lEintrag.Item_Click(null, null), pDialog =>
+                DesignZeigen();
+                DialogFuehren<Form>(() => { lEintrag.Item_Click(null, null); lHauptfensterFrei = mHauptfenster.Enabled; }, pDialog =>
                 {
                     NcDataGridView lGrid = (NcDataGridView)pDialog.Controls.Find("dgvHistorieEintraege", true)[0];
                     Button lAbfragen = (Button)pDialog.Controls.Find("btnAbfragen", true)[0];
@@ -354,6 +356,9 @@ namespace GalmeVio.Tests
                     ((Button)pDialog.Controls.Find("btnLoeschen", true)[0]).PerformClick();
                     lNachLoeschen = Schluessel(lGrid);
                 });
+                // geschlossen gibt die Ansicht das Hauptfenster frei und lässt sich wieder zeigen
+                Assert.True(lHauptfensterFrei, "Hauptfenster nach der Transfer Historie gesperrt");
+                DialogFuehren<Form>(() => lEintrag.Item_Click(null, null), pDialog => { });
 
                 Assert.Equal(new[] { "K1", "K3" }, lNachQuellInstanz);
                 Assert.Equal(new[] { "K2", "K3" }, lNachZielInstanz);
@@ -378,12 +383,14 @@ namespace GalmeVio.Tests
                     NcEnvironment.HauptMenue.RemoveItem(lVorgaenge);
                 }
                 typeof(NcEnvironment).GetField("mAutomatisierungsController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                // eine Zeile vor der des Tests: nach dem Neuaufbau des Grids bleibt nur die gewählte Zeile selektiert
+                NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("P9Vorher", new NcTestExportFilter(new NcTestZiel("P9Vorher"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("P9Ziel"), true));
                 NcTestExportFilter lFilter = new NcTestExportFilter(new NcTestZiel("P9Quelle"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("P9Ziel"), true);
                 NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("P9", lFilter);
 
                 Assert.NotNull(((NiItem)NcEnvironment.HauptMenue.GetItem("Vorgaenge")).FindSubItemByName("Automatisierung"));
                 NcAutomatisierungsView lAnsicht = AutomatisierungZeigen("P9Quelle");
-                Assert.Equal(1, lAnsicht.dgvAutomatisierung.RowCount);
+                Assert.Equal(2, lAnsicht.dgvAutomatisierung.RowCount);
                 lAnsicht.Controls.Find("mtxtAbrufintervall", true)[0].Text = "5";
                 ((CheckBox)lAnsicht.Controls.Find("cbAutomatischStarten", true)[0]).Checked = true;
                 Klicken(lAnsicht, "btnSpeichern");
@@ -393,7 +400,7 @@ namespace GalmeVio.Tests
                 Assert.Equal(1, lFilter.mGestartet);
                 StartTimer("P9").Interval = 50;
                 Assert.True(SpinWait.SpinUntil(() => lFilter.mGestartet >= 2, 5000));
-                Klicken(AutomatisierungZeigen("P9Quelle"), "btnModulBeenden");
+                Klicken(lAnsicht, "btnModulBeenden");
                 Assert.False(StartTimer("P9").Enabled);
 
                 // Programmstart: markierte Filter starten nur, wenn die Programmeinstellung es erlaubt
@@ -407,6 +414,7 @@ namespace GalmeVio.Tests
                 StartupFertigMelden();
                 Assert.True(StartTimer("P9").Enabled);
                 NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("P9");
+                NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("P9Vorher");
             });
         }
 

@@ -35,6 +35,9 @@ namespace GalmeVio.Tests
         // unbehandelte Ausnahmen (NcModulManager startet das Programm dann neu)
         private static List<object> mUnbehandelt = new List<object>();
 
+        // Einträge der Fehlerausgabe (NcEnvironment.ErrorLog) seit dem Start
+        private static List<string> mFehlerausgabe = new List<string>();
+
         /// <summary>
         /// Startet einmal den UI-Thread und darauf das Programm: die Beispiel-Plug-ins kommen in den
         /// lib-Ordner des Programms, die Manager werden wie von NcModulManager erzeugt (hinter der
@@ -48,6 +51,7 @@ namespace GalmeVio.Tests
             }
             mProgrammGestartet = true;
             AppDomain.CurrentDomain.UnhandledException += (s, e) => mUnbehandelt.Add(e.ExceptionObject);
+            NcEnvironment.ErrorLog.NeuerLogeintragEvent += (pZeit, pNachricht, pSender) => mFehlerausgabe.Add(pNachricht);
 
             using (ManualResetEvent lBereit = new ManualResetEvent(false))
             {
@@ -216,7 +220,8 @@ namespace GalmeVio.Tests
         }
 
         /// <summary>
-        /// Klickt im Hauptmenü auf "Konfiguration" und gibt die angezeigte Maske zurück, sobald ihre Status ermittelt sind.
+        /// Klickt im Hauptmenü auf "Konfiguration" und gibt die angezeigte Maske zurück, sobald ihre Status ermittelt sind;
+        /// der Start und das Anzeigen lassen die Fehlerausgabe leer.
         /// </summary>
         private static Control KonfigurationAnzeigen()
         {
@@ -232,6 +237,7 @@ namespace GalmeVio.Tests
                 return NcEnvironment.Design.Mitte.Control;
             });
             StatusAbwarten(mKonfiguration);
+            Assert.True(mFehlerausgabe.Count == 0, string.Join("\n", mFehlerausgabe));
             return mKonfiguration;
         }
 
@@ -415,6 +421,22 @@ namespace GalmeVio.Tests
             Assert.StartsWith("ArtikelNr;Bezeichnung;Nettopreis", lZeilen[0]);
             Assert.StartsWith("1001;Schraube M4;", lZeilen[1]);
             Assert.Equal(new[] { "1001", "1002", "1003" }, NcEnvironment.TransferHistorie.EintragAbrufen(lVorgang.ExportInterfaceItem, lVorgang.ImportInterfaceItem, lVorgang, lVorgang.ImportFilterItem, "Artikel").OrderBy(k => k));
+
+            // zeitgesteuert: "Modul starten" in der Automatisierung und ein Tick des Timers schreiben je eine weitere Datei
+            object lAutomatisiert = ((System.Collections.IEnumerable)Feld<object>(NcEnvironment.Automatisierung, "mAutomatisierteFilter")).Cast<object>().Select(e => e.GetType().GetProperty("Value").GetValue(e)).Single();
+            System.Timers.Timer lTimer = (System.Timers.Timer)lAutomatisiert.GetType().GetProperty("StartTimer").GetValue(lAutomatisiert);
+            Ui(() =>
+            {
+                ((NiItem)NcEnvironment.HauptMenue.GetItem("Automatisierung")).Item_Click(null, EventArgs.Empty);
+                DataGridView lGrid = Feld<DataGridView>(NcEnvironment.Design.Mitte.Control, "dgvAutomatisierung");
+                lGrid.ClearSelection();
+                lGrid.Rows[0].Selected = true;
+                Klicken(NcEnvironment.Design.Mitte.Control, "btnModulStarten_Click");
+            });
+            Assert.Equal(2, Directory.GetFiles(lOrdner, "artikel*.csv").Length);
+            lTimer.Interval = 100;
+            Warten(() => Directory.GetFiles(lOrdner, "artikel*.csv").Length >= 3, "Datei des Timers");
+            lTimer.Stop();
 
             Ui(() => NcEnvironment.Filter.SelectMany(f => f.FilterItemGroups).Single().ExportFilterItemEntfernen(lVorgang));
             Directory.Delete(lOrdner, true);

@@ -84,49 +84,73 @@ public static class NcStartTreiber
         [Fact]
         public void ProgrammstartLehntEingegebenenSchluesselAbUndEndetSauber()
         {
-            string lRepo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-            string lOrdner = Path.Combine(Path.GetTempPath(), "OscWareStart" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(lOrdner);
-            foreach (string lDatei in Directory.GetFiles(Path.Combine(lRepo, "003_solmevio", "bin", "Debug"), "*.*").Where(pDatei => pDatei.EndsWith(".dll") || pDatei.EndsWith(".exe") || pDatei.EndsWith(".config")))
-            {
-                File.Copy(lDatei, Path.Combine(lOrdner, Path.GetFileName(lDatei)));
-            }
-
             // Der Stand-in auf einem freien Port; der Treiber bekommt die Konfiguration des Programms mit diesem Port
             TcpListener lFrei = new TcpListener(IPAddress.Loopback, 0);
             lFrei.Start();
             int lPort = ((IPEndPoint)lFrei.LocalEndpoint).Port;
             lFrei.Stop();
-            File.WriteAllText(Path.Combine(lOrdner, "NcStartTreiber.exe.config"),
-                File.ReadAllText(Path.Combine(lOrdner, "solmevio.exe.config")).Replace("127.0.0.1:18080", "127.0.0.1:" + lPort));
-            Kompilieren(cStartTreiber, Path.Combine(lOrdner, "NcStartTreiber.exe"), Path.Combine(lOrdner, "solmevio.exe"));
-
+            string lRepo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
             Process lLizenzserver = Starten(Path.Combine(lRepo, "stubs", "PhpDataProvider", "bin", "Debug", "PhpDataProvider.exe"), "--port " + lPort + " --lizenzserver");
-            Process lProgramm = null;
             try
             {
                 Assert.True(WarteAufPort(lPort), "Stand-in des Lizenzservers antwortet nicht");
-                lProgramm = Starten(Path.Combine(lOrdner, "NcStartTreiber.exe"), "");
-                StringBuilder lAusgabe = new StringBuilder();
-                lProgramm.OutputDataReceived += (pSender, pZeile) => { lock (lAusgabe) lAusgabe.AppendLine(pZeile.Data); };
-                lProgramm.BeginOutputReadLine();
-                Assert.True(lProgramm.WaitForExit(90000), "Programm endet nicht");
-                lProgramm.WaitForExit();
+                string lAusgabe;
+                int lExitCode = TreiberAusfuehren(cStartTreiber, "127.0.0.1:" + lPort, out lAusgabe);
 
-                Assert.Contains("Splash: Prüfe Lizenz...", lAusgabe.ToString());
-                Assert.Contains("Meldung: Der eingegebene Lizenzschlüssel ist ungültig.", lAusgabe.ToString());
-                Assert.Contains("Dialog: Beenden", lAusgabe.ToString());
-                Assert.Equal(0, lProgramm.ExitCode);
+                Assert.Contains("Splash: Prüfe Lizenz...", lAusgabe);
+                Assert.Contains("Meldung: Der eingegebene Lizenzschlüssel ist ungültig.", lAusgabe);
+                Assert.Contains("Dialog: Beenden", lAusgabe);
+                Assert.Equal(0, lExitCode);
             }
             finally
             {
-                foreach (Process lProzess in new[] { lProgramm, lLizenzserver })
-                {
-                    if (lProzess != null && !lProzess.HasExited)
-                        lProzess.Kill();
-                }
-                Directory.Delete(lOrdner, true);
+                if (!lLizenzserver.HasExited)
+                    lLizenzserver.Kill();
             }
+        }
+
+        /// <summary>
+        /// Treiber hinter der Lizenz: baut die Manager wie HinterDerLizenzStarten auf (mit den Beispiel-Plug-ins
+        /// in lib) und schließt das Hauptfenster wie sein Schließfeld (Form.Close).
+        /// </summary>
+        private const string cSchliessTreiber = @"
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+public static class NcStartTreiber
+{
+    [STAThread]
+    public static void Main()
+    {
+        int lTicks = 0;
+        Timer lTimer = new Timer();
+        lTimer.Interval = 250;
+        lTimer.Tick += delegate
+        {
+            // wie ein Benutzer: zwei Sekunden nach dem Erscheinen (die Splashscreen ist dann ganz zu)
+            Form lHauptfenster = Application.OpenForms[""MainForm""];
+            if (lHauptfenster != null && lHauptfenster.Visible && ++lTicks > 8)
+            {
+                lTimer.Stop();
+                Console.WriteLine(""Hauptfenster geschlossen"");
+                lHauptfenster.Close();
+            }
+        };
+        lTimer.Start();
+        Assembly.LoadFrom(""GalmeVio.Tests.dll"").GetType(""GalmeVio.Tests.ProgrammstartTests"")
+            .GetMethod(""HinterDerLizenzStarten"", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Application.Run();
+    }
+}";
+
+        [Fact]
+        public void HauptfensterSchliessenBeendetDasProgrammSauber()
+        {
+            string lAusgabe;
+            int lExitCode = TreiberAusfuehren(cSchliessTreiber, "127.0.0.1:18080", out lAusgabe);
+
+            Assert.Contains("Hauptfenster geschlossen", lAusgabe);
+            Assert.Equal(0, lExitCode);
         }
 
         #endregion
@@ -358,6 +382,48 @@ namespace GalmeVio
             lParameter.GenerateExecutable = pAusgabe.EndsWith(".exe");
             CompilerResults lErgebnis = new CSharpCodeProvider().CompileAssemblyFromSource(lParameter, pQuelle);
             Assert.False(lErgebnis.Errors.HasErrors, string.Join(Environment.NewLine, lErgebnis.Errors.Cast<CompilerError>()));
+        }
+
+        /// <summary>
+        /// Kopiert das Programm mit den Beispiel-Plug-ins in einen eigenen Ordner, kompiliert dort pTreiber gegen solmevio.exe (mit der
+        /// Konfiguration des Programms, der Lizenzserver auf pLizenzserver) und führt ihn aus, höchstens 90 s lang.
+        /// </summary>
+        private static int TreiberAusfuehren(string pTreiber, string pLizenzserver, out string pAusgabe)
+        {
+            string lRepo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            string lOrdner = Path.Combine(Path.GetTempPath(), "OscWareStart" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lOrdner);
+            foreach (string lDatei in Directory.GetFiles(Path.Combine(lRepo, "003_solmevio", "bin", "Debug"), "*.*").Where(pDatei => pDatei.EndsWith(".dll") || pDatei.EndsWith(".exe") || pDatei.EndsWith(".config")))
+            {
+                File.Copy(lDatei, Path.Combine(lOrdner, Path.GetFileName(lDatei)));
+            }
+            File.Copy(typeof(ProgrammstartTests).Assembly.Location, Path.Combine(lOrdner, "GalmeVio.Tests.dll"));
+            Directory.CreateDirectory(Path.Combine(lOrdner, "lib"));
+            foreach (string lPlugin in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib"), "*.dll"))
+            {
+                File.Copy(lPlugin, Path.Combine(lOrdner, "lib", Path.GetFileName(lPlugin)));
+            }
+            File.WriteAllText(Path.Combine(lOrdner, "NcStartTreiber.exe.config"),
+                File.ReadAllText(Path.Combine(lOrdner, "solmevio.exe.config")).Replace("127.0.0.1:18080", pLizenzserver));
+            Kompilieren(pTreiber, Path.Combine(lOrdner, "NcStartTreiber.exe"), Path.Combine(lOrdner, "solmevio.exe"));
+
+            Process lProgramm = Starten(Path.Combine(lOrdner, "NcStartTreiber.exe"), "");
+            try
+            {
+                StringBuilder lAusgabe = new StringBuilder();
+                lProgramm.OutputDataReceived += (pSender, pZeile) => { lock (lAusgabe) lAusgabe.AppendLine(pZeile.Data); };
+                lProgramm.BeginOutputReadLine();
+                Assert.True(lProgramm.WaitForExit(90000), "Programm endet nicht");
+                lProgramm.WaitForExit();
+                pAusgabe = lAusgabe.ToString();
+                return lProgramm.ExitCode;
+            }
+            finally
+            {
+                if (!lProgramm.HasExited)
+                    lProgramm.Kill();
+                Directory.Delete(lOrdner, true);
+            }
         }
 
         private static Process Starten(string pProgramm, string pArgumente)

@@ -222,7 +222,10 @@ namespace GalmeVio.Framework.GUI.Design
         protected override void Dispose(bool disposing)
         {
             mProperties.ControlsGeandertEvent -= ControlsGeandertEventHandler;
-            ClearAllControls();
+            if (disposing)
+            {
+                ClearAllControls();
+            }
             base.Dispose(disposing);
         }
 

@@ -24,7 +24,10 @@ namespace GalmeVio.Framework.General.Speicher.DBUpdates
             try
             {
                 string vSQL = "CREATE TABLE AppData (ID bigint IDENTITY(0,1),Modul nvarchar(2000),Variable nvarchar(1000),ExportInterface nvarchar(1000),ExportInterfaceItemGroup nvarchar(1000),ExportInterfaceItem nvarchar(1000),ImportInterface nvarchar(1000),ImportInterfaceItemGroup nvarchar(1000),ImportInterfaceItem nvarchar(1000),Schluessel nvarchar(1000),Wert ntext)";
-                pModel.SQLBefehlAusfuehren(vSQL);
+                if (pModel.SQLAbfrageAusfuehren("SELECT * FROM AppData") == null)
+                {
+                    pModel.SQLBefehlAusfuehren(vSQL);
+                }
                 return "1.2";
             }
             catch (Exception)

@@ -247,7 +247,8 @@ namespace GalmeVio.Framework.GUI.Design
          if ( disposing && ( this.components != null ) )
             this.components.Dispose();
 
-         this.ClearAllControls();
+         if ( disposing )
+            this.ClearAllControls();
 
          base.Dispose( disposing );
       }

@@ -326,6 +326,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				return;
 			}
 					
+			this.ClearSelection();
 			foreach (System.Windows.Forms.DataGridViewRow row in this.Rows) {
 				if (row.Cells["ID"].Value.ToString() == pTo.ID.ToString()){
 					row.Selected = true;

@@ -461,6 +461,9 @@ namespace GalmeVio.Framework.Filter.TransferHistorie
 
         private void NcTransferHistorieView_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // modal gezeigt blendet ShowDialog die View beim Schließen selbst aus und gibt das Hauptfenster wieder frei
+            if (this.Modal)
+                return;
             this.Hide();
             e.Cancel = true;
         }
