@@ -13,6 +13,7 @@ using System.Net;
 using System.Text;
 using System.Xml;
 using MySql.Data.MySqlClient;
+using MySql.Data.Types;
 
 namespace PhpDataProvider
 {
@@ -129,6 +130,7 @@ namespace PhpDataProvider
                 {
                     MySqlConnectionStringBuilder lVerbindung = new MySqlConnectionStringBuilder(Option("mysql", "Server=127.0.0.1;Uid=root;Pwd="));
                     if (pDatenbank != "") lVerbindung.Database = pDatenbank;
+                    lVerbindung.AllowZeroDateTime = true;
                     using (MySqlConnection lConnection = new MySqlConnection(lVerbindung.ConnectionString))
                     using (MySqlCommand lCommand = new MySqlCommand(pSql, lConnection))
                     {
@@ -144,7 +146,7 @@ namespace PhpDataProvider
                             while (lReader.Read())
                             {
                                 lSchreiber.WriteStartElement("Reihe");
-                                for (int i = 0; i < lReader.FieldCount; i++) lSchreiber.WriteElementString("Spalte", Convert.ToString(lReader.GetValue(i)));
+                                for (int i = 0; i < lReader.FieldCount; i++) lSchreiber.WriteElementString("Spalte", Text(lReader, i));
                                 lSchreiber.WriteEndElement();
                             }
                         }
@@ -159,6 +161,16 @@ namespace PhpDataProvider
                 lSchreiber.WriteEndElement();
             }
             return lXml.ToString();
+        }
+
+        /// <summary>Ein Wert als Text, wie PHP ihn von MySQL bekommt: DATE als yyyy-MM-dd, DATETIME als yyyy-MM-dd HH:mm:ss (auch Nulldaten).</summary>
+        private static string Text(MySqlDataReader pReader, int pSpalte)
+        {
+            object lWert = pReader.GetValue(pSpalte);
+            if (!(lWert is MySqlDateTime)) return Convert.ToString(lWert);
+            MySqlDateTime lDatum = (MySqlDateTime)lWert;
+            string lText = string.Format("{0:0000}-{1:00}-{2:00}", lDatum.Year, lDatum.Month, lDatum.Day);
+            return pReader.GetDataTypeName(pSpalte) == "DATE" ? lText : string.Format("{0} {1:00}:{2:00}:{3:00}", lText, lDatum.Hour, lDatum.Minute, lDatum.Second);
         }
     }
 }

@@ -228,7 +228,7 @@ namespace GalmeVio.Tests
             Ordner(NeDateiVerbindungsArten.Lokal, out lLokal, "hoch", "runter");
             File.WriteAllText(Path.Combine(lLokal, "hoch", "a.txt"), "A");
             File.WriteAllText(Path.Combine(lLokal, "hoch", "b.txt"), "B");
-            File.WriteAllText(Path.Combine(lLokal, "hoch", "c.log"), "C");
+            File.WriteAllText(Path.Combine(lLokal, "hoch", "ctxt"), "C");
             NcFTP lFtp = new NcFTP();
 
             lFtp.Verbinden(NcFtpServerFixture.Server, NcFtpServerFixture.Benutzer, NcFtpServerFixture.Passwort);
@@ -237,7 +237,8 @@ namespace GalmeVio.Tests
             Assert.Equal(new[] { "unter" }, lFtp.VerzeichnisseAuflisten());
             lFtp.UploadDatei("unter", Path.Combine(lLokal, "hoch", "a.txt"));
             lFtp.UploadDatei(Path.Combine(lLokal, "hoch", "b.txt"));
-            lFtp.UploadDatei(Path.Combine(lLokal, "hoch", "c.log"));
+            lFtp.UploadDatei(Path.Combine(lLokal, "hoch", "ctxt"));
+            // der Punkt des Musters ist ein Punkt: "ctxt" passt nicht auf "*.txt"
             Assert.Equal(new[] { "a.txt", "b.txt" }, lFtp.DateienAuflisten("*.txt").OrderBy(pName => pName));
 
             Assert.Equal("A", File.ReadAllText(lFtp.DownloadDatei("a.txt", Path.Combine(lLokal, "runter"))));
@@ -246,8 +247,8 @@ namespace GalmeVio.Tests
 
             lFtp.DateiUmbenennen("b.txt", "d.txt");
             lFtp.DateiLoeschen("a.txt");
-            Assert.Equal(new[] { "c.log", "d.txt" }, lFtp.DateienAuflisten().OrderBy(pName => pName));
-            lFtp.DateiLoeschen("c.log");
+            Assert.Equal(new[] { "ctxt", "d.txt" }, lFtp.DateienAuflisten().OrderBy(pName => pName));
+            lFtp.DateiLoeschen("ctxt");
             lFtp.DateiLoeschen("d.txt");
             lFtp.VerzeichnisWechseln("..");
             lFtp.VerzeichnisLoeschen("unter");

@@ -164,11 +164,13 @@ namespace GalmeVio.Tests
             RechteverwaltungOhneLizenz();
             NcEnvironment.ErrorLog.AddMessage("Marke fuer die Logdaten", this);
 
+            // zweimal in einer Sitzung: das Anhang.zip des ersten Versands ist wieder frei
             List<string> lMeldungen = MitDialogen(() => NcEnvironment.SystemInfo.ZeigeSystemInfo(null),
-                pForm => Klick(pForm, "btnLogdatenSenden_Click"));
+                pForm => { Klick(pForm, "btnLogdatenSenden_Click"); Klick(pForm, "btnLogdatenSenden_Click"); });
 
-            Assert.Equal(new[] { "Email versendet: Email erfolgreich versendet!" }, lMeldungen);
-            NcEmpfangeneEmail lEmpfangen = NcSmtpEmpfaenger.Instanz.Emails.Single();
+            Assert.Equal(new[] { "Email versendet: Email erfolgreich versendet!", "Email versendet: Email erfolgreich versendet!" }, lMeldungen);
+            Assert.Equal(2, NcSmtpEmpfaenger.Instanz.Emails.Count);
+            NcEmpfangeneEmail lEmpfangen = NcSmtpEmpfaenger.Instanz.Emails.Last();
             Assert.Equal("error@support.example", lEmpfangen.Absender);
             Assert.Equal(new[] { "error@support.example" }, lEmpfangen.Empfaenger);
             Assert.Equal("Logging-Bericht des Kunden ,  ()", lEmpfangen.Kopfzeile("Subject"));

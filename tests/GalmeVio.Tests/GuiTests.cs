@@ -223,13 +223,21 @@ namespace GalmeVio.Tests
                     Finde<Button>(lDialog, "buttonHinzufuegen").PerformClick();
 
                     Assert.Equal("30", Finde<Label>(lDialog, "labelVerbleibendeZeichenlaenge").Text);
+                    Assert.Equal("Nr Hose", Finde<TextBox>(lDialog, "textBoxTextvorschau").Text);
                     Finde<Button>(lDialog, "buttonSchliessen").PerformClick();
                     lSerialisiert = lDialog.TextKetteSerialisiert;
                 }
 
                 using (NcTextKonfigurator lDialog = new NcTextKonfigurator(lSerialisiert, new List<NiTk>()))
                 {
+                    lDialog.Show();
                     Assert.Equal(2, Finde<ListBox>(lDialog, "listBoxTextAttribute").Items.Count);
+                    Assert.Equal("5", Finde<Label>(lDialog, "labelAktuelleGesamttextlaenge").Text);
+                    // die Begrenzung zeigt die des gewählten Teils; "Ändern" behält sie, auch bei einer Variablen ohne Beispiele
+                    Assert.Equal("3", Finde<DomainUpDown>(lDialog, "domainUpDownTextbegrenzung").Text);
+                    Finde<Button>(lDialog, "buttonAendern").PerformClick();
+                    Finde<ListBox>(lDialog, "listBoxTextAttribute").SelectedIndex = 1;
+                    Finde<Button>(lDialog, "buttonAendern").PerformClick();
                     Assert.Equal("5", Finde<Label>(lDialog, "labelAktuelleGesamttextlaenge").Text);
                 }
 
@@ -255,15 +263,17 @@ namespace GalmeVio.Tests
         public void TextketteSetztTransferwerteMitSchreibweiseUndDezimaltrenner()
         {
             NcTextKette lKette = new NcTextKette(35, null);
-            lKette.TextAttributHinzufuegen(Variable("Artikel -> Bezeichnung", NeTextAttributZeichenSchreibweise.Gross, NeDezimalTrenner.Punkt));
+            NcTextAttribut lBezeichnung = Variable("Artikel -> Bezeichnung", NeTextAttributZeichenSchreibweise.Gross, NeDezimalTrenner.Punkt);
+            lBezeichnung.MaximaleAnzahlZeichen = 6;
+            lKette.TextAttributHinzufuegen(lBezeichnung);
             lKette.TextAttributHinzufuegen(new NcTextAttribut { AttributTyp = NeTextAttributTyp.Text, Text = " " });
             lKette.TextAttributHinzufuegen(Variable("ArtikelPreis -> Nettopreis", NeTextAttributZeichenSchreibweise.Normal, NeDezimalTrenner.Punkt));
             lKette.TextAttributHinzufuegen(new NcTextAttribut { AttributTyp = NeTextAttributTyp.Text, Text = "/" });
             lKette.TextAttributHinzufuegen(Variable("ArtikelPreis -> Nettopreis", NeTextAttributZeichenSchreibweise.Normal, NeDezimalTrenner.Komma));
 
-            string lText = lKette.TextZusammensetzen(new List<NiTo> { new NcToArtikel { Bezeichnung = "Hose" }, new NcToArtikelPreis { Nettopreis = 12.5 } });
+            string lText = lKette.TextZusammensetzen(new List<NiTo> { new NcToArtikel { Bezeichnung = "Winterjacke" }, new NcToArtikelPreis { Nettopreis = 12.5 } });
 
-            Assert.Equal("HOSE 12.5/12,5", lText);
+            Assert.Equal("WINTER 12.5/12,5", lText);
         }
 
         [Fact]
@@ -271,7 +281,7 @@ namespace GalmeVio.Tests
         {
             AufGuiThread(() =>
             {
-                NcTkArtikel lTk = new NcTkArtikel { Bezeichnung = NeToMemberStatus.Angezeigt };
+                NcTkArtikel lTk = new NcTkArtikel { Bezeichnung = NeToMemberStatus.Angezeigt, ArtikelNr = NeToMemberStatus.Angezeigt };
                 NcTextKonfiguratorController lController = new NcTextKonfiguratorController(string.Empty, new List<NiTk> { lTk });
                 NcZuweisungsItem lItem = new NcZuweisungsItem { EditArt = NeEditArt.TextKonfigurator, Value = lController, EingabeIstOptional = true };
                 string lText = null;
@@ -293,6 +303,12 @@ namespace GalmeVio.Tests
                         lView.lbxVariablen.SelectedItem = "Artikel -> Bezeichnung";
                         lView.btnAddVariable.PerformClick();
                         lText = lView.rtxText.Text;
+                        // eine zweite Variable dahinter, dann die erste mit ihrem "X" wieder heraus
+                        lView.rtxText.SelectionStart = lText.Length;
+                        lView.lbxVariablen.SelectedItem = "Artikel -> ArtikelNr";
+                        lView.btnAddVariable.PerformClick();
+                        lView.rtxText.Select(3, "#Bezeichnung#".Length);
+                        typeof(NcTextKonfiguratorView).GetMethod("btnLoescheVariable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lView, new object[] { null, EventArgs.Empty });
                         pForm.AcceptButton.PerformClick();
                     }))
                     {
@@ -303,10 +319,10 @@ namespace GalmeVio.Tests
                 }
 
                 Assert.Equal("Nr #Bezeichnung#", lText);
-                Assert.Equal("Nr #Artikel -> Bezeichnung#", lController.ToString());
+                Assert.Equal("Nr #Artikel -> ArtikelNr#", lController.ToString());
                 NcTextKette lKette = new NcTextKette(35, null);
                 lKette.DeSerialisierung(lController.TextKetteSerialisiert);
-                Assert.Equal("Nr Hose", lKette.TextZusammensetzen(new List<NiTo> { new NcToArtikel { Bezeichnung = "Hose" } }));
+                Assert.Equal("Nr 4711", lKette.TextZusammensetzen(new List<NiTo> { new NcToArtikel { Bezeichnung = "Hose", ArtikelNr = "4711" } }));
             });
         }
 

@@ -70,6 +70,13 @@ namespace GalmeVio.Tests
 
             Assert.Equal(new[] { "Name", "Preis" }, lErgebnis.Columns.Cast<DataColumn>().Select(pSpalte => pSpalte.ColumnName));
             Assert.Equal("O'Reilly & Sons + Co", Assert.Single(lErgebnis.Rows.Cast<DataRow>())["Name"]);
+
+            // Datumswerte als MySQL-Text, wie ein PHP-Skript sie liefert, auch das Nulldatum einer Volllizenz
+            lAnbieter.SQLBefehlAusfuehren("ALTER TABLE ArtikelHttp ADD Lizenz DATE, ADD Geaendert DATETIME");
+            lAnbieter.SQLBefehlAusfuehren("UPDATE ArtikelHttp SET Lizenz = IF(Name = 'Rest', '0000-00-00', '2030-01-31'), Geaendert = '2030-01-31 08:05:09'");
+            lAnbieter.SQLAnweisung = "SELECT Lizenz, Geaendert FROM ArtikelHttp ORDER BY ID";
+            Assert.Equal(new[] { "2030-01-31|2030-01-31 08:05:09", "0000-00-00|2030-01-31 08:05:09" },
+                lAnbieter.SQLAbfrageAusfuehren().Rows.Cast<DataRow>().Select(pZeile => pZeile[0] + "|" + pZeile[1]));
         }
 
         [Fact]
@@ -325,7 +332,8 @@ namespace GalmeVio.Tests
             mServer.Ausfuehren(NcSqlServerFixture.RechteDatenbank, string.Format(
                 "DELETE FROM ModuleGruppen; DELETE FROM ModulGruppeZuKunden; DELETE FROM Module; " +
                 "INSERT INTO ModuleGruppen VALUES (7, 'Standard'); INSERT INTO ModulGruppeZuKunden VALUES (0, 7); " +
-                "INSERT INTO Module VALUES (1, 7, 'aktuell.dll', 'sqltest_update', '{0}'), (2, 7, 'veraltet.dll', 'sqltest_update', '{1}')",
+                "INSERT INTO Module VALUES (1, 7, 'aktuell.dll', 'sqltest_update', '{0}'), (2, 7, 'veraltet.dll', 'sqltest_update', '{1}'), " +
+                "(3, 7, 'neu.dll', 'sqltest_update_neu', '{1}')",
                 Md5(lAktuell), Md5(lNeu)));
 
             List<string> lAbgerufen = new List<string>();
@@ -353,13 +361,16 @@ namespace GalmeVio.Tests
                 object lModule = typeof(NcUpdater).GetMethod("ModuleDesKundenAuslesen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lUpdater, null);
                 typeof(NcUpdater).GetMethod("ModuleUpdaten", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lUpdater, new[] { lModule });
 
-                Assert.Equal(new[] { "/Standard/sqltest_update/veraltet.dll" }, lAbgerufen);
+                // ein Modul in einem neuen Ordner kommt direkt an seinen Platz (nicht über update/ und einen Neustart)
+                Assert.Equal(new[] { "/Standard/sqltest_update/veraltet.dll", "/Standard/sqltest_update_neu/neu.dll" }, lAbgerufen);
                 Assert.Equal(lNeu, File.ReadAllBytes(Path.Combine(lOrdner, "veraltet.dll")));
+                Assert.Equal(lNeu, File.ReadAllBytes(Path.Combine(lOrdner + "_neu", "neu.dll")));
             }
             finally
             {
                 lUpdateServer.Stop();
                 Directory.Delete(lOrdner, true);
+                Directory.Delete(lOrdner + "_neu", true);
             }
         }
 

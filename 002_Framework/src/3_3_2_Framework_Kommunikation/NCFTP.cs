@@ -178,7 +178,7 @@ namespace GalmeVio.Framework.General.Kommunikation
 			{
 				string strFileRegExIst;
 
-				strFileRegExIst = "\\A" + pDateiNamenMuster.Replace("*", ".*") + "\\Z";
+				strFileRegExIst = "\\A" + Regex.Escape(pDateiNamenMuster).Replace("\\*", ".*") + "\\Z";
 
 				if (System.Text.RegularExpressions.Regex.IsMatch(strFileNameIst, strFileRegExIst))
 				{

@@ -247,7 +247,12 @@ namespace GalmeVio.Framework.General
 						}
 					}
 
-					mEmailKonto.SmtpClient.Send(objMsg);
+					// die Anlagen eigens: unter Mono gibt das Dispose der Nachricht sie nicht frei
+					using (objMsg)
+					using (objMsg.Attachments)
+					{
+						mEmailKonto.SmtpClient.Send(objMsg);
+					}
 				}
 				catch (Exception ex)
 				{

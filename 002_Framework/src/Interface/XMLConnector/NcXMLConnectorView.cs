@@ -143,6 +143,19 @@ namespace GalmeVio.Framework.Interface.XMLConnector
         #endregion
 
         #region Ereignisbehandlung
+        private void btnLokalesVerzeichnisAuswahl_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog ordnerDialog = new FolderBrowserDialog();
+            ordnerDialog.ShowNewFolderButton = true;
+            ordnerDialog.SelectedPath = txtLokalesVerzeichnis.Text;
+
+            DialogResult ergebnis = ordnerDialog.ShowDialog();
+            if (ergebnis == DialogResult.OK)
+            {
+                txtLokalesVerzeichnis.Text = ordnerDialog.SelectedPath;
+            }
+        }
+
         internal void EinstellungenSpeichern()
         {
             if (EinstellungenSpeichernEvent == null)
@@ -365,6 +378,7 @@ namespace GalmeVio.Framework.Interface.XMLConnector
             this.btnLokalesVerzeichnisAuswahl.TabIndex = 1;
             this.btnLokalesVerzeichnisAuswahl.Text = "...";
             this.btnLokalesVerzeichnisAuswahl.UseVisualStyleBackColor = true;
+            this.btnLokalesVerzeichnisAuswahl.Click += new System.EventHandler(this.btnLokalesVerzeichnisAuswahl_Click);
             // 
             // lbLokalesVerzeichnis
             // 

@@ -451,6 +451,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
                         if (ZeichenZaehlen(rtxText.SelectedText, '#') == 2 && rtxText.SelectionProtected)
                         {
                             rtxText.SelectionProtected = false;
+                            mTextAttributListe.RemoveAt(lAktuellerVariablenWert);
                             rtxText.Cut();
                         }
                     }
@@ -875,6 +876,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
             try
             {
                 rtxText.SelectionProtected = false;
+                mTextAttributListe.RemoveAt(GetVariablenPosition());
                 rtxText.Cut();
             }
             catch (Exception ex)

@@ -224,6 +224,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Update
                         // Gewünschte Datei herunterladen in gewünschten Pfad
                         NcEnvironment.StartUpShutDown.StartupLog.AddMessage(string.Format("Update der Datei: {0}\\{1}", tmpModules.Unterverzeichnis, tmpModules.Dateiname), this);
 
+                        System.IO.Directory.CreateDirectory(new FileInfo(tmpModules.KompletterLokalerDateiPfad).DirectoryName);
                         if (tmpHttpManager.DownloadDatei(tmpVirtuellerUrl, tmpModules.KompletterLokalerDateiPfad)
                             == false)
                         {

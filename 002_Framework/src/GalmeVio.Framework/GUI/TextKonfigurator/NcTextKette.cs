@@ -158,6 +158,10 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
 												newText = temp.ToString(System.Globalization.CultureInfo.GetCultureInfo("de-DE").NumberFormat);
 											}
 										}
+										if (attr.MaximaleAnzahlZeichen > 0 && newText.Length > attr.MaximaleAnzahlZeichen)
+										{
+											newText = newText.Substring(0, attr.MaximaleAnzahlZeichen);
+										}
 										if (attr.ZeichenSchreibweise == NeTextAttributZeichenSchreibweise.Gross)
 										{
 											newText = newText.ToUpper().ToString();

@@ -27,14 +27,6 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
 
             mTextKette = pTextKette;
 
-            TextKettenElementeLaden();
-
-            // Selektierter Index auf 0
-            if (listBoxTextAttribute.Items.Count > 0) 
-            { 
-                listBoxTextAttribute.SelectedIndex = 0; 
-            }
-
             // Textbegrenzung auf die maximal mögliche Zeichenlänge setzen
             domainUpDownTextbegrenzung.Items.Clear();
             for (int i = pTextKette.MaximaleTextlaenge; i >= 1; i--)
@@ -42,6 +34,14 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
                 domainUpDownTextbegrenzung.Items.Add(i.ToString());
             }
             domainUpDownTextbegrenzung.Text = "1";
+
+            TextKettenElementeLaden();
+
+            // Selektierter Index auf 0
+            if (listBoxTextAttribute.Items.Count > 0) 
+            { 
+                listBoxTextAttribute.SelectedIndex = 0; 
+            }
         }
 
         public NcTextKonfigurator(string pTextKette, List<NiTk> pTkListe)
@@ -53,14 +53,6 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
 
             // Versuchen den eingereichtesn String zu deserialisieren
             mTextKette.DeSerialisierung(pTextKette);
-            
-            TextKettenElementeLaden(pTkListe);
-
-            // Selektierter Index auf 0
-            if (listBoxTextAttribute.Items.Count > 0)
-            {
-                listBoxTextAttribute.SelectedIndex = 0;
-            }
 
             // Textbegrenzung auf die maximal mögliche Zeichenlänge setzen
             domainUpDownTextbegrenzung.Items.Clear();
@@ -69,6 +61,14 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
                 domainUpDownTextbegrenzung.Items.Add(i.ToString());
             }
             domainUpDownTextbegrenzung.Text = "1";
+            
+            TextKettenElementeLaden(pTkListe);
+
+            // Selektierter Index auf 0
+            if (listBoxTextAttribute.Items.Count > 0)
+            {
+                listBoxTextAttribute.SelectedIndex = 0;
+            }
         }
 
         private void TextKettenElementeLaden()
@@ -204,7 +204,8 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
                 if (radioButtonTypVariable.Checked) { 
                     textAttribut.AttributTyp = NeTextAttributTyp.Variable;
                     textAttribut.VariablenText = comboBoxVariablen.Text;
-                    textAttribut.Beispiel = mTextKette.VerfuegbareVariablenMitBeispielen[comboBoxVariablen.Text];
+                    if (mTextKette.VerfuegbareVariablenMitBeispielen != null)
+                        textAttribut.Beispiel = mTextKette.VerfuegbareVariablenMitBeispielen[comboBoxVariablen.Text];
                 }
                 if (radioButtonTypText.Checked) {
                     textAttribut.AttributTyp = NeTextAttributTyp.Text;
@@ -245,6 +246,8 @@ namespace GalmeVio.Framework.GUI.TextKonfigurator
             {
                 textAttribut.AttributTyp = NeTextAttributTyp.Variable;
                 textAttribut.VariablenText = comboBoxVariablen.Text;
+                if (mTextKette.VerfuegbareVariablenMitBeispielen != null)
+                    textAttribut.Beispiel = mTextKette.VerfuegbareVariablenMitBeispielen[comboBoxVariablen.Text];
             }
             if (radioButtonTypText.Checked) { textAttribut.AttributTyp = NeTextAttributTyp.Text; textAttribut.Text = textBoxFreitext.Text; }
             if (radioButtonSchreibweiseNormal.Checked) { textAttribut.ZeichenSchreibweise = NeTextAttributZeichenSchreibweise.Normal; }
