@@ -137,8 +137,12 @@ public static class NcStartTreiber
             }
         };
         lTimer.Start();
-        Assembly.LoadFrom(""GalmeVio.Tests.dll"").GetType(""GalmeVio.Tests.ProgrammstartTests"")
-            .GetMethod(""HinterDerLizenzStarten"", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        // der Aufbau läuft wie im UI-Thread der Tests in der Nachrichtenschleife (neben der der Splashscreen
+        // stürzt Mono sonst unter X11 bisweilen nativ ab)
+        Control lStart = new Control();
+        lStart.CreateControl();
+        lStart.BeginInvoke(new MethodInvoker(() => Assembly.LoadFrom(""GalmeVio.Tests.dll"").GetType(""GalmeVio.Tests.ProgrammstartTests"")
+            .GetMethod(""HinterDerLizenzStarten"", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)));
         Application.Run();
     }
 }";
