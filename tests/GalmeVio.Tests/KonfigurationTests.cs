@@ -434,9 +434,9 @@ namespace GalmeVio.Tests
                 Klicken(NcEnvironment.Design.Mitte.Control, "btnModulStarten_Click");
             });
             Assert.Equal(2, Directory.GetFiles(lOrdner, "artikel*.csv").Length);
+            lTimer.AutoReset = false;
             lTimer.Interval = 100;
-            Warten(() => Directory.GetFiles(lOrdner, "artikel*.csv").Length >= 3, "Datei des Timers");
-            lTimer.Stop();
+            Warten(() => Directory.GetFiles(lOrdner, "artikel*.csv").Length == 3, "Datei des Timers");
 
             Ui(() => NcEnvironment.Filter.SelectMany(f => f.FilterItemGroups).Single().ExportFilterItemEntfernen(lVorgang));
             Directory.Delete(lOrdner, true);

@@ -62,6 +62,9 @@ namespace GalmeVio.Framework.GUI.Wizard
         /// <returns>Das Ergebnis des Wizards, bei einem Fehler NeWizardErgebnis.fehler</returns>
         public NeWizardErgebnis ShowDialog()
         {
+            // die View folgt dem Status der Wizard-Zustände nur, solange sie gezeigt wird (sonst erreichen
+            // die Status-Threads der Konfiguration ihre Liste ohne Handle)
+            mModel.WizardZustandGeandertEvent += mView.WizardZustandGeandert;
             try {
                 mModel.WizardZustaendeUndViewsErstellen();
                 mView.Initialisieren();
@@ -76,6 +79,10 @@ namespace GalmeVio.Framework.GUI.Wizard
             catch
             {
                 return NeWizardErgebnis.fehler;
+            }
+            finally
+            {
+                mModel.WizardZustandGeandertEvent -= mView.WizardZustandGeandert;
             }
         }
 

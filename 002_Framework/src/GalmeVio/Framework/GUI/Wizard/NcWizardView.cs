@@ -88,7 +88,6 @@ namespace GalmeVio.Framework.GUI.Wizard
 				this.Icon = Bilder.OscWare32x32;
 
 				this.mModel = pModel;
-				this.mModel.WizardZustandGeandertEvent += WizardZustandGeandert;
 				this.mModel.WizardZustandWechselnEvent += WizardZustandWechselnEventHaendler;
 				this.mModel.WizardZustandKonnteNichtGewechseltWerdenEvent += WizardZustandKonnteNichtGeandertWerdenEventHaendler;
 				this.mModel.WizardBeenden += WizardBeendenEventHanlder;

@@ -75,12 +75,12 @@ namespace GalmeVio.Framework.GUI.Design
                 }
                 else
                 {
-                    this.mControl.Dock = DockStyle.Fill;
-                    this.Controls.Add(this.mControl);
                     if ((this.mControl != null) && (this.mControl is NiBenachrichtigungsControl))
                     {
                         ((NiBenachrichtigungsControl)this.mControl).OnControlAngezeigt();
                     }
+                    this.mControl.Dock = DockStyle.Fill;
+                    this.Controls.Add(this.mControl);
                 }
             }
             else if (this.mTabs.Count > 0)

@@ -222,8 +222,8 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.IconListe
                     return;
                 }
 
-                // Änderung durchführen, ggf per Invoke (nur mit Handle: Mono meldet InvokeRequired auch, wenn es nach ShowDialog zerstört ist)
-                if (this.InvokeRequired && this.IsHandleCreated)
+                // Änderung durchführen, ggf per Invoke
+                if (this.InvokeRequired)
                 {
                     MethodInvoker del = () => 
                     { 
