@@ -1,20 +1,19 @@
 #!/usr/bin/env bash
 # Baut alles und führt jede Testklasse in einem eigenen Testhost unter Xvfb aus: NcEnvironment,
 # Splash und GUI-Threads sind statisch, jede Klasse startet das Programm so, wie es selbst startet.
-# Bricht ein Testhost ab (Mono stürzt selten nativ ab), wird die Klasse einmal wiederholt.
+# Ohne X-Eingabemethode (XIM): Mono stürzt sonst in XFilterEvent bisweilen nativ ab; Testhosts und die von Tests
+# gestarteten Programme erben die Variable.
+export MONO_WINFORMS_XIM_STYLE=disabled
 set -u
 cd "$(dirname "$0")/.."
 dotnet build OscWare.sln -v q -nologo || exit 1
 bestanden=0
 fehlgeschlagen=0
 for klasse in $(grep -ho "public class [A-Za-z]*Tests\b" tests/GalmeVio.Tests/*.cs | awk '{print $3}' | sort); do
-  for versuch in 1 2; do
-    ausgabe=$(xvfb-run -a dotnet test tests/GalmeVio.Tests/GalmeVio.Tests.csproj --no-build --blame-hang-timeout 5m \
-      --filter "FullyQualifiedName~GalmeVio.Tests.$klasse." 2>&1)
-    zeile=$(echo "$ausgabe" | grep -E "^(Passed|Failed)! " | tail -1)
-    [ -n "$zeile" ] && break
-    echo "$klasse: Testhost abgebrochen (Versuch $versuch)"
-  done
+  ausgabe=$(xvfb-run -a dotnet test tests/GalmeVio.Tests/GalmeVio.Tests.csproj --no-build --blame-hang-timeout 5m \
+    --filter "FullyQualifiedName~GalmeVio.Tests.$klasse." 2>&1)
+  zeile=$(echo "$ausgabe" | grep -E "^(Passed|Failed)! " | tail -1)
+  [ -z "$zeile" ] && echo "$klasse: Testhost abgebrochen"
   echo "$ausgabe" | grep -E "^\s+Failed |Error Message|^\s+at GalmeVio" | head -40
   p=$(echo "$zeile" | sed -nE 's/.*Passed: *([0-9]+).*/\1/p'); f=$(echo "$zeile" | sed -nE 's/.*Failed: *([0-9]+),.*/\1/p')
   [ -z "$zeile" ] && f=1 && p=0

@@ -623,11 +623,6 @@ namespace GalmeVio.Tests
                 lTimer.Start();
                 pOeffnen();
             }
-            // Mono gibt die übrigen Fenster nicht wieder frei, wenn ein modaler Dialog per Hide endet.
-            foreach (Form lFenster in Application.OpenForms)
-            {
-                lFenster.Enabled = true;
-            }
             if (lFehler != null)
             {
                 ExceptionDispatchInfo.Capture(lFehler).Throw();

@@ -118,23 +118,30 @@ namespace GalmeVio.Tests
                 string lText = null;
 
                 using (Form lHauptfenster = new Form())
-                using (NcDialogBediener lBediener = new NcDialogBediener(pForm => pForm is NcStatusAnzeige, pForm =>
-                {
-                    lTitel = pForm.Text;
-                    lText = Finde<TextBox>(pForm, "txtStatusText").Text;
-                    Finde<Button>(pForm, "btnAbbrechen").PerformClick();
-                }))
                 {
                     lHauptfenster.Controls.Add(lDesign);
                     lHauptfenster.Show();
                     lStatus.VorgangAbbrechenEvent += lAbbrechen;
-                    lStatus.Anzeigen("Export", "Artikel werden übertragen");
-                    lBediener.Pruefen();
+                    // zweimal: das Hauptfenster ist danach frei, und die Anzeige öffnet sich erneut
+                    for (int lRunde = 1; lRunde <= 2; lRunde++)
+                    {
+                        using (NcDialogBediener lBediener = new NcDialogBediener(pForm => pForm is NcStatusAnzeige, pForm =>
+                        {
+                            lTitel = pForm.Text;
+                            lText = Finde<TextBox>(pForm, "txtStatusText").Text;
+                            Finde<Button>(pForm, "btnAbbrechen").PerformClick();
+                        }))
+                        {
+                            lStatus.Anzeigen("Export", "Artikel werden übertragen");
+                            lBediener.Pruefen();
+                        }
+                        Assert.True(lHauptfenster.Enabled);
+                        Assert.Equal(lRunde, lAbbrueche);
+                    }
                 }
 
                 Assert.Equal("Export", lTitel);
                 Assert.Equal("Artikel werden übertragen", lText);
-                Assert.Equal(1, lAbbrueche);
             }));
         }
 

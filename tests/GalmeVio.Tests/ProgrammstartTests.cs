@@ -411,27 +411,21 @@ namespace GalmeVio
                 File.ReadAllText(Path.Combine(lOrdner, "solmevio.exe.config")).Replace("127.0.0.1:18080", pLizenzserver));
             Kompilieren(pTreiber, Path.Combine(lOrdner, "NcStartTreiber.exe"), Path.Combine(lOrdner, "solmevio.exe"));
 
+            Process lProgramm = Starten(Path.Combine(lOrdner, "NcStartTreiber.exe"), "");
             try
             {
-                // Mono stürzt unter X11 bisweilen nativ ab (Nachrichtenschleife der Splashscreen): dann bis zu zwei weitere Versuche
-                for (int lVersuch = 1; ; lVersuch++)
-                {
-                    Process lProgramm = Starten(Path.Combine(lOrdner, "NcStartTreiber.exe"), "");
-                    StringBuilder lAusgabe = new StringBuilder();
-                    lProgramm.OutputDataReceived += (pSender, pZeile) => { lock (lAusgabe) lAusgabe.AppendLine(pZeile.Data); };
-                    lProgramm.BeginOutputReadLine();
-                    bool lBeendet = lProgramm.WaitForExit(90000);
-                    if (!lBeendet)
-                        lProgramm.Kill();
-                    Assert.True(lBeendet, "Programm endet nicht");
-                    lProgramm.WaitForExit();
-                    pAusgabe = lAusgabe.ToString();
-                    if (lVersuch == 3 || !pAusgabe.Contains("Native Crash Reporting"))
-                        return lProgramm.ExitCode;
-                }
+                StringBuilder lAusgabe = new StringBuilder();
+                lProgramm.OutputDataReceived += (pSender, pZeile) => { lock (lAusgabe) lAusgabe.AppendLine(pZeile.Data); };
+                lProgramm.BeginOutputReadLine();
+                Assert.True(lProgramm.WaitForExit(90000), "Programm endet nicht");
+                lProgramm.WaitForExit();
+                pAusgabe = lAusgabe.ToString();
+                return lProgramm.ExitCode;
             }
             finally
             {
+                if (!lProgramm.HasExited)
+                    lProgramm.Kill();
                 Directory.Delete(lOrdner, true);
             }
         }

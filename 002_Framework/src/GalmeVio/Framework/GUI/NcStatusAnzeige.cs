@@ -225,14 +225,15 @@ namespace GalmeVio.Framework.GUI
                 {
                     if (InvokeRequired == false)
                     {
-                        Hide();
+                        // modal gezeigt endet die Anzeige mit Close, damit ShowDialog das Hauptfenster wieder freigibt
+                        if (Modal) Close(); else Hide();
                         NcEnvironment.Design.ToFront();
                     }
                     else
                     {
                         Invoke((EventHandler)delegate
                         {
-                            Hide();
+                            if (Modal) Close(); else Hide();
                             NcEnvironment.Design.ToFront();
                         }
                         );
