@@ -126,7 +126,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         private void BuildNodes(TreeNode root, NiItem item)
         {
             TreeNode node;
-            if (ContainsNode(item.Name))
+            if (ContainsNode(root, item.Name))
             {
                 node = GetNode(root, item.Name);
             }
