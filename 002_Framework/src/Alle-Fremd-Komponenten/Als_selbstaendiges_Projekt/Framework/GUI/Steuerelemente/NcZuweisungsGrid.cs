@@ -323,7 +323,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     if (res == DialogResult.OK)
                     {
                         pZuweisungsItem.Value = auswahlListeView.GetAuswahl();
-                        TextChanged.Invoke(this, null);
+                        if (TextChanged != null) TextChanged.Invoke(this, null);
                     }
                     break;
                 case (NeEditArt.Text):
@@ -332,7 +332,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     if (res == DialogResult.OK)
                     {
                         pZuweisungsItem.Value = textView.GetText();
-                        TextChanged.Invoke(this, null);
+                        if (TextChanged != null) TextChanged.Invoke(this, null);
                     }
                     break;
                 case (NeEditArt.Bool):
@@ -350,7 +350,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                         {
                             (pZuweisungsItem.Value as Steuerelemente.ZuweisungsGrid.NcBoolWrapper).SetValue(true);
                         }
-                        TextChanged.Invoke(this, null);
+                        if (TextChanged != null) TextChanged.Invoke(this, null);
                     }
                     break;
                 case (NeEditArt.TextKonfigurator):
@@ -362,13 +362,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     }
                     NcTextKonfiguratorController tkController2 = pZuweisungsItem.Value as NcTextKonfiguratorController;
                     tkController2.ShowDialog();
-                    TextChanged.Invoke(this, null);
+                    if (TextChanged != null) TextChanged.Invoke(this, null);
 
                     #endregion
                     break;
                 case (NeEditArt.Custom):
                     pZuweisungsItem.CustomEditAusloesen();
-                    TextChanged.Invoke(this, null);
+                    if (TextChanged != null) TextChanged.Invoke(this, null);
                     break;
             }
 
