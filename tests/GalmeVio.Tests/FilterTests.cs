@@ -227,6 +227,7 @@ namespace GalmeVio.Tests
                     while (!Volatile.Read(ref lEnde[0])) { }
                     lDurchgelaufen = true;
                 });
+                lFilter.Vorgang.IsBackground = true;
                 lFilter.Vorgang.Start();
                 DialogFuehren<NcStatusAnzeige>(() => lFilter.mAnsicht.StatusAnzeigenStarten("Export", "Bestellungen werden übertragen"),
                                               pDialog => ((Button)pDialog.Controls.Find("btnAbbrechen", true)[0]).PerformClick());

@@ -318,7 +318,7 @@ namespace GalmeVio.Filter.Export
     [NcErrorTrace]
     private void VorgangAbbrechen()
     {
-      if (mVorgang != null && mVorgang.ThreadState == ThreadState.Running)
+      if (mVorgang != null && mVorgang.IsAlive)
       {
         mVorgang.Abort();
         mView.StatusAnzeigeBeenden();
