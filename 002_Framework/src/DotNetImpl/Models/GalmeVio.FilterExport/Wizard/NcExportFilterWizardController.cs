@@ -17,6 +17,7 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
 
             }
             catch (Exception) {
+                throw;
             }
         }
 
