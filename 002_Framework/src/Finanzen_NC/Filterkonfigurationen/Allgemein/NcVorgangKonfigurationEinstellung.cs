@@ -124,6 +124,7 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
       try
       {
         this.IconBestimmen(this.pbQuelle, this.cbxQuellInterfaceItems);
+        this.ZielInterfaceBestimmen();
       }
       catch (Exception ex)
       {
@@ -202,6 +203,9 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
     {
       try
       {
+        if (this.cbxQuellInterfaceItems.SelectedItem == null || this.cbxZielInterfaceItems.SelectedItem == null)
+          return;
+
         NiInterfaceItem tmpInterfaceItemQuell = (NiInterfaceItem)((NcVorgangContainer)this.cbxQuellInterfaceItems.SelectedItem).Value;
         if (tmpInterfaceItemQuell == null)
           return;
@@ -451,6 +455,9 @@ namespace GalmeVio.Framework.Filter.Vorgaenge
 
         NcVorgangContainer tmpVorgangsart = (NcVorgangContainer)this.cbxVorgangsart.SelectedItem;
         if (tmpVorgangsart == null)
+          return;
+
+        if (this.cbxQuellInterfaceItems.SelectedItem == null)
           return;
 
         NiInterfaceItem tmpQuellInterfaceItem = (NiInterfaceItem)((NcVorgangContainer)this.cbxQuellInterfaceItems.SelectedItem).Value;
