@@ -83,6 +83,7 @@ namespace GalmeVio.Framework.Diagnose.Info
 
         private void NcInfoView_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Hide();
         }
