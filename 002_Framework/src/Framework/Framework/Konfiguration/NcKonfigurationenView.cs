@@ -82,7 +82,7 @@ namespace GalmeVio.Framework.Konfiguration
 					{
 						tmpFilterItemGroup = tmpFilter.FilterItemGroups.Where(f => f.ExportInterfaceItem.Name == tmpInterfaceItem.Name).FirstOrDefault();
 
-						if (tmpFilterItemGroup != null)
+						if (tmpFilterItemGroup != null && !lstInterfaceItems.Eintraege.ContainsKey(tmpInterfaceItem.Name))
 						{
 							NcListenEintrag tmpElement = lstInterfaceItems.NeuerListenEintrag(tmpInterfaceItem.Name);
 							tmpElement.Elemente["Text"].Value = new NcItemContainer(tmpInterfaceItem);
@@ -220,6 +220,10 @@ namespace GalmeVio.Framework.Konfiguration
 		if (!trvInterfaceItemGroups.Nodes.ContainsKey(pItem.InterfaceBezeichnung))
 		{
 			node = trvInterfaceItemGroups.Nodes.Add(pItem.InterfaceBezeichnung, pItem.InterfaceBezeichnung, "Haken24x24", "Haken24x24"); 
+		}
+		else
+		{
+			node = trvInterfaceItemGroups.Nodes[pItem.InterfaceBezeichnung];
 		}
 
 		this.SetTreeViewImage(node, BildIndexHaken);
@@ -504,6 +508,7 @@ namespace GalmeVio.Framework.Konfiguration
 			try
 			{
 				tmpItemFilterItemGroup.Wizard.ShowDialog();
+				this.VorgangStatusErmitteln(new object[] { selektierterEintrag, tmpItemFilterItemGroup });
 
 				this.VorgangsListeAktuallisieren();
 
