@@ -103,6 +103,7 @@ namespace GalmeVio.Framework.Konfiguratoren.EmailKonfigurator
 		{
 			if( disposing )
 			{
+				NcEnvironment.EmailKonten.EmailKontenGeandertEvent -= new NdEmailKontenGeandert(EmailKontenGeandertEventHandler);
 				if(components != null)
 				{
 					components.Dispose();
