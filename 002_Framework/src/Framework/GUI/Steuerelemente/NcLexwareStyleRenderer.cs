@@ -127,7 +127,6 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 if (b.Name.ToLower() == item.Name.ToLower())
                 {
                     button_Click(b, new EventArgs());
-                    item.Item_Click(this, new EventArgs());
                     b.Selected = true;
                     return;
                 }
@@ -166,6 +165,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                                             s.DoClick();
                                             s.Links[j].DoClick();
                                             item.Item_Click(this, new EventArgs());
+                                            _selected = item;
                                             break;
                                         }
                                     }
@@ -184,6 +184,10 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             _selected = _parent.Items[(sender as LexwareStyleButton).Name];
             LexwareStylePanel panel = new LexwareStylePanel((sender as LexwareStyleButton).Text);
             panel.Dock = DockStyle.Fill;            
+            while (_content.Controls.Count > 0)
+            {
+                _content.Controls[0].Dispose();
+            }
             _content.Controls.Clear();
             _content.Controls.Add(panel);
 
