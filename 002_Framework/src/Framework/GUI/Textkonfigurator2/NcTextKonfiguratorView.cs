@@ -662,7 +662,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
                         rtxText.Paste();
                     }
                 }
-                else
+                else if (lSelStart != 0 || !lText.StartsWith("#", StringComparison.Ordinal))
                 {
                     Clipboard.Clear();
                     Clipboard.SetText(lVariablenText);
@@ -918,7 +918,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
                     {
                         
                         int lDifferenzZeichenBegrenzung = (int)(nudZeichenBegrenzung.Value - mTextAttributListe[mVariableNr].MaximaleAnzahlZeichen);
-                        int lKorrigierterWert = (int)(nudZeichenBegrenzung.Value - lDifferenzZeichenBegrenzung - 1);
+                        int lKorrigierterWert = (int)(nudZeichenBegrenzung.Value - lDifferenzZeichenBegrenzung);
                         if (!PruefeGesamtLaenge(mMaxTextLaenge, lDifferenzZeichenBegrenzung))
                         {
                             MessageBox.Show("Maximale Zeichenlänge wurde überschritten!");
