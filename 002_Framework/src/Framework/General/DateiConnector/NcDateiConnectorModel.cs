@@ -445,6 +445,11 @@ namespace GalmeVio.Framework.Interface.DateiConnector
                     //Dateien lokal aus dem Temp-Ordner löschen
                     DokumentLokalLoeschen(Path.GetFileName(errorXmlFtpDateiPfad_Local), Path.GetDirectoryName(errorXmlFtpDateiPfad_Local), triggerVerwenden, triggerNamensEndung);
                     DokumentLokalLoeschen(Path.GetFileName(errorLogFtpDateiPfad_Local), Path.GetDirectoryName(errorLogFtpDateiPfad_Local), false, "");
+                    try
+                    {
+                        ftp.VerbindungBeenden();
+                    }
+                    catch { /* Verbindung schließen falls erfolgreich*/  }
 
                 }
                 catch (Exception ex)
@@ -472,8 +477,19 @@ namespace GalmeVio.Framework.Interface.DateiConnector
                 break;
 
             case NeDateiVerbindungsArten.FTP:
-                ftp.Verbinden(this.DateiControllerKonfiguration.FTPServer, this.DateiControllerKonfiguration.FTPBenutzer, this.DateiControllerKonfiguration.FTPPasswort);
-                DokumentAufFTPLoeschen(dokument.DateiName, dokument.DateiConnectorModel.DateiControllerKonfiguration.FTPVerzeichnis, triggerVerwenden, triggerNamensEndung, ftp);
+                try
+                {
+                    ftp.Verbinden(this.DateiControllerKonfiguration.FTPServer, this.DateiControllerKonfiguration.FTPBenutzer, this.DateiControllerKonfiguration.FTPPasswort);
+                    DokumentAufFTPLoeschen(dokument.DateiName, dokument.DateiConnectorModel.DateiControllerKonfiguration.FTPVerzeichnis, triggerVerwenden, triggerNamensEndung, ftp);
+                }
+                finally
+                {
+                    try
+                    {
+                        ftp.VerbindungBeenden();
+                    }
+                    catch { /* Verbindung schließen falls erfolgreich*/  }
+                }
                 break;
         }
     }
@@ -541,6 +557,11 @@ namespace GalmeVio.Framework.Interface.DateiConnector
 
                         //Dateien lokal aus dem Temp-Ordner löschen
                         DokumentLokalLoeschen(Path.GetFileName(sicherungsPfadDatei), Path.GetDirectoryName(sicherungsPfadDatei), triggerVerwenden, triggerNamensEndung);
+                        try
+                        {
+                            ftp.VerbindungBeenden();
+                        }
+                        catch { /* Verbindung schließen falls erfolgreich*/  }
                     }
                     catch (Exception ex)
                     {
