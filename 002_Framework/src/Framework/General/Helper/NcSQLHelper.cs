@@ -130,7 +130,7 @@ namespace GalmeVio.Framework.General.Helper
                     }
                     if (TableRow.Value != null)
                     {
-                        strTabellenWerte = strTabellenWerte + "'" + TableRow.Value.ToString().Replace("'", "`") + "'";
+                        strTabellenWerte = strTabellenWerte + "'" + TableRow.Value.ToString().Replace("\\", "\\\\").Replace("'", "`") + "'";
                     }
                     else
                     {
@@ -221,7 +221,7 @@ namespace GalmeVio.Framework.General.Helper
                     }
                     if (TableRow.Value != null)
                     {
-                        strSpaltenWerte = strSpaltenWerte + string.Format("{0}='{1}'", TableRow.Key.ToString(), TableRow.Value.ToString().Replace("'", "`"));    
+                        strSpaltenWerte = strSpaltenWerte + string.Format("{0}='{1}'", TableRow.Key.ToString(), TableRow.Value.ToString().Replace("\\", "\\\\").Replace("'", "`"));    
                     }
                     else
                     {
