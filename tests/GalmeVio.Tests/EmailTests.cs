@@ -143,11 +143,8 @@ namespace GalmeVio.Tests
             try
             {
                 NcEmailKonto lKonto = new NcEmailKonto { FromName = "info@shop.test", SmtpServer = "127.0.0.1" };
-                NiEmail lEmail = lKonto.NeueEmail();
-                lEmail.Empfaenger.Add("kunde@shop.test");
-                lEmail.Betreff = "Export vom Montag";
 
-                Assert.Throws<NexWarnException>(() => lEmail.Senden());
+                Assert.Throws<NexException>(() => lKonto.NeueEmail());
             }
             finally
             {

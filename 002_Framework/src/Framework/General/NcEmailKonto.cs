@@ -222,6 +222,7 @@ namespace GalmeVio.Framework.General
                 {
                     String meldung = String.Format("{0}: {1}", "Email: Fehler beim Erstellen des Smtp-Konto", ex.Message);
                     NcEnvironment.ErrorLog.AddMessage(meldung, this);
+                    throw;
                 }
             }
             catch (Exception)
