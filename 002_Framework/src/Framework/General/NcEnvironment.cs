@@ -408,7 +408,7 @@ namespace GalmeVio.Framework.General
                 }
                 catch (Exception ex)
                 {
-                    Log.WriteExceptionToLog("Log::Get", ex);
+                    System.Diagnostics.Trace.WriteLine(string.Format("Log::Get {0}", ex));
                 }
 
                 return null;
