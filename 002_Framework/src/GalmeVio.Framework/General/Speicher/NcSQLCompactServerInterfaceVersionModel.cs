@@ -100,7 +100,7 @@ namespace GalmeVio.Framework.General.Speicher
 						mAktuelleDatenbankVersion = "1.1";
 						break;
 					case "1.1":
-						lSQLBefehl = "ALTER TABLE TransferHistorie ADD COLUMN Datum datetime";
+						lSQLBefehl = "ALTER TABLE TransferHistorie ADD Datum datetime";
 						mModel.SQLBefehlAusfuehren(lSQLBefehl);
 
 						lSQLBefehl = "SELECT * FROM AppSettings WHERE Name LIKE 'GalmeVio.Interface.%.NcDomain%'";
