@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Xml.XPath;
@@ -395,7 +396,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public decimal GetDecimal(int i)
         {
             // real code
-            return Convert.ToDecimal(_curColumns[i]);
+            return Convert.ToDecimal(_curColumns[i], CultureInfo.InvariantCulture);
         }
 
         #endregion
@@ -405,7 +406,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public double GetDouble(int i)
         {
             // real code
-            return Convert.ToDouble(_curColumns[i]);
+            return Convert.ToDouble(_curColumns[i], CultureInfo.InvariantCulture);
         }
 
         #endregion
@@ -425,7 +426,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public float GetFloat(int i)
         {
             // real code
-            return Convert.ToSingle(_curColumns[i]);
+            return Convert.ToSingle(_curColumns[i], CultureInfo.InvariantCulture);
         }
 
         #endregion
