@@ -180,7 +180,8 @@ namespace GalmeVio.Framework.GUI.Design
         private void GroupControlsGeandertEventHandler()
         {
             pnlControl.Controls.Clear();
-            pnlControl.Controls.Add((cbxGroups.SelectedItem as NiDesignControl).VisibleControl);
+            if (cbxGroups.SelectedItem != null)
+                pnlControl.Controls.Add((cbxGroups.SelectedItem as NiDesignControl).VisibleControl);
 
             OnControlAngezeigt();
 
@@ -247,10 +248,17 @@ namespace GalmeVio.Framework.GUI.Design
             mGroups.Remove(pName);
 
             // Wenn die selektierte Gruppe in den Auswahlelementen noch enthalten ist, muss sie nicht umgestellt werden.
-            // Wenn sie nicht enthalten ist, dann wird sie automatisch umgestellt auf das erste Element.
-            // Wir müssen nur dann manuell umstellen, wenn sie aktuell noch enthalten ist.
+            // Wenn sie nicht enthalten ist, dann wird auf das erste Element umgestellt.
+            // Ist sie noch enthalten, wird sie erneut selektiert.
             if(cbxGroups.Items.Contains(mZuletztSelektierteGroup))
                 cbxGroups.SelectedItem = mZuletztSelektierteGroup;
+            else if (mZuletztSelektierteGroup == toRemove)
+            {
+                pnlControl.Controls.Clear();
+                mZuletztSelektierteGroup = null;
+                if (cbxGroups.Items.Count > 0)
+                    cbxGroups.SelectedIndex = 0;
+            }
 
             if (ControlsGeandertEvent != null)
                 ControlsGeandertEvent();
