@@ -159,7 +159,10 @@ namespace GalmeVio.Framework.GUI.Design
                 {
                     //Anzeigen des neuen Controls
                     pnlPropertyPanel.Controls.Clear();
-                    pnlPropertyPanel.Controls.Add((lbxPropertyList.SelectedItem as NiDesignControl).VisibleControl);
+                    if (lbxPropertyList.SelectedItem != null)
+                    {
+                        pnlPropertyPanel.Controls.Add((lbxPropertyList.SelectedItem as NiDesignControl).VisibleControl);
+                    }
                     mZuletztSelektierterIndex = lbxPropertyList.SelectedIndex;
                     //Aufrufen des entsprechenden Events
                     OnControlAngezeigt();
@@ -181,7 +184,10 @@ namespace GalmeVio.Framework.GUI.Design
             {
                 //Anzeigen des neuen Controls
                 pnlPropertyPanel.Controls.Clear();
-                pnlPropertyPanel.Controls.Add((lbxPropertyList.SelectedItem as NiDesignControl).VisibleControl);
+                if (lbxPropertyList.SelectedItem != null)
+                {
+                    pnlPropertyPanel.Controls.Add((lbxPropertyList.SelectedItem as NiDesignControl).VisibleControl);
+                }
             }
             catch (Exception ex)
             {
@@ -429,6 +435,8 @@ namespace GalmeVio.Framework.GUI.Design
                 mProperties.Clear();
                 //Entfernen der Eigenschaften aus dem NcControl
                 lbxPropertyList.Items.Clear();
+                pnlPropertyPanel.Controls.Clear();
+                mZuletztSelektierterIndex = -1;
             }
             catch (Exception ex)
             {
