@@ -29,6 +29,7 @@ namespace GalmeVio.Framework.General.Speicher
 
         private void TabellenAnzeigen(List<string> pDaten)
         {
+            cbxTabellenAuswahl.DataSource = null;
             cbxTabellenAuswahl.Items.Clear();
             cbxTabellenAuswahl.DataSource = pDaten;
             if(cbxTabellenAuswahl.Items.Count > 0)
