@@ -167,6 +167,10 @@ namespace GalmeVio.Tests
                 Einstellungen.AktualisiereDatenbankVersion();
                 lVersionModelTyp.GetMethod("AktualisiereDatenbankVorStartUp").Invoke(lVersionModel, null);
                 Assert.True(InDerZeit(() => lVersionModelTyp.GetMethod("AktualisiereDatenbankNachStartUp").Invoke(lVersionModel, null)), "Der zweite Start kommt nicht zum Ende.");
+
+                // fand das Update vor dem Start keine Version, endet das Update nach dem Start ebenso
+                object lOhneVersion = Activator.CreateInstance(lVersionModelTyp, new NcAppDataModel());
+                Assert.True(InDerZeit(() => lVersionModelTyp.GetMethod("AktualisiereDatenbankNachStartUp").Invoke(lOhneVersion, null)), "Ohne Version kommt der Start nicht zum Ende.");
             }
             finally
             {

@@ -166,6 +166,9 @@ namespace GalmeVio.Framework.General.Speicher
                         case "2.0":
                             vBleiben = true;
                             break;
+                        default:
+                            vBleiben = true;
+                            break;
                     }
                 } while (vBleiben == false);
             }
@@ -204,6 +207,9 @@ namespace GalmeVio.Framework.General.Speicher
 						}
 						break;
 					case "2.0":
+						vBleiben = true;
+						break;
+					default:
 						vBleiben = true;
 						break;
 				}
