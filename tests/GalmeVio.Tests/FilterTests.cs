@@ -31,6 +31,7 @@ using GalmeVio.Framework.Filter.ItemGroup;
 using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.Filter.TKProp;
 using GalmeVio.Framework.General;
+using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Speicher;
 using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.GUI.Steuerelemente;
@@ -289,7 +290,9 @@ namespace GalmeVio.Tests
                 }
 
                 Assert.Equal(new[] { "ZielwahlNeu" }, NcEnvironment.AppSettings.LadeListEinstellung(lGruppe, "AktiveDateiZielfilter", "Testfilter-ZielwahlQuelle"));
-                Assert.Empty(lGruppe.AktiveExportFilterItems);
+                Assert.Equal(new[] { "Artikel: ZielwahlNeu", "Kunden: ZielwahlNeu" },
+                    lGruppe.AktiveExportFilterItems.Select(f => f.VorgangsArt + ": " + f.ImportInterfaceItem.Name));
+                Assert.Throws<NexAppSettingNichtGefunden>(() => AktiveVorgaenge(lGruppe, lQuelle, lFaellt));
             });
         }
 

@@ -508,7 +508,11 @@ namespace GalmeVio.Framework.Filter.ItemGroup
 			{
 				if (!PassendeImportFilterVorhanden(lTmpItem))
 				{
-					return;
+					continue;
+				}
+				foreach (NeVorgangsArten lVorgangsArt in mVerfuegbareExportFilter.Values.Select(f => f.VorgangsArt).Distinct().ToList())
+				{
+					ExportFilterItemErstellen(lTmpItem, lVorgangsArt);
 				}
 			}
 
@@ -526,6 +530,7 @@ namespace GalmeVio.Framework.Filter.ItemGroup
 					{
 						mAktiveExportFilterItems.Remove(lTmp);
 					}
+					NcEnvironment.AppData.EinstellungSpeichern(this, "AktiveVorgaenge", ExportInterfaceItem, lTmpItem, new List<string>());
 				}
 			}
 
