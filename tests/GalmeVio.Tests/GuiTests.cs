@@ -79,6 +79,9 @@ namespace GalmeVio.Tests
                     lDesign.Mitte.Tabs.SelectedItem = lDesign.Mitte.Tabs["Artikel"];
                     Assert.Same(lArtikelTab, lDesign.Mitte.Tabs.SelectedItem);
 
+                    // ein weiterer Reiter mit demselben Text
+                    Assert.Same(lDesign.Mitte.Tabs.AddTab("ArtikelZwei", "Artikel"), lDesign.Mitte.Tabs["ArtikelZwei"]);
+
                     // Unsichtbarer Logging-Bereich klappt seine Hälfte ein
                     lDesign.Logging.Visible = false;
                     Assert.True(Finde<SplitContainer>(lDesign, "splitLoggingHauptmenueMitte").Panel2Collapsed);

@@ -214,7 +214,7 @@ namespace GalmeVio.Framework.GUI.Design
          {
             if ( Tab.Position == -1
             ||   TabsMitPosition.ContainsKey( Tab.Position ) )
-               TabsOhnePosition.Add( Tab.Text , Tab );
+               TabsOhnePosition.Add( Tab.Text + "\0" + TabsOhnePosition.Count.ToString( "D10" ) , Tab );
             else
                TabsMitPosition.Add( Tab.Position , Tab );
          }
