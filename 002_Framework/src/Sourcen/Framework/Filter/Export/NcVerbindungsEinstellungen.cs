@@ -57,7 +57,10 @@ namespace GalmeVio.Framework.Einstellungen {
         }
 
         public override void EinstellungenSpeichern() {
-            mPropEinstellungen.VerbindungsTimeOut = Convert.ToInt32(mtxtTimeoutSekunden.Text);
+            int lTimeout;
+            if (int.TryParse(mtxtTimeoutSekunden.Text, out lTimeout)) {
+                mPropEinstellungen.VerbindungsTimeOut = lTimeout;
+            }
             mPropEinstellungen.EinstellungenSpeichern();
         }
 
