@@ -243,7 +243,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
         private void AddRealItem(TreeNode parent, NiItemObject item)
         {
-            if (item.Visible == false)
+            if (item is NiSeparator || item is NiProgressBar || item.Visible == false)
             {
                 return;
             }
@@ -325,6 +325,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             node.Name = item.Name;
             node.ToolTipText = item.Beschreibung;
 
+            item.DataChanged -= new EventHandler(item_DataChanged);
             item.DataChanged += new EventHandler(item_DataChanged);
 
             return node;
