@@ -176,7 +176,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 {
                     for (int i = 0; i < Werte.Length; i++)
                     {
-                        if (Werte[i].ToString() != "")
+                        if (Werte[i].ToString() != "" && Convert.ToInt32(Werte[i].ToString()) < this.Items.Count)
                             this.SetItemChecked(Convert.ToInt32(Werte[i].ToString()), true);
                     }
                 }
@@ -224,6 +224,28 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
                 foreach (int Wert in CheckedIndices)
                     Werte[Wert] = Wert.ToString();
+
+                NcEnvironment.AppSettings.SpeichereArrayEinstellung(this, this.Name.ToString(), Werte);
+            }
+        }
+
+        /// <summary>
+        /// Überschreibt das OnItemCheck,
+        /// und speichert den neuen Häkchenzustand sofern Selbsthaltend = true gesetzt ist.
+        /// </summary>
+        /// <param name="ice"></param>
+        protected override void OnItemCheck(ItemCheckEventArgs ice)
+        {
+            base.OnItemCheck(ice);
+
+            if (this.mSelbsthaltend)
+            {
+                string[] Werte = new string[Items.Count];
+
+                for (int i = 0; i < Werte.Length; i++)
+                    Werte[i] = GetItemChecked(i) ? i.ToString() : "";
+
+                Werte[ice.Index] = ice.NewValue == CheckState.Unchecked ? "" : ice.Index.ToString();
 
                 NcEnvironment.AppSettings.SpeichereArrayEinstellung(this, this.Name.ToString(), Werte);
             }
