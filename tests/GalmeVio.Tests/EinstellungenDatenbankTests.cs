@@ -304,6 +304,9 @@ namespace GalmeVio.Tests
             lAppData.EinstellungSpeichern("DbTest", "Name", "Hauptshop");
 
             Assert.Equal(new[] { "a", "b" }, lAppData.EinstellungLaden<string[]>("DbTest", "Felder", lShop));
+            List<string> lElf = Enumerable.Range(1, 11).Select(i => "e" + i).ToList();
+            lAppData.EinstellungSpeichern("DbTest", "Elf", lShop, lElf);
+            Assert.Equal(lElf, lAppData.EinstellungLaden<List<string>>("DbTest", "Elf", lShop));
             Assert.Equal("v", lAppData.EinstellungLaden<Dictionary<string, string>>("DbTest", "Zuordnung", lShop)["k"]);
             Assert.Equal(NeTestArt.Zweite, lAppData.EinstellungLaden<NeTestArt>("DbTest", "Art", lShop));
             Assert.Equal(5, lAppData.EinstellungLaden<int>("DbTest", "Anzahl"));

@@ -508,7 +508,7 @@ namespace GalmeVio.Framework.General.Speicher
 		{
 			try
 			{
-				string sql = @"SELECT Wert FROM AppData WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5} AND {6} AND {7} ORDER BY Schluessel";
+				string sql = @"SELECT Wert FROM AppData WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5} AND {6} AND {7} ORDER BY ID";
 				sql = string.Format(sql, BedingungHinzufuegen("Modul", pModul.ToString()), BedingungHinzufuegen("Variable", pVariablenName), BedingungHinzufuegen("ExportInterface", pExportInterface), BedingungHinzufuegen("ExportInterfaceItemGroup", pExportInterfaceItemGroup), BedingungHinzufuegen("ExportInterfaceItem", pExportInterfaceItem), BedingungHinzufuegen("ImportInterface", pImportInterface), BedingungHinzufuegen("ImportInterfaceItemGroup", pImportInterfaceItemGroup), BedingungHinzufuegen("ImportInterfaceItem", pImportInterfaceItem));
 				DataTable werte = SQLAbfrageAusfuehren(sql);
 
@@ -538,7 +538,7 @@ namespace GalmeVio.Framework.General.Speicher
 		{
 			try
 			{
-				string sql = @"SELECT Wert FROM AppData WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5} AND {6} AND {7} ORDER BY Schluessel";
+				string sql = @"SELECT Wert FROM AppData WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5} AND {6} AND {7} ORDER BY ID";
 				sql = string.Format(sql, BedingungHinzufuegen("Modul", pModul.ToString()), BedingungHinzufuegen("Variable", pVariablenName), BedingungHinzufuegen("ExportInterface", pExportInterface), BedingungHinzufuegen("ExportInterfaceItemGroup", pExportInterfaceItemGroup), BedingungHinzufuegen("ExportInterfaceItem", pExportInterfaceItem), BedingungHinzufuegen("ImportInterface", pImportInterface), BedingungHinzufuegen("ImportInterfaceItemGroup", pImportInterfaceItemGroup), BedingungHinzufuegen("ImportInterfaceItem", pImportInterfaceItem));
 				DataTable werte = SQLAbfrageAusfuehren(sql);
 
