@@ -2,15 +2,17 @@
 // und für den Lizenzserver (rechteverwaltung.php), die keine Registry anbietet.
 // Ein HTTP-Server auf 127.0.0.1, der das Protokoll von NcHTTPTools/NcPhpCommand spricht:
 // POST an die URL mit ?submitMethod=post, Rumpf command=executeCommand&database=<db>&commandString=<SQL>
-// (Werte nicht URL-kodiert: alles nach dem ersten "commandString=" ist das SQL), GET mit denselben
+// (Werte URL-kodiert in Encoding.Default, wie PHP sie in $_POST/$_GET dekodiert), GET mit denselben
 // Werten im Query-String. Die Antwort ist <CommandResult> mit <Headers><ColHeader>, einer <Reihe> aus
 // <Spalte> je Zeile, Fehler in <Errors><ExecuteError>. Das SQL läuft wirklich auf MariaDB (MySql.Data).
 // Mit --lizenzserver lehnt er immer ab: jede Abfrage bekommt ein leeres Ergebnis, kein Schlüssel wird gefunden.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Web;
 using System.Xml;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
@@ -87,12 +89,12 @@ namespace PhpDataProvider
             }
             else
             {
-                lAnfrage = Uri.UnescapeDataString(pKontext.Request.Url.Query.TrimStart('?'));
+                lAnfrage = pKontext.Request.Url.Query.TrimStart('?');
             }
 
-            int lSqlStart = lAnfrage.IndexOf("commandString=");
-            string lSql = lSqlStart < 0 ? "" : lAnfrage.Substring(lSqlStart + "commandString=".Length);
-            string lDatenbank = Wert(lSqlStart < 0 ? lAnfrage : lAnfrage.Substring(0, lSqlStart), "database");
+            NameValueCollection lWerte = HttpUtility.ParseQueryString(lAnfrage, Encoding.Default);
+            string lSql = lWerte["commandString"] ?? "";
+            string lDatenbank = lWerte["database"];
             if (string.IsNullOrEmpty(lDatenbank)) lDatenbank = Option("datenbank", "");
 
             byte[] lAntwort = Encoding.Default.GetBytes(mOptionen.ContainsKey("lizenzserver") ? "<CommandResult></CommandResult>" : Ausfuehren(lDatenbank, lSql));
@@ -108,15 +110,6 @@ namespace PhpDataProvider
             if (lKopf == null || !lKopf.StartsWith("Basic ")) return false;
             string lErwartet = Option("benutzer", "") + ":" + Option("passwort", "");
             return Encoding.UTF8.GetString(Convert.FromBase64String(lKopf.Substring(6))) == lErwartet;
-        }
-
-        private static string Wert(string pTeil, string pName)
-        {
-            foreach (string lPaar in pTeil.Split('&'))
-            {
-                if (lPaar.StartsWith(pName + "=")) return lPaar.Substring(pName.Length + 1);
-            }
-            return "";
         }
 
         /// <summary>Führt das SQL auf MariaDB aus und baut die XML-Antwort.</summary>

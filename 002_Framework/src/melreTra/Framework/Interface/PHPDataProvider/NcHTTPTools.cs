@@ -25,7 +25,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             {
                 foreach (KeyValuePair<string, string> kvp in getParameters)
                 {
-                    getparts += kvp.Key + "=" + kvp.Value + "&";
+                    getparts += kvp.Key + "=" + UrlKodieren(kvp.Value) + "&";
                 }
             }
             getparts = getparts.Substring(0, getparts.Length - 1);
@@ -36,7 +36,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             {
                 foreach (KeyValuePair<string, string> kvp in postParameters)
                 {
-                    postparts += kvp.Key + "=" + kvp.Value + "&";
+                    postparts += kvp.Key + "=" + UrlKodieren(kvp.Value) + "&";
                 }
                 if (postparts.Length > 0)
                 {
@@ -112,6 +112,15 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
                 response.Close();
 
             return daten;
+        }
+
+        /// <summary>
+        /// Kodiert einen Wert für Query-String und Formular-Rumpf, in Encoding.Default wie der Rumpf selbst.
+        /// </summary>
+        private static string UrlKodieren(string pWert)
+        {
+            byte[] lBytes = Encoding.Default.GetBytes(pWert ?? "");
+            return Encoding.ASCII.GetString(WebUtility.UrlEncodeToBytes(lBytes, 0, lBytes.Length));
         }
 
         #region TrustAllCertificatePolicy
