@@ -65,7 +65,7 @@ namespace GalmeVio.Beispiel.Filter
         {
             string lPraefix = NcBeispielEinstellung.WertLaden(NcBeispielFilterItemGroup.EinstellungArtikelpraefix, ExportInterfaceItem.Name);
             double lAufschlag;
-            double.TryParse(NcBeispielEinstellung.WertLaden(NcBeispielArtikelExportFilterController.EinstellungPreisaufschlag, Instanz(ExportInterfaceItem, ImportInterfaceItem)), NumberStyles.Float, CultureInfo.InvariantCulture, out lAufschlag);
+            double.TryParse((NcBeispielEinstellung.WertLaden(NcBeispielArtikelExportFilterController.EinstellungPreisaufschlag, Instanz(ExportInterfaceItem, ImportInterfaceItem)) ?? string.Empty).Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out lAufschlag);
 
             List<NiToArtikel> lArtikelTos = new List<NiToArtikel>();
             foreach (object[] lArtikel in mArtikel)
