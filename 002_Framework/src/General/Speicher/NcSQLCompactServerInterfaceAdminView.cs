@@ -54,6 +54,7 @@ namespace GalmeVio.Framework.General.Speicher
 
         private void NcSQLCompactServerInterfaceAdminView_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Hide();
         }

@@ -462,7 +462,7 @@ namespace GalmeVio.Framework.Filter.TransferHistorie
         private void NcTransferHistorieView_FormClosing(object sender, FormClosingEventArgs e)
         {
             // modal gezeigt blendet ShowDialog die View beim Schließen selbst aus und gibt das Hauptfenster wieder frei
-            if (this.Modal)
+            if (this.Modal || e.CloseReason != CloseReason.UserClosing)
                 return;
             this.Hide();
             e.Cancel = true;
