@@ -116,6 +116,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             button.Text = item.Text;
             button.Image = item.Icon;
             button.Click += new EventHandler(button_Click);
+            item.DataChanged -= new EventHandler(item_DataChanged);
             item.DataChanged +=new EventHandler(item_DataChanged);
             return button;
         }
@@ -230,6 +231,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                                 section = new LexwareStyleSection(sectionList);
                                 section.Name = (m as NiItem).Name;
                                 section.Text = (m as NiItem).Text;
+                                m.DataChanged -= new EventHandler(subItem_DataChanged);
                                 m.DataChanged += new EventHandler(subItem_DataChanged);
                                 section.SectionClickedEvent += new EventHandler(section_SectionClickedEvent);
                                 sectionList.Sections.Add(section);
@@ -244,6 +246,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                                     linkButton.Name = (n as NiItem).Name;
                                     linkButton.Text = (n as NiItem).Text;
                                     linkButton.Image = (n as NiItem).Icon;
+                                    n.DataChanged -= new EventHandler(link_DataChanged);
                                     n.DataChanged += new EventHandler(link_DataChanged);
                                     linkButton.Click += new EventHandler(linkButton_Click);                                    
                                     

@@ -277,6 +277,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             node.Name = item.Name;
             node.Text = item.Text;
             node.ToolTipText = item.Beschreibung;
+            item.DataChanged -= new EventHandler(item_DataChanged);
             item.DataChanged += new EventHandler(item_DataChanged);
             return node;
         }
