@@ -73,7 +73,7 @@ namespace GalmeVio.Framework.General.Helper
             try
             {
                 string strReturn = string.Empty;
-                strReturn = pInputString.Replace("'", "`");
+                strReturn = pInputString.Replace("\\", "\\\\").Replace("'", "`");
                 return strReturn;
             }
             catch (Exception ex)
