@@ -115,7 +115,7 @@ namespace GalmeVio.Framework.General.Speicher
                             break;
 
                         case "1.1":
-                            BefehlsText = "ALTER TABLE TransferHistorie ADD COLUMN Datum datetime";
+                            BefehlsText = "ALTER TABLE TransferHistorie ADD Datum datetime";
                             mModel.SQLBefehlAusfuehren(BefehlsText);
 
                             BefehlsText = "SELECT * FROM AppSettings WHERE Name LIKE 'GalmeVio.Interface.%.NcDomain%'";
