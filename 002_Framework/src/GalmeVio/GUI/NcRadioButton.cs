@@ -148,6 +148,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente{
             }
         }
 
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnCheckedChanged(EventArgs e) {
             base.OnCheckedChanged(e);
             if(mSelbsthaltend) {

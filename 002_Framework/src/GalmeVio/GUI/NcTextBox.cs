@@ -147,6 +147,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente{
             }
         }
 
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnLostFocus(EventArgs e) {
             base.OnLostFocus(e);
             if(mSelbsthaltend) {

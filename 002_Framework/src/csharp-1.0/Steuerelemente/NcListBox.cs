@@ -156,6 +156,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // Setzt die nötigen Eigenschaften für das Steuerelement (Rechte) - Ende
             } // if(RechteAktiviert)
         } // OnCreateControl
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
     }//NcListBox
 }//GalmeVio.Framework.GUI.Steuerelemente

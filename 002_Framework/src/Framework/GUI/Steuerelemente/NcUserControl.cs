@@ -152,6 +152,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			}
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.mToolTip.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 
 
 	}

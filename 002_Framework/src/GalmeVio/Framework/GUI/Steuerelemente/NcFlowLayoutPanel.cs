@@ -124,6 +124,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			}
 			#endregion  // End Code die Rechte überprüft
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.mToolTip.Dispose();
+			}
+			base.Dispose(disposing);
+		}
 	}
 	#endregion
 }

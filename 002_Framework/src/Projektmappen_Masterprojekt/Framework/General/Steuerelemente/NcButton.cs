@@ -138,6 +138,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
         }
       }
     }
+
+    protected override void Dispose(bool disposing) {
+      if (disposing) {
+        this.mToolTip.Dispose();
+      }
+      base.Dispose(disposing);
+    }
     #endregion
   }
 }

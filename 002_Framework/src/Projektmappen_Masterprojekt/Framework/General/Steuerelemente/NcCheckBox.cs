@@ -156,6 +156,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente {
       }
     }
 
+    protected override void Dispose(bool disposing) {
+      if (disposing) {
+        this.mToolTip.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
     /// <summary>
     /// OnCheckedChanged
     /// Einstellungen werden hier gespeichert.

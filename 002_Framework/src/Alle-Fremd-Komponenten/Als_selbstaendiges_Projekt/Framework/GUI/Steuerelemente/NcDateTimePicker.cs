@@ -213,6 +213,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

@@ -206,6 +206,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Überschreibt das OnSelectedIndexChanged,
         /// und speichert das Entsprechende Steuerelement sofern es im Selbsthaltend = true gesetzt hat.

@@ -194,6 +194,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Überschreibt das OnLostFocus, und speichert das Entsprechende Steuerelement
         /// sofern es im Selbsthaltend = true gesetzt hat.
