@@ -81,7 +81,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region L14 Transferobjekte
+        #region Transferobjekte
 
         [Fact]
         public void TkPropMarkiertGewaehlteFelderZumTransferUndBehaeltDieWahl()
@@ -154,39 +154,39 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region L17 Exportfilter-Framework
+        #region Exportfilter-Framework
 
         [Fact]
         public void ExportFilterVorgangWirdAngelegtEntferntUndKommtBeimStartWieder()
         {
             ImUiThread(() =>
             {
-                NcTestZiel lQuelle = new NcTestZiel("L17Quelle");
-                NcTestZiel lZiel = NeuesZiel("L17Ziel");
-                NcTestGruppe lGruppe = new NcTestGruppe(lQuelle, "L17Recht", true);
+                NcTestZiel lQuelle = new NcTestZiel("ExportQuelle");
+                NcTestZiel lZiel = NeuesZiel("ExportZiel");
+                NcTestGruppe lGruppe = new NcTestGruppe(lQuelle, "ExportRecht", true);
 
                 lGruppe.ExportFilterItemErstellen(lZiel, NeVorgangsArten.Artikel);
 
                 Assert.Equal(2, lGruppe.mErstellt.Count);
                 Assert.All(lGruppe.mErstellt, c => Assert.NotNull(c.ImportFilterItem));
-                Assert.NotNull(MenueEintrag(NeVorgangsArten.Artikel, "L17Quelle"));
-                Assert.Contains("Artikel: L17Quelle->L17Ziel", AutomatisierteFilterNamen());
+                Assert.NotNull(MenueEintrag(NeVorgangsArten.Artikel, "ExportQuelle"));
+                Assert.Contains("Artikel: ExportQuelle->ExportZiel", AutomatisierteFilterNamen());
                 Assert.Equal(new[] { "Artikel" }, AktiveVorgaenge(lGruppe, lQuelle, lZiel));
 
                 // nächster Programmstart
                 NcEnvironment.InterfaceItems.Add(lZiel);
-                NcTestGruppe lNachStart = new NcTestGruppe(lQuelle, "L17Recht", true);
+                NcTestGruppe lNachStart = new NcTestGruppe(lQuelle, "ExportRecht", true);
                 NcEnvironment.InterfaceItems.Remove(lZiel);
                 Assert.Single(lNachStart.AktiveExportFilterItems);
 
                 lNachStart.ExportFilterItemEntfernen(lNachStart.AktiveExportFilterItems.First());
                 NcEnvironment.InterfaceItems.Add(lZiel);
-                NcTestGruppe lNachZweitemStart = new NcTestGruppe(lQuelle, "L17Recht", true);
+                NcTestGruppe lNachZweitemStart = new NcTestGruppe(lQuelle, "ExportRecht", true);
                 NcEnvironment.InterfaceItems.Remove(lZiel);
 
                 Assert.Empty(lNachStart.AktiveExportFilterItems);
                 Assert.Empty(lNachZweitemStart.AktiveExportFilterItems);
-                Assert.DoesNotContain("Artikel: L17Quelle->L17Ziel", AutomatisierteFilterNamen());
+                Assert.DoesNotContain("Artikel: ExportQuelle->ExportZiel", AutomatisierteFilterNamen());
             });
         }
 
@@ -298,7 +298,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region P7 Transfer-Historie
+        #region Transfer-Historie
 
         [Fact]
         public void TransferHistorieMerktUndFindetSchluessel()
@@ -306,10 +306,10 @@ namespace GalmeVio.Tests
             ImUiThread(() =>
             {
                 NiTransferHistorie lHistorie = NcEnvironment.TransferHistorie;
-                NcTestZiel lShop = new NcTestZiel("P7Shop");
-                NcTestZiel lDatei = new NcTestZiel("P7Datei");
-                NcTestImportFilter lExport = new NcTestImportFilter("P7Quellsystem");
-                NcTestImportFilter lImport = new NcTestImportFilter("P7Zielsystem");
+                NcTestZiel lShop = new NcTestZiel("HistorieShop");
+                NcTestZiel lDatei = new NcTestZiel("HistorieDatei");
+                NcTestImportFilter lExport = new NcTestImportFilter("HistorieQuellsystem");
+                NcTestImportFilter lImport = new NcTestImportFilter("HistorieZielsystem");
 
                 lHistorie.EintragSpeichern(lShop, lDatei, lExport, lImport, "Bestellungen", "B-1");
                 lHistorie.EintragSpeichern(lShop, lDatei, lExport, lImport, "Bestellungen", "B-2");
@@ -373,7 +373,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region P9 Automatisierung
+        #region Automatisierung
 
         [Fact]
         public void AutomatisierungListetSpeichertStartetUndBeendetFilter()
@@ -388,37 +388,37 @@ namespace GalmeVio.Tests
                 }
                 typeof(NcEnvironment).GetField("mAutomatisierungsController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 // eine Zeile vor der des Tests: nach dem Neuaufbau des Grids bleibt nur die gewählte Zeile selektiert
-                NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("P9Vorher", new NcTestExportFilter(new NcTestZiel("P9Vorher"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("P9Ziel"), true));
-                NcTestExportFilter lFilter = new NcTestExportFilter(new NcTestZiel("P9Quelle"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("P9Ziel"), true);
-                NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("P9", lFilter);
+                NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("AutoVorher", new NcTestExportFilter(new NcTestZiel("AutoVorher"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("AutoZiel"), true));
+                NcTestExportFilter lFilter = new NcTestExportFilter(new NcTestZiel("AutoQuelle"), NeVorgangsArten.Artikel, "Testfilter", typeof(NcTestImportFilter), new NcTestZiel("AutoZiel"), true);
+                NcEnvironment.Automatisierung.AutomatisiertenFilterHinzufuegen("Auto", lFilter);
 
                 Assert.NotNull(((NiItem)NcEnvironment.HauptMenue.GetItem("Vorgaenge")).FindSubItemByName("Automatisierung"));
-                NcAutomatisierungsView lAnsicht = AutomatisierungZeigen("P9Quelle");
+                NcAutomatisierungsView lAnsicht = AutomatisierungZeigen("AutoQuelle");
                 Assert.Equal(2, lAnsicht.dgvAutomatisierung.RowCount);
                 lAnsicht.Controls.Find("mtxtAbrufintervall", true)[0].Text = "5";
                 ((CheckBox)lAnsicht.Controls.Find("cbAutomatischStarten", true)[0]).Checked = true;
                 Klicken(lAnsicht, "btnSpeichern");
-                Assert.Equal(5, NcEnvironment.AppSettings.LadeIntEinstellung(typeof(NcAutomatisierungsModel).FullName, "Artikel:P9Quelle->P9Ziel"));
+                Assert.Equal(5, NcEnvironment.AppSettings.LadeIntEinstellung(typeof(NcAutomatisierungsModel).FullName, "Artikel:AutoQuelle->AutoZiel"));
 
                 Klicken(lAnsicht, "btnModulStarten");
                 Assert.Equal(1, lFilter.mGestartet);
-                StartTimer("P9").Interval = 50;
+                StartTimer("Auto").Interval = 50;
                 Assert.True(SpinWait.SpinUntil(() => lFilter.mGestartet >= 2, 5000));
                 Klicken(lAnsicht, "btnModulBeenden");
-                Assert.False(StartTimer("P9").Enabled);
+                Assert.False(StartTimer("Auto").Enabled);
 
                 // Programmstart: markierte Filter starten nur, wenn die Programmeinstellung es erlaubt
                 NcPropEinstellungen lEinstellungen = NcEnvironment.ProgrammEinstellungen;
                 lEinstellungen.AutomatisierungStarten = false;
                 lEinstellungen.EinstellungenSpeichern();
                 StartupFertigMelden();
-                Assert.False(StartTimer("P9").Enabled);
+                Assert.False(StartTimer("Auto").Enabled);
                 lEinstellungen.AutomatisierungStarten = true;
                 lEinstellungen.EinstellungenSpeichern();
                 StartupFertigMelden();
-                Assert.True(StartTimer("P9").Enabled);
-                NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("P9");
-                NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("P9Vorher");
+                Assert.True(StartTimer("Auto").Enabled);
+                NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("Auto");
+                NcEnvironment.Automatisierung.AutomatisiertenFilterEntfernen("AutoVorher");
             });
         }
 

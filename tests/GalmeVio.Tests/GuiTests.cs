@@ -34,8 +34,8 @@ using Xunit;
 namespace GalmeVio.Tests
 {
     /// <summary>
-    /// Tests der GUI-Teile (GalmeVio.Framework.GUI.*): Designbereiche und Statusanzeige (L12),
-    /// Wizard-Framework (L11), Textkonfiguratoren (L10) und Steuerelemente (L13).
+    /// Tests der GUI-Teile (GalmeVio.Framework.GUI.*): Designbereiche und Statusanzeige,
+    /// Wizard-Framework, Textkonfiguratoren und Steuerelemente.
     /// Alle Steuerelemente entstehen auf einem eigenen GUI-Thread (unter Xvfb).
     /// </summary>
     public class GuiTests
@@ -46,7 +46,7 @@ namespace GalmeVio.Tests
             Assert.NotNull(NcTestUmgebung.Programmordner);
         }
 
-        #region L12 Designbereiche und Statusanzeige
+        #region Designbereiche und Statusanzeige
 
         [Fact]
         public void DesignbereichWaehltReiterNachNamenUndSeiteKannVerlassenVerweigern()
@@ -150,7 +150,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region L11 Wizard-Framework
+        #region Wizard-Framework
 
         [Fact]
         public void WizardBlaettertVorUndZurueckUndStelltFertig()
@@ -209,7 +209,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region L10 Textkonfigurator v1 und Textkonfigurator2
+        #region Textkonfigurator v1 und Textkonfigurator2
 
         [Fact]
         public void TextKonfiguratorBautKetteAusFreitextUndVariableUndLaedtSieWieder()
@@ -366,7 +366,7 @@ namespace GalmeVio.Tests
 
         #endregion
 
-        #region L13 Steuerelemente
+        #region Steuerelemente
 
         [Fact]
         public void RechteVersteckenUndSperrenDieSteuerelemente()

@@ -32,7 +32,7 @@ namespace GalmeVio.Tests
     /// </summary>
     public class ProgrammstartTests
     {
-        #region P1 Start gegen den Lizenzserver
+        #region Start gegen den Lizenzserver
 
         /// <summary>
         /// Treiber des echten Programmstarts (NcProgramm.Main) in einem eigenen Prozess: meldet die Zeile
