@@ -1,117 +1,200 @@
-namespace GalmeVio.Framework.General.Threading {
-  using System;
-  using GalmeVio.Framework.General;
-  using Amib.Threading;
-  using GalmeVio.Framework.Diagnose.Attribute;
+using System;
+using Amib.Threading;
+using System.Threading;
 
-  /// <summary>
-  /// Aufgabe
-  /// </summary>
-  public static class NcAufgabenHelper {
 
-    /// <summary>
-    /// Abbrechen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    [NcErrorTrace]
-    public static void Abbrechen(IWorkItemsGroup pAufgabenGruppe) {
-      pAufgabenGruppe.Cancel();
+
+namespace GalmeVio.Framework.General.Threading
+{
+    public class NcAufgabe
+    {
+        #region Felder
+
+        private IWorkItemResult mWorkItemResult;
+
+        #endregion
+
+        #region Eigenschaften
+
+        public virtual ThreadPriority Prioritaet
+        {
+            get
+            {
+                return WorkItemPriorityToThreadPriority(this.mWorkItemResult.WorkItemPriority);
+            }
+        }
+
+        public virtual bool IstAbgearbeitet
+        {
+            get
+            {
+                return this.mWorkItemResult.IsCompleted;
+            }
+        }
+
+        public virtual bool IstAbgebrochen
+        {
+            get
+            {
+                return this.mWorkItemResult.IsCanceled;
+            }
+        }
+
+        #endregion
+
+        #region Öffentliche Methoden
+
+        internal NcAufgabe(IWorkItemResult pWorkItemResult)
+        {
+            this.mWorkItemResult = pWorkItemResult;
+        }
+
+        internal NcAufgabe()
+        {
+        }
+
+        public virtual void Cancel()
+        {
+            this.mWorkItemResult.Cancel();
+        }
+
+        #endregion
+
+
+        #region Statische Private Eigenschaften
+
+        static internal ThreadPriority WorkItemPriorityToThreadPriority(WorkItemPriority pWorkItemPriority)
+        {
+            ThreadPriority lPriority = ThreadPriority.Normal;
+            switch (pWorkItemPriority)
+            {
+                case WorkItemPriority.AboveNormal:
+                    {
+                        lPriority = ThreadPriority.AboveNormal;
+                        break;
+                    }
+                case WorkItemPriority.BelowNormal:
+                    {
+                        lPriority = ThreadPriority.BelowNormal;
+                        break;
+                    }
+                case WorkItemPriority.Highest:
+                    {
+                        lPriority = ThreadPriority.Highest;
+                        break;
+                    }
+                case WorkItemPriority.Lowest:
+                    {
+                        lPriority = ThreadPriority.Lowest;
+                        break;
+                    }
+                case WorkItemPriority.Normal:
+                    {
+                        lPriority = ThreadPriority.Normal;
+                        break;
+                    }
+                default:
+                    {
+                        throw new Exception("Prioriät des ThreadPool Enums WorkItemPriority nicht  bekannt");
+                    }
+            }
+            return lPriority;
+        }
+
+        static internal WorkItemPriority ThreadPriorityToWorkItemPriority(ThreadPriority pThreadPriority)
+        {
+            WorkItemPriority lPriority = WorkItemPriority.Normal;
+            switch (pThreadPriority)
+            {
+                case ThreadPriority.AboveNormal:
+                    {
+                        lPriority = WorkItemPriority.AboveNormal;
+                        break;
+                    }
+                case ThreadPriority.BelowNormal:
+                    {
+                        lPriority = WorkItemPriority.BelowNormal;
+                        break;
+                    }
+                case ThreadPriority.Highest:
+                    {
+                        lPriority = WorkItemPriority.Highest;
+                        break;
+                    }
+                case ThreadPriority.Lowest:
+                    {
+                        lPriority = WorkItemPriority.Lowest;
+                        break;
+                    }
+                case ThreadPriority.Normal:
+                    {
+                        lPriority = WorkItemPriority.Normal;
+                        break;
+                    }
+                default:
+                    {
+                        throw new Exception("Prioriät des ThreadPool Enums ThreadPriority nicht  bekannt");
+                    }
+            }
+            return lPriority;
+        }
+
+        #endregion
     }
 
-    /// <summary>
-    /// WartenBisAlleAufgabenAbgearbeitetSind
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    [NcErrorTrace]
-    public static void WartenBisAlleAufgabenAbgearbeitetSind(IWorkItemsGroup pAufgabenGruppe) {
-      pAufgabenGruppe.WaitForIdle();
-    }
+    public class NcAufgabe<R> : NcAufgabe
+    {
+        #region Felder
 
-    /// <summary>
-    /// AufgabeHinzufuegen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    /// <param name="pAufgabe">Aufgabe</param>
-    /// <returns>NcAufgabe</returns>
-    [NcErrorTrace]
-    public static NcAufgabe AufgabeHinzufuegen(IWorkItemsGroup pAufgabenGruppe, NdAufgabe pAufgabe) {
-      Amib.Threading.Action vAction = new Amib.Threading.Action(pAufgabe.Invoke);
-      IWorkItemResult vWorkResult = pAufgabenGruppe.QueueWorkItem(vAction);
-      NcAufgabe vAufgabe = new NcAufgabe(vWorkResult);
-      return vAufgabe;
-    }
+        private IWorkItemResult<R> mWorkItemResult;
 
-    /// <summary>
-    /// AufgabeHinzufuegen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    /// <param name="pAufgabe">Aufgabe</param>
-    /// <param name="pArg">Argument</param>
-    /// <returns>NcAufgabe</returns>
-    [NcErrorTrace]
-    public static NcAufgabe AufgabeHinzufuegen<P>(
-      IWorkItemsGroup pAufgabenGruppe,
-      NdAufgabeP<P> pAufgabe,
-      P pArg
-    ) {
-      System.Action<P> vAufgabe = new System.Action<P>(pAufgabe.Invoke);
-      IWorkItemResult vWorkResult = pAufgabenGruppe.QueueWorkItem<P>(vAufgabe, pArg);
-      NcAufgabe vAufgabe2 = new NcAufgabe(vWorkResult);
-      return vAufgabe2;
-    }
+        #endregion
 
-    /// <summary>
-    /// AufgabeHinzufuegen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    /// <param name="pAufgabe">Aufgabe</param>
-    /// <returns>NcAufgabe</returns>
-    [NcErrorTrace]
-    public static NcAufgabe<R> AufgabeHinzufuegen<R>(IWorkItemsGroup pAufgabenGruppe, NdAufgabeR<R> pAufgabe) {
-      Amib.Threading.Func<R> vAction = new Amib.Threading.Func<R>(pAufgabe.Invoke);
-      IWorkItemResult<R> vWorkResult = pAufgabenGruppe.QueueWorkItem<R>(vAction);
-      NcAufgabe<R> vAufgabe = new NcAufgabe<R>(vWorkResult);
-      return vAufgabe;
-    }
+        #region Eigenschaften
 
-    /// <summary>
-    /// AufgabeHinzufuegen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    /// <param name="pAufgabe">Aufgabe</param>
-    /// <param name="pArg">Argument</param>
-    /// <param name="pPrioritaet">Prioritaet</param>
-    /// <returns>NcAufgabe</returns>
-    [NcErrorTrace]
-    public static NcAufgabe<R> AufgabeHinzufuegen<P, R>(
-      IWorkItemsGroup pAufgabenGruppe,
-      NdAufgabePR<P, R> pAufgabe,
-      P pArg,
-      System.Threading.ThreadPriority pPrioritaet
-    ) {
-      Amib.Threading.Func<P, R> vAction = new Amib.Threading.Func<P, R>(pAufgabe.Invoke);
-      WorkItemPriority vPrioritaet = NcAufgabe.ThreadPriorityToWorkItemPriority(pPrioritaet);
-      IWorkItemResult<R> vWorkResult = pAufgabenGruppe.QueueWorkItem<P, R>(vAction, pArg, vPrioritaet);
-      NcAufgabe<R> vAufgabe = new NcAufgabe<R>(vWorkResult);
-      return vAufgabe;
-    }
+        public override ThreadPriority Prioritaet
+        {
+            get
+            {
+                return NcAufgabe.WorkItemPriorityToThreadPriority(this.mWorkItemResult.WorkItemPriority);
+            }
+        }
 
-    /// <summary>
-    /// AufgabeHinzufuegen
-    /// </summary>
-    /// <param name="pAufgabenGruppe">AufgabenGruppe</param>
-    /// <param name="pAufgabe">Aufgabe</param>
-    /// <param name="pArg">Argument</param>
-    /// <returns>NcAufgabe</returns>
-    [NcErrorTrace]
-    public static NcAufgabe<R> AufgabeHinzufuegen<P, R>(
-      IWorkItemsGroup pAufgabenGruppe,
-      NdAufgabePR<P, R> pAufgabe,
-      P pArg
-    ) {
-      NcAufgabe<R> vAufgabe = AufgabeHinzufuegen<P, R>(pAufgabenGruppe, pAufgabe, pArg, System.Threading.ThreadPriority.Normal);
-      return vAufgabe;
-    }
+        public override bool IstAbgearbeitet
+        {
+            get
+            {
+                return this.mWorkItemResult.IsCompleted;
+            }
+        }
 
-  }
+        public override bool IstAbgebrochen
+        {
+            get
+            {
+                return this.mWorkItemResult.IsCanceled;
+            }
+        }
+
+        #endregion
+
+        #region Öffentliche Methoden
+
+        internal NcAufgabe(IWorkItemResult<R> pWorkItemResult)
+        {
+            this.mWorkItemResult = pWorkItemResult;
+        }
+
+        public R GetResult()
+        {
+            return this.mWorkItemResult.GetResult();
+        }
+
+        public override void Cancel()
+        {
+            this.mWorkItemResult.Cancel();
+        }
+
+        #endregion
+    }
 }
