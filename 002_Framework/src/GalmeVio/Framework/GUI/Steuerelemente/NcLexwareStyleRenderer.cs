@@ -189,7 +189,6 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             {
                 _content.Controls[0].Dispose();
             }
-            _content.Controls.Clear();
             _content.Controls.Add(panel);
 
             bool sectionListAdded = false;
