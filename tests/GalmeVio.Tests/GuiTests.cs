@@ -360,6 +360,10 @@ namespace GalmeVio.Tests
                         Assert.True(lHinweis.Bedient);
                     }
                     Assert.Equal("Nr 1234", lView.rtxText.Text);
+
+                    // ein von Hand getipptes "#" ohne Variable: die Kette lässt sich nicht bilden
+                    lView.rtxText.Text = "Nr #1234#";
+                    Assert.Null(lView.SerialisiereTextKette());
                 }
             });
         }
@@ -467,6 +471,11 @@ namespace GalmeVio.Tests
                     lGrid.AlleReihenDeSelektieren();
                     lGrid.EndEdit();
                     Assert.Empty(lGrid.GetTOsFromDataSource<NcToArtikelPreis>());
+
+                    // eine leere Liste leert das Grid
+                    lGrid.SetTOsAsDataSource(new object[0]);
+                    Assert.Equal(0, lGrid.RowCount);
+                    Assert.Null(lGrid.GetTOsFromDataSource<NcToArtikelPreis>());
                 }
             });
         }

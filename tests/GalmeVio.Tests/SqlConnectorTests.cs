@@ -94,6 +94,40 @@ namespace GalmeVio.Tests
             Assert.Throws<NexUngueltigeWebZugangsdaten>(() => lAnbieter.SQLBefehlAusfuehren("SELECT 1"));
         }
 
+        [Fact]
+        public void PhpBefehlFuehrtVorbereitetesSqlEinmalAusUndLiefertSkalarOderFehler()
+        {
+            mServer.NeueTabelle("ArtikelSkalar");
+            NcPhpCommand lBefehl = PhpBefehl(mServer.ShopUrl);
+
+            // vorbereitet, dann ausgeführt: jeder Befehl läuft genau einmal
+            lBefehl.CommandText = "INSERT INTO ArtikelSkalar (Name, Preis) VALUES ('Vorbereitet', 1)";
+            lBefehl.Prepare();
+            lBefehl.ExecuteNonQuery();
+            lBefehl.Prepare();
+            lBefehl.ExecuteScalar();
+            lBefehl.CommandText = "SELECT COUNT(*) FROM ArtikelSkalar";
+            Assert.Equal("2", lBefehl.ExecuteScalar());
+
+            // keine Zeile: null
+            lBefehl.CommandText = "SELECT Name FROM ArtikelSkalar WHERE Preis < 0";
+            Assert.Null(lBefehl.ExecuteScalar());
+
+            // Zeitüberschreitung und Fehler des Abfrage-Threads erreichen den Aufrufer
+            lBefehl.CommandText = "SELECT SLEEP(3)";
+            lBefehl.CommandTimeout = 300;
+            Assert.Throws<NexException>(() => lBefehl.ExecuteScalar());
+            lBefehl = PhpBefehl(mServer.ShopUrl.Replace("dataprovider.php", "fehlt.php"));
+            lBefehl.CommandText = "SELECT 1";
+            Assert.Throws<NexUrlNichtGefunden>(() => lBefehl.ExecuteScalar());
+        }
+
+        private static NcPhpCommand PhpBefehl(string pUrl)
+        {
+            return new NcPhpCommand(new NcPhpConnection(string.Format("Url={0}; ÜbertragungsMethode=post; Benutzername={1}; Passwort={2}",
+                pUrl, NcSqlServerFixture.ShopBenutzer, NcSqlServerFixture.ShopPasswort)));
+        }
+
         #endregion
 
         #region MySQL-Konnektor (NcMySQLConnectorController)

@@ -133,12 +133,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 		//ersetzt die bisherige DataSource-Eigenschaft (angelehnte an die Implementierung von x-Control
 		public void SetTOsAsDataSource(object[] pTOs)
 		{
+			this.DataSource = null;
+			this.mTOs.Clear();
+			
 			if (pTOs.Length <= 0) {
 				return;
 			}
-			
-			this.DataSource = null;
-			this.mTOs.Clear();
 
 			System.Data.DataTable DT = new System.Data.DataTable();
 			DataRow DR = null;

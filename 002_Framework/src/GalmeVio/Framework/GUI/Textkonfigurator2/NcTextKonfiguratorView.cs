@@ -105,6 +105,8 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator2
         {
             string xmlText = "";
             NcTextKette textKette = this.ErstelleTextKette();
+            if (textKette == null)
+                return null;
             xmlText = textKette.Serialisieren();
             return xmlText;
         }

@@ -16,6 +16,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         Thread _executionThread;
         ThreadStart _executionThreadStart;
         string _preparedResult;
+        Exception _executionException;
 
         #region Constructors
 
@@ -25,7 +26,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             _timeout = 100000;
             _commandType = CommandType.Text;
 
-            _executionThreadStart = new ThreadStart(this.ExecuteCommand);
+            _executionThreadStart = new ThreadStart(this.BefehlImThreadAusfuehren);
         }
 
         [NcErrorTrace]
@@ -34,7 +35,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             _timeout = 100000;
             _commandType = CommandType.Text;
 
-            _executionThreadStart = new ThreadStart(this.ExecuteCommand);
+            _executionThreadStart = new ThreadStart(this.BefehlImThreadAusfuehren);
 
             _connection = connection;
         }
@@ -96,7 +97,9 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public int ExecuteNonQuery()
         {
             int result;
-            this.ExecuteCommand();
+            AusfuehrungAbwarten();
+            if (_preparedResult == null)
+                this.ExecuteCommand();
             string resultHelper = _preparedResult.Clone() as string;
             _preparedResult = null;
             NcPhpConnection.ParseErrors(resultHelper, NcPhpConnection.InternalCommand.ExecuteCommand);
@@ -110,7 +113,9 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public IDataReader ExecuteReader(CommandBehavior behavior)
         {
             IDataReader result;
-            this.ExecuteCommand();
+            AusfuehrungAbwarten();
+            if (_preparedResult == null)
+                this.ExecuteCommand();
             string resultHelper = _preparedResult.Clone() as string;
             _preparedResult = null;
             NcPhpConnection.ParseErrors(resultHelper, NcPhpConnection.InternalCommand.ExecuteCommand);
@@ -130,14 +135,18 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
         public object ExecuteScalar()
         {
             object result;
-            if ((_executionThread != null) && (_executionThread.ThreadState == ThreadState.Running))
-                _executionThread.Join();
+            AusfuehrungAbwarten();
 
             if (_preparedResult == null)
             {
                 _executionThread = new Thread(_executionThreadStart);
                 _executionThread.Start();
-                _executionThread.Join(_timeout);
+                if (!_executionThread.Join(_timeout))
+                {
+                    Cancel();
+                    throw new GalmeVio.Framework.General.Exceptions.NexException("Zeitüberschreitung beim Ausführen des Befehls");
+                }
+                AusfuehrungAbwarten();
             }
 
             string resultHelper = _preparedResult.Clone() as string;
@@ -147,7 +156,8 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             XPathDocument doc = new XPathDocument(new System.IO.StringReader(resultHelper));
             XPathNavigator nav = doc.CreateNavigator();
             XPathNodeIterator xni = nav.Select("/CommandResult/Reihe/Spalte");
-            xni.MoveNext();
+            if (!xni.MoveNext())
+                return null;
             result = xni.Current.Value;
             return result;
         }
@@ -222,6 +232,41 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
                 throw new GalmeVio.Framework.General.Exceptions.NexException(webex.Message);
             }
             _preparedResult = pageSource;
+        }
+
+        /// <summary>
+        /// Führt den Befehl im Ausführungs-Thread aus und hält seinen Fehler für den Aufrufer fest
+        /// </summary>
+        [NcErrorTrace]
+        void BefehlImThreadAusfuehren()
+        {
+            try
+            {
+                ExecuteCommand();
+            }
+            catch (ThreadAbortException)
+            {
+                // abgebrochen (Cancel, Zeitüberschreitung)
+            }
+            catch (Exception ex)
+            {
+                _executionException = ex;
+            }
+        }
+
+        /// <summary>
+        /// Wartet auf einen laufenden Ausführungs-Thread (auch den von Prepare) und gibt seinen Fehler an den Aufrufer weiter
+        /// </summary>
+        [NcErrorTrace]
+        void AusfuehrungAbwarten()
+        {
+            if ((_executionThread != null) && _executionThread.IsAlive)
+                _executionThread.Join();
+
+            Exception fehler = _executionException;
+            _executionException = null;
+            if (fehler != null)
+                throw fehler;
         }
 
         #endregion // Internal methods
