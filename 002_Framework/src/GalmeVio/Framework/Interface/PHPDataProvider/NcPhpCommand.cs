@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml.XPath;
 using System.Threading;
+using System.Runtime.ExceptionServices;
 using GalmeVio.Framework.Diagnose.Attribute;
 
 namespace GalmeVio.Framework.Interface.PHPDataProvider
@@ -266,7 +267,7 @@ namespace GalmeVio.Framework.Interface.PHPDataProvider
             Exception fehler = _executionException;
             _executionException = null;
             if (fehler != null)
-                throw fehler;
+                ExceptionDispatchInfo.Capture(fehler).Throw();
         }
 
         #endregion // Internal methods
